@@ -25,10 +25,9 @@ namespace valrodexPlugin2
         string ApplicationName { get; }
         string ApplicationVersion { get; }
         /// <summary>
-        /// Typed as object so the contract does not fix a window type; a plugin has to cast it
-        /// itself before using it as a dialog owner.
+        /// The host's main window, for use as a dialog owner.
         /// </summary>
-        object Win32WindowOwner { get; }
+        Form Win32WindowOwner { get; }
 
         bool SelectChat(GartaRex.chat chat);
 
@@ -350,5 +349,26 @@ namespace valrodexPlugin2
     {
         string liveid { get; }
         string token { get; }
+    }
+    /// <summary>A comment as plug-ins see it (implemented by GartaRex.chat).</summary>
+    public interface IChat { }
+    /// <summary>The extended members of a comment (implemented by GartaRex.chat).</summary>
+    public interface IChatExt { }
+    /// <summary>A broadcast as plug-ins see it (implemented by GartaRex.broadcast).</summary>
+    public interface ICastInfo { }
+
+    /// <summary>One broadcast of the saved log.</summary>
+    public interface ILiveLogInfo
+    {
+        string Caster { get; }
+        long Comment { get; }
+        string CommunityId { get; }
+        string CommunityName { get; }
+        DateTime Date { get; }
+        string LiveId { get; }
+        int thread { get; }
+        string LiveName { get; }
+        long User { get; }
+        string room { get; }
     }
 }

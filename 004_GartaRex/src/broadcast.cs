@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using System.Drawing;
 using Codeplex.Data;
-using nicoWebAPI;
+using static GartaRex.nicoWebAPI;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -100,6 +100,7 @@ namespace GartaRex
         public int archive { get { return _archive; } }
 
         public string room_seetno { get { return _room_seetno; } }
+        string IPlayerstatus.room_sheetno { get { return _room_seetno; } }
 
         public string ms_addr { get { return _ms_addr; } }
 

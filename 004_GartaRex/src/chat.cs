@@ -332,6 +332,12 @@ namespace GartaRex
             this.cast = cast;
         }
         /// <summary>
+        /// A message the client shows to this user only, like the system line above.
+        /// </summary>
+        public chat(ChatType type, string msg, broadcast cast) : this(0, msg, cast)
+        {
+        }
+        /// <summary>
         /// 受信イベントから、コメントを作成
         /// </summary>
         /// <param name="c"></param>

@@ -139,7 +139,7 @@ namespace GartaRex
 
             try
             {
-                var req = (HttpWebRequest)WebRequest.Create(url);
+                var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(url));
                 
                 req.Timeout = _timeout;
                 // Sends the raw cookie string instead of a CookieContainer, so cookies the server
@@ -287,7 +287,7 @@ namespace GartaRex
                 // is fetched.
                 accessSite(videoInfo.WatchUrl);
 
-                var req = (HttpWebRequest)WebRequest.Create(videoInfo.VideoUrl);
+                var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(videoInfo.VideoUrl));
                 req.Timeout = _timeout;
                 req.CookieContainer = _cookie;
                 res = (HttpWebResponse)req.GetResponse();
@@ -442,7 +442,7 @@ namespace GartaRex
             // asyncState stays Running and later downloads are refused.
             accessSite(videoInfo.WatchUrl);
 
-            var req = (HttpWebRequest)WebRequest.Create(videoInfo.VideoUrl);
+            var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(videoInfo.VideoUrl));
             req.Timeout = _timeout;
             req.CookieContainer = _cookie;
             asyncState.stateObject = req;
@@ -581,7 +581,7 @@ namespace GartaRex
             try
             {
                 //HttpWebRequestの作成
-                var req = (HttpWebRequest)WebRequest.Create(url);
+                var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(url));
                 //メソッドにPOSTを指定
                 req.Method = "POST";
                 req.ContentType = "text/xml";

@@ -854,7 +854,7 @@ namespace GartaRex
                         client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                         client.DefaultRequestHeaders.Add("Cookie", "user_session=" + cookie);
                         string url = "https://live.nicovideo.jp/watch/" + lvno;
-                        var x = await client.GetAsync(url);
+                        var x = await client.GetAsync(Utility.ServiceUrl(url));
                         if (x.StatusCode == System.Net.HttpStatusCode.OK)
                         {
                             String result = await x.Content.ReadAsStringAsync();
@@ -913,7 +913,7 @@ namespace GartaRex
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("Cookie", "user_session=" + session);
                     string nicoliverUrl = "https://live2.nicovideo.jp/watch/" + liveid + "/extension";
-                    var x1 = await client.GetAsync(nicoliverUrl).ConfigureAwait(false);
+                    var x1 = await client.GetAsync(Utility.ServiceUrl(nicoliverUrl)).ConfigureAwait(false);
                     if (x1.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         String content = await x1.Content.ReadAsStringAsync();
@@ -965,7 +965,7 @@ namespace GartaRex
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("Cookie", Utility.pubcookie);
                     string nicoliverUrl = "https://live2.nicovideo.jp/watch/" + liveid + "/" + kind;
-                    var x1 = await client.GetAsync(nicoliverUrl).ConfigureAwait(false);
+                    var x1 = await client.GetAsync(Utility.ServiceUrl(nicoliverUrl)).ConfigureAwait(false);
                     if (x1.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         return await x1.Content.ReadAsStringAsync();
@@ -993,7 +993,7 @@ namespace GartaRex
                         client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                         client.DefaultRequestHeaders.Add("Cookie", Utility.pubcookie);
                         string reqUrl = string.Format("{0}/use/nickname?userId={1}", APIBASEURLV1, userid);
-                        var x1 = await client.GetAsync(reqUrl).ConfigureAwait(false);
+                        var x1 = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
                         if (x1.StatusCode == System.Net.HttpStatusCode.OK)
                         {
                             String content = await x1.Content.ReadAsStringAsync();
@@ -1040,7 +1040,7 @@ namespace GartaRex
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("Cookie", Utility.pubcookie);
                     string reqUrl = string.Format("{0}/{1}/{2}", NICONAMAURL, lv, "programinfo");
-                    var x1 = await client.GetAsync(reqUrl).ConfigureAwait(false);
+                    var x1 = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
                     if (x1.StatusCode == System.Net.HttpStatusCode.OK || x1.StatusCode == System.Net.HttpStatusCode.NotFound)
                     {
                         String content = await x1.Content.ReadAsStringAsync();
@@ -1069,7 +1069,7 @@ namespace GartaRex
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("X-niconico-session", session);
                     string reqUrl = string.Format("{0}onairs/user",TOOLBASEURL);
-                    var x1 = await client.GetAsync(reqUrl).ConfigureAwait(false);
+                    var x1 = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
                     if (x1.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         string content = await x1.Content.ReadAsStringAsync();
@@ -1103,7 +1103,7 @@ namespace GartaRex
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("X-niconico-session", Utility.userSession);
                     string reqUrl = string.Format("{0}programs/{1}/ssng", TOOLBASEURL, lv);
-                    var x1 = await client.GetAsync(reqUrl).ConfigureAwait(false);
+                    var x1 = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
                     if (x1.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         string content = await x1.Content.ReadAsStringAsync();
@@ -1137,7 +1137,7 @@ namespace GartaRex
                     string reqUrl = string.Format("{0}programs/{1}/ssng", TOOLBASEURL, lv);
                     // The request body is the list itself, serialized as a JSON array of objects
                     // with type and body fields.
-                    var x1 = await client.PostAsJsonAsync(reqUrl, niconamassngs).ConfigureAwait(false);
+                    var x1 = await client.PostAsJsonAsync(Utility.ServiceUrl(reqUrl), niconamassngs).ConfigureAwait(false);
                     if (x1.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         string content = await x1.Content.ReadAsStringAsync();
@@ -1179,7 +1179,7 @@ namespace GartaRex
                         param.AppendFormat("id={0}", no);
                     }
                     string reqUrl = string.Format("{0}programs/{1}/ssng?{2}", TOOLBASEURL, lv,param.ToString());
-                    var x1 = await client.DeleteAsync(reqUrl).ConfigureAwait(false);
+                    var x1 = await client.DeleteAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
                     if (x1.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         string content = await x1.Content.ReadAsStringAsync();
@@ -1210,7 +1210,7 @@ namespace GartaRex
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("Cookie", "user_session = " + cookie);
-                    var x = await client.GetAsync(url).ConfigureAwait(false);
+                    var x = await client.GetAsync(Utility.ServiceUrl(url)).ConfigureAwait(false);
                     if (x.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         using (var st = await x.Content.ReadAsStreamAsync())

@@ -70,7 +70,7 @@ namespace GartaRex
             HttpWebResponse res = null;
             try
             {
-                var req = (HttpWebRequest)WebRequest.Create(url);
+                var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(url));
                 // Timeout is in milliseconds, taken from _timeout (5000 unless changed).
                 req.Timeout = _timeout;
                 // Attaching the shared container is the whole point of the call: cookies set by

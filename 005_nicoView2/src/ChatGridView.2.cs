@@ -9,13 +9,9 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 using GartaRex;
-using GartaRex.Resources;
-using GartaRex.extension;
 using nicoView2.data;
-using nicoView2.extention;
 using nicoView2.idListView;
 using valrodexPlugin2;
-using SnkLib.Json;
 
 namespace nicoView2
 {
@@ -504,7 +500,7 @@ namespace nicoView2
       // commentcnt is written inside the task. It is read only after Wait, so the count is
       // complete.
       userList.commentCount.Text = commentcnt.ToString();
-      userList.Show(_host.Win32WindowOwner);
+      userList.Show((Form)_host.Win32WindowOwner);
       userList.GotoNewMessage();
       _userInfoWindow.Add(userList);
     }

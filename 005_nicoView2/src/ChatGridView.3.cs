@@ -10,7 +10,6 @@ namespace nicoView2
     using System.Drawing;
     using System.IO;
     using System.Linq;
-    using System.Speech.Synthesis;
     using System.Text.RegularExpressions;
     using System.Threading;
     using valrodexPlugin2;

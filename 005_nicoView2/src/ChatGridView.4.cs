@@ -24,15 +24,6 @@ namespace nicoView2 {
             }
         }
 
-        private enum PanelState {
-            Hide = 0,
-            Show = 1,
-            Showing = 2,
-            Hiding = 3,
-            AutoHide = 4,
-            Attach = 5,
-        }
-
         private void replyUi() {
             // Stopping the timer first ends the animation before the menu checks are refreshed.
             statusPanelTimer.Enabled = false;

@@ -49,6 +49,9 @@ namespace nicoView2
             Hiding = 3,//隠れ中
             Attach = 4,//手動でフォーカスがとられている時はAttach
             AutoHide = 5,//自動で新しいパネル開かれた直後は一定時間たつまでAutoHide
+            // The click handlers name the collapsed state the timer leaves (Hide) Hidden or Dettach.
+            Hidden = Hide,
+            Dettach = Hide,
         };
     }
 

@@ -1,5 +1,4 @@
 using GartaRex;
-using nicoView2.extension;
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;

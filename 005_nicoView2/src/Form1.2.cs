@@ -18,22 +18,10 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using GartaRex;
-using GartaRex.CommentCommand;
 using valrodexPlugin2;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using Microsoft.Web.WebView2.Core;
 using nicoView2.cls;
-using nicoView2.cls.bookmark;
-using nicoView2.cls.broadcast;
-using nicoView2.cls.browser;
-using nicoView2.cls.function;
-using nicoView2.cls.setting;
-using nicoView2.cls.thumbList;
 using nicoView2.data;
 using nicoView2.sub;
-using SnkLib.App.CookieGetter;
-using SnkLib.App.CookieGetter.Forms;
 using System.Data.SQLite;
 
 namespace nicoView2

@@ -13,12 +13,9 @@ using GartaRex;
 using System.Data.SQLite;
 using nicoView2.data;
 using valrodexPlugin2;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Web;
 using Trinet.Core.IO.Ntfs;
 using System.Linq;
-using Microsoft.Web.WebView2.WinForms;
-using Microsoft.Web.WebView2.Core;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Remoting;
 

@@ -8,7 +8,6 @@ using System.IO.Compression;
 using System.Threading;
 using System.Linq;
 using System.Collections.Generic;
-using Microsoft.Web.WebView2.Core;
 using nicoView2.sub;
 using nicoView2.data;
 using valrodexPlugin2;

@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Resources;
 using System.Security.Permissions;
 using System.Security.Policy;
-using System.Speech.Synthesis;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -20,8 +19,7 @@ using GartaRex;
 using nicoView2.cls;
 using nicoView2.data;
 using nicoView2.sub;
-using SnkLib.App.CookieGetter;
-using SnkLib.App.CookieGetter.Forms;
+using valrodexPlugin2;
 
 using Utility = GartaRex.Utility;
 

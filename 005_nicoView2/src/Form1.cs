@@ -20,8 +20,6 @@ using GartaRex;
 using nicoView2.cls;
 using nicoView2.data;
 using nicoView2.sub;
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Core;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using valrodexPlugin2;
@@ -320,7 +318,7 @@ namespace nicoView2
             }
             #endregion
             accountManage = new AccountManage(Setting.ConfigPath + @"\account.conf");
-            openBrowser = new OpenBrowser(Setting.ConfigPath + @"\browser.conf");
+            openBrowser = new nicoView2.OpenBrowser(Setting.ConfigPath + @"\browser.conf");
 
             LoadMessage();
             userDAO = new UserDAO(Setting.DataPath);

@@ -9,6 +9,7 @@ using System.Xml.Linq;
 
 using valrodexPlugin2;
 using static nicoView2.OAuth2;
+using static GartaRex.nicoWebAPI;
 
 namespace nicoView2
 {

@@ -1,5 +1,3 @@
-using SnkLib;
-
 namespace nicoView2 {
 	/// <summary>
 	/// Event data for a chat post; the box is carried so the handler can clear it.

@@ -549,5 +549,44 @@ namespace nicoView2
                 this.allowRelVerup.SelectedIndex = 0;
             }
         }
+
+        /// <summary>
+        /// Kind of comment a colour sample stands for.
+        /// </summary>
+        public enum msgtype
+        {
+            normal,
+            unei,
+            nushi,
+            system
+        }
+
+        /// <summary>
+        /// One sample row of the colour grid: its text, which of its colours and font may be
+        /// edited, and the colours and font chosen so far.
+        /// </summary>
+        public class _chattest
+        {
+            public string Message;
+            public msgtype type;
+            public bool fore_Enable;
+            public bool back_Enable;
+            public Color forecolor;
+            public Color backcolor;
+            public bool font_Enable;
+            public Font font;
+
+            public _chattest(string message, msgtype type, bool fore_Enable, bool back_Enable, Color forecolor, Color backcolor, bool font_Enable, Font font)
+            {
+                this.Message = message;
+                this.type = type;
+                this.fore_Enable = fore_Enable;
+                this.back_Enable = back_Enable;
+                this.forecolor = forecolor;
+                this.backcolor = backcolor;
+                this.font_Enable = font_Enable;
+                this.font = font;
+            }
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace nicoView2
     /// <summary>
     /// Builds text reports for diagnosing problems.
     /// </summary>
-    static class Utility
+    class Utility : GartaRex.Utility
     {
         /// <summary>
         /// バックアップに使うプログラムのパス

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using valrodexPlugin2;
 using GartaRex;
-using GartaRex.AccountManage;
+using static GartaRex.AccountManage;
 using GartaRex.WebSocket;
 using nicoView2.data;
 using static GartaRex.nicoWebAPI;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using valrodexPlugin2;
 using GartaRex;
-using SnkLib.App.CookieGetter;
 using nicoviewLink;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
@@ -11,7 +10,6 @@ using System.Runtime.Remoting.Channels.Ipc;
 using velriVo;
 using System.Net.Http;
 using System.Security.Principal;
-using Microsoft.Web.WebView2.Core;
 
 namespace nicoView2
 {
@@ -20,14 +18,11 @@ namespace nicoView2
         private delegate void ChatWindow_ReceiveContentStatus_delegate(broadcast cast);
         private delegate void setTitle_delegate(string text);
         private delegate void saveChat_delegate(broadcast cast, bool manual);
-        private delegate void VisibleWindowDelegate(bool both);
         public delegate void AddChat_delegate(chat chat);
         private delegate void ShowStatusMessagedelegate(string message);
         private delegate void ShowFaitalMessagedelegate(string message);
         private delegate void ShowLoginStatusdelegate(string message);
         private delegate bool ConnectLivestream_delegate2(string id, bool pageopen);
-        private delegate void TextSetDelegate(TextBox txt, string s);
-        private delegate void TextSetErr_Delegate(TextBox txt, string s);
         private delegate void IconLoad_delegate();
         private delegate ToolStripDropDown プラグイン設定MenuItemdelegate();
         private delegate void wakumng_statusMessageDelegate(object sender, StatusMessageEventArgs e);

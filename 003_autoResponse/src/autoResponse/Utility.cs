@@ -5,7 +5,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace autoResponse;
 
-internal static class Utility
+internal class Utility : GartaRex.Utility
 {
     [System.Runtime.InteropServices.DllImport("USER32", EntryPoint = "GetInputState", SetLastError = true, CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
     public static extern long GetInputState();

@@ -23,6 +23,7 @@ namespace GartaRex.WebSocket
         private string _liveid;
         private System.Timers.Timer _timerKeepSheets = null;
         private broadcast _cast = null;
+        private System.Collections.Concurrent.ConcurrentQueue<ChatResult> _chatResults = new System.Collections.Concurrent.ConcurrentQueue<ChatResult>();
         #endregion
         #region public
         /// <summary>
@@ -137,6 +138,8 @@ namespace GartaRex.WebSocket
             this._userid = _cast.accountList_User.userid;
             this._liveid = _cast.liveid;
             this._lastcomment = lastcomment;
+            Utility.pubcookie = "user_session=" + _cast.accountList_User.session;
+            Utility.userSession = _cast.accountList_User.session;
             if (_ws == null)
             {
                 // The protocol is fixed to RFC 6455 over TLS 1.2, and the value from GetAppliName
@@ -167,6 +170,7 @@ namespace GartaRex.WebSocket
         {
             Utility.printDebug("NicoWebSocket Error {0}", e.Exception.Message);
             Utility.printDebug(e.Exception.StackTrace);
+            OnConnectionError(e.Exception);
         }
 
         private void _ws_Closed(object sender, EventArgs e)
@@ -261,6 +265,7 @@ namespace GartaRex.WebSocket
                     {
                         chatMessage_Room = sst.ReadObject(ms) as ChatMessage_Room;
                     }
+                    _cast.update_threadId(chatMessage_Room.data.threadId);
                     //部屋への入場開始
                     _wscomment = new NicoWebSocketComment();
                     _wscomment.ReceiveChat += _wscomment_ReceiveChat;
@@ -305,13 +310,20 @@ namespace GartaRex.WebSocket
                         chatMessage_Akashic = sst.ReadObject(ms) as ChatMessage_Akashic;
                     }
                 }else if(type.Equals("postCommentResult")){
-                    // The result is parsed but not used, so a malformed payload still raises an
-                    // error inside the handler.
+                    // Results come in the order of the posts, so each answers the oldest waiting
+                    // ChatResult; a post made without one gets one from the result's own text.
                     var sst = new DataContractJsonSerializer(typeof(ChatMessage_postCommentResult));
+                    ChatMessage_postCommentResult result;
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        sst.ReadObject(ms);
+                        result = sst.ReadObject(ms) as ChatMessage_postCommentResult;
                     }
+                    ChatResult item;
+                    if (!_chatResults.TryDequeue(out item))
+                    {
+                        item = new ChatResult() { Comment = result.data.chat.content, Command = result.data.chat.mail };
+                    }
+                    OnReceiveChatResult(item);
                 }else if(type.Equals("disconnect")){
                     // DetectEnd is raised before SetDisconnect is set and before Close runs.
                     // Handlers therefore still see SetDisconnect as it was and the sockets still
@@ -332,8 +344,9 @@ namespace GartaRex.WebSocket
         private void _wscomment_ConnectionError(object sender, ConnectionErrorEventArgs e)
         {
             Utility.printDebug("_wscomment_ConnectionError {0}", e.Exception.Message);
+            OnConnectionError(e.Exception);
             // When the disconnect was expected, a comment socket error shuts everything down.
-            // Otherwise only the public flag is raised, and a caller must poll isNeedReConnect and
+            // Otherwise the public flag is raised, and a caller told by ConnectionError must
             // reconnect itself.
             if (_cast.SetDisconnect)
             {
@@ -436,8 +449,8 @@ namespace GartaRex.WebSocket
 
         public void PostComment(string comment,string command,TextBox text)
         {
-            // The ChatResult built here is not passed on or raised. Only the sanitized comment and
-            // command reach the socket.
+            // The ChatResult built here waits for the postCommentResult of this post. Only the
+            // sanitized comment and command reach the socket.
             ChatResult item = new ChatResult();
             item.textbox = text;
 
@@ -446,6 +459,7 @@ namespace GartaRex.WebSocket
 
             comment = Utility.Sanitizing(comment);
             command = Utility.Sanitizing(command);
+            _chatResults.Enqueue(item);
             PostComment(comment, command);
         }
 
