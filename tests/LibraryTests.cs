@@ -79,5 +79,18 @@ namespace Tests
             Assert.Equal("アリーナ", EnumStringAttribute.GetLabel(roomLevel.Arena));
             Assert.Equal("立C", EnumStringAttribute.GetLabel(roomLevel.c));
         }
+            [Fact]
+        public void CommentXmlBecomesAChat()
+        {
+            var c = new chat("<chat thread=\"9\" no=\"12\" vpos=\"3000\" date=\"1700000000\" mail=\"184 red\" user_id=\"a1b2c3\" premium=\"1\" anonymity=\"1\">こんにちは &amp; さようなら</chat>");
+            Assert.Equal(12, c.No);
+            Assert.Equal("9", c.Thread);
+            Assert.Equal("a1b2c3", c.UserId);
+            Assert.True(c.Anonymity);
+            Assert.Equal("こんにちは & さようなら", c.Message);
+            Assert.Equal(1700000000, Utility.DateTimeToUnixTime(c.Date));
+            var hb = new chat("<chat thread=\"9\" no=\"13\" date=\"1700000000\" user_id=\"x\" premium=\"3\">/hb ifseetno 5</chat>");
+            Assert.Equal("hb", hb.UserId);
+        }
     }
 }

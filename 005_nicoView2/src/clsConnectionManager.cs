@@ -348,7 +348,7 @@ namespace nicoView2
             else
             {
 
-                _tab.TabPages[index].ToolTipText = $"{cast.liveid}{"アリーナ"}\n{cast.nicoCastPage.program.title}\n{cast.nicoCastPage.program.supplier.name}";
+                _tab.TabPages[index].ToolTipText = $"{cast.liveid}{"アリーナ"}\n{cast.nicoCastPage?.program.title ?? cast.title}\n{cast.nicoCastPage?.program.supplier.name ?? cast.MasterName}";
             }
         }
 
