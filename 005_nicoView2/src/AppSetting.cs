@@ -31,7 +31,8 @@ namespace nicoView2
         public bool useCustomPath;
         public bool liteMode, NotUseQuickStartup, DuplicateActive, MultiConnectNotUse, BroadCasterMode;
         public bool nicolive_play, noUseHistry, ssblock, dblclickEdit, useEndTimeListener, newStyle;
-        public bool NoLogSave, NoUserInfoSave, NoUse_errorRepo, useNG;
+        public bool NoLogSave, NoUserInfoSave, NoUse_errorRepo;
+        public bool useNG = true;
         public string assistName, lastLive;
         public ProgressPosition progressPosition = ProgressPosition.Center;
         public int usePlugin;
@@ -59,7 +60,7 @@ namespace nicoView2
         public bool AddMode, fitMaximumHeight, wrapLine, chat_hidehtml, chat_dispunei, LineFeedNG, CommentUseToolTip;
         public bool chat_last1000 = true, chat_lastAll;
         public bool dispUserid, dispProfileName, NoNGShareLevelColor, NameAutoGet, ThumbAutoGet;
-        public int wrapLineCount, wrapLineSpace, NGShareLineWitdh = 1, localeDisp, limitCommentLen = 60;
+        public int wrapLineCount, wrapLineSpace, NGShareLineWitdh = 1, NGShareLevel, localeDisp, limitCommentLen = 60;
         public string chat_first, dispBSPComment, addName184;
         public string[] chat_NoDispunei = new string[0];
         public string[] chat_premium = new string[0];

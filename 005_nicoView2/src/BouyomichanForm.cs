@@ -29,6 +29,7 @@ namespace nicoView2
         }
 
         public IPluginHost host { get; set; }
+        private DateTime _lastFailure = DateTime.MinValue;
         public BouyomiConfig config { get; private set; } = new BouyomiConfig();
 
         private readonly CheckBox enabledBox = new CheckBox { Text = "棒読みちゃんで読み上げる", AutoSize = true };
@@ -158,6 +159,8 @@ namespace nicoView2
         public void Talk(string text, int voice, int volume, int tone, int speed)
         {
             if (!config.enabled || string.IsNullOrEmpty(text)) return;
+            // After a failed connection the program is taken as not running for a while.
+            if (_lastFailure > DateTime.Now.AddSeconds(-10)) return;
             if (voice == 0) voice = config.voice;
             byte[] body = Encoding.UTF8.GetBytes(text);
             try
@@ -178,6 +181,7 @@ namespace nicoView2
             catch (Exception ex)
             {
                 // The speech program is not running: nothing is read.
+                _lastFailure = DateTime.Now;
                 Utility.printDebug("棒読みちゃん {0}", ex.Message);
             }
         }

@@ -127,7 +127,7 @@ namespace nicoView2
             // With no wall image the row background must be opaque. The wall colour is applied
             // first, then the alternating colour, then the user's own colour, so the user's colour
             // wins.
-            if (BackgroundImage == null || !bufferedDataGridView1.wallImageEnable)
+            if (bufferedDataGridView1.backImage == null || !bufferedDataGridView1.wallImageEnable)
             {
               e.CellStyle.BackColor = _setting.wallBackColor;
               if (_setting != null && _setting.useAlternationRowColor && (e.RowIndex % 2) == 0)
@@ -578,10 +578,10 @@ namespace nicoView2
         if (panel11.Visible) castinfo_ActiveUser.Text = _host.ActiveUserCount.ToString();
         if (panel8.Visible) castinfo_listenerPerMin.Text = _host.ActiveUserCount1min.ToString();
         if (panel5.Visible) castinfo_commentPerMin.Text = _host.CommentPer1Min.ToString();
-        if (panel6.Visible) castinfo_WatchCount.Text = _host.CurrentCast.watch_count.ToString();
-        if (panel9.Visible) castinfo_CommentCount.Text = _host.CurrentCast.commentCount.ToString();
-        if (panel3.Visible) castinfo_seet.Text = _host.CurrentCast.accountList_User.name;
-        if (panel4.Visible) castinfo_info.Text = $"{_host.CurrentCast.accountList_User.cookieSourceInfo.browserName}({_host.CurrentCast.accountList_User.cookieSourceInfo.profileName})";
+        if (panel6.Visible) castinfo_WatchCount.Text = FilterThreads[0].watch_count.ToString();
+        if (panel9.Visible) castinfo_CommentCount.Text = FilterThreads[0].commentCount.ToString();
+        if (panel3.Visible) castinfo_seet.Text = FilterThreads[0].accountList_User.name;
+        if (panel4.Visible) castinfo_info.Text = $"{FilterThreads[0].accountList_User.cookieSourceInfo.browserName}({FilterThreads[0].accountList_User.cookieSourceInfo.profileName})";
         if (panel10.Visible)
         {
           try

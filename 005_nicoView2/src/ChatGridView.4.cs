@@ -148,7 +148,7 @@ namespace nicoView2 {
 
         #endregion statusMenu
         private void bufferedDataGridView1_DataError(object sender, DataGridViewDataErrorEventArgs e) {
-            Utility.printDebug("chatgrid: {1}", e.Exception.Message);
+            Utility.printDebug("chatgrid: {0}", e.Exception.Message);
         }
 
         protected override void Dispose(bool disposing) {

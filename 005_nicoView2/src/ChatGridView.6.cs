@@ -82,6 +82,7 @@ namespace nicoView2
                 }
                 imageList1.Images.Add(bmp);
             }
+            statusPanelIcon.ImageIndex = 1;
 
             //カラムの表示切替メニュー
             foreach (DataGridViewColumn col in bufferedDataGridView1.Columns)
@@ -284,7 +285,7 @@ namespace nicoView2
             }
             var grid = bufferedDataGridView1;
             bool newest = _setting.AddMode ? grid.FirstDisplayedScrollingRowIndex <= 0
-                : grid.FirstDisplayedScrollingRowIndex + grid.DisplayedRowCount(true) >= grid.RowCount;
+                : grid.RowCount == 0 || grid.FirstDisplayedScrollingRowIndex + grid.DisplayedRowCount(true) >= grid.RowCount;
             _chatsAll.AddRange(logs);
             foreach (chat c in logs)
             {
@@ -325,7 +326,7 @@ namespace nicoView2
                 castinfo_caster.Text = cast.MasterName;
                 ThreadPool.QueueUserWorkItem((o) =>
                 {
-                    Image icon = string.IsNullOrEmpty(cast.IconUrl) ? null : Utility.checkCache(cast.Coid, cast.IconUrl, _setting.IconCachePath);
+                    Image icon = string.IsNullOrEmpty(cast.IconUrl) ? null : Utility.checkCache(cast.Coid, cast.IconUrl, _setting.IconCachePath, true);
                     Utility.DoInvoke(new MethodInvoker(() => { castinfo_icon.Image = icon; }), this);
                 });
                 ShowFull();

@@ -12,6 +12,7 @@ using nicoView2.sub;
 using nicoView2.data;
 using valrodexPlugin2;
 using GartaRex;
+using UserInfo = GartaRex.UserInfo;
 using System.Drawing.Drawing2D;
 
 namespace nicoView2

@@ -86,6 +86,22 @@ namespace nicoView2
         protected void OnInitialized(EventArgs e) { Raise(Initialized, e); }
         protected void OnPluginDispose(EventArgs e) { Raise(PluginDispose, e); }
 
+        private void Raise(EventHandler handler, EventArgs e)
+        {
+            if (handler == null) return;
+            foreach (EventHandler h in handler.GetInvocationList())
+            {
+                try
+                {
+                    h(this, e);
+                }
+                catch (Exception ex)
+                {
+                    Utility.printDebug("plugin event: {0}", ex.Message);
+                }
+            }
+        }
+
         #endregion
 
         #region IPluginHost properties
@@ -699,8 +715,7 @@ namespace nicoView2
             }
             if (user == null)
             {
-                ShowFaitalMessage("利用できるアカウントがありません");
-                DispLoginSetup();
+                ShowFaitalMessage("利用できるアカウントがありません。設定画面でアカウントを追加してください");
                 return false;
             }
             // Keeps a repeated Enter from starting the same connection twice within 3 seconds.
@@ -735,13 +750,19 @@ namespace nicoView2
                 string keep = Setting.waku_description;
                 try
                 {
-                    if (!string.IsNullOrEmpty(desc)) Setting.waku_description = desc;
-                    startBroadcast(true, null, user);
+                    try
+                    {
+                        if (!string.IsNullOrEmpty(desc)) Setting.waku_description = desc;
+                        startBroadcast(true, null, user);
+                    }
+                    finally
+                    {
+                        Setting.waku_description = keep;
+                    }
                     done.Wait(TimeSpan.FromSeconds(60));
                 }
                 finally
                 {
-                    Setting.waku_description = keep;
                     wakumng.castStart -= h;
                 }
             }

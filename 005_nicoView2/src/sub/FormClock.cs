@@ -397,6 +397,9 @@ namespace nicoView2.sub
 
         private void FormClock_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The closed clock must not go on receiving the host's events.
+            this._host.ReceiveContentStatus -= new EventHandler<ReceiveContentStatusEventArgs>(_host_ReceiveContentStatus);
+            this._host.ReceiveChat -= new EventHandler<ReceiveChatEventArgs>(_host_ReceiveChat);
             if (this.WindowState == FormWindowState.Normal)
             {
                 this._setting.timeLoc = this.Location;

@@ -1,5 +1,4 @@
 using Microsoft.VisualBasic;
-using SnkLib.Windows.Forms;
 using System;
 using System.Data.SQLite;
 using System.Diagnostics;
@@ -10,7 +9,6 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Text.RegularExpressions;
 using Trinet.Core.IO.Ntfs;
-using Microsoft.Web.WebView2.WinForms;
 using System.Text;
 using System.Security.Principal;
 using System.Windows.Forms;
@@ -125,7 +123,7 @@ namespace velriVo
             /// </summary>
             public long ToLong
             {
-                get { return version_minor * 10000 + version_build * 100 + version_revision; }
+                get { return version_major * 1000000L + version_minor * 10000 + version_build * 100 + version_revision; }
             }
 
             public string version()
