@@ -51,7 +51,7 @@ namespace nicoView2.sub
             nextSearch = new Button { Text = "次へ", Dock = DockStyle.Right, Width = 60, Enabled = false };
             pastSearch = new CheckBox { Text = "過去ログから検索", Dock = DockStyle.Right, Width = 120 };
             var top = new Panel { Dock = DockStyle.Top, Height = 26 };
-            top.Controls.AddRange(new Control[] { findText, pastSearch, nextSearch, newSearch });
+            top.Controls.AddRange(new Control[] { findText, pastSearch, newSearch, nextSearch });
 
             この放送ログを開くToolStripMenuItem = new ToolStripMenuItem("この放送ログを開く");
             別窓で放送ログを開くToolStripMenuItem = new ToolStripMenuItem("別窓で放送ログを開く");
