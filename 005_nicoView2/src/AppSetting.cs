@@ -81,10 +81,16 @@ namespace nicoView2
         public int autocolor_HueInc_const = 120, autocolor_HueInc_r = 50;
         public int autocolor_Chroma_const = 50, autocolor_Chroma_r = 18;
         public int autocolor_Brightness_const = 82, autocolor_Brightness_r = 25;
-        public Color color_chatrev, color_chatrevChar, color_unei, color_uneiChar, color_master, color_masterChar;
-        public Color color_system, color_systemChar, color_NG, color_grid, color_normal, mypostColor;
-        public Color color_NameColor_user, color_NameColor_master, color_forigner;
-        public Color color_chat_b, color_chat_f, color_chat_arena, color_chat_arena_f, color_AlternationRow;
+        // Back colours take the dialog's sample colours; text colours are black (an empty colour
+        // draws no text at all under Mono).
+        public Color color_chatrev = Color.PaleTurquoise, color_chatrevChar = Color.Black;
+        public Color color_unei = Color.Plum, color_uneiChar = Color.Black;
+        public Color color_master = Color.SlateBlue, color_masterChar = Color.Black;
+        public Color color_system = Color.Lavender, color_systemChar = Color.Black;
+        public Color color_NG = Color.DeepPink, color_grid = Color.Black, color_normal = Color.Black, mypostColor = Color.Black;
+        public Color color_NameColor_user = Color.Black, color_NameColor_master = Color.Black, color_forigner = Color.Black;
+        public Color color_chat_b = Color.White, color_chat_f = Color.Black, color_chat_arena = Color.White, color_chat_arena_f = Color.Black;
+        public Color color_AlternationRow = Color.AntiqueWhite;
         public Font Color_NameColor_user_font, Color_NameColor_master_font;
         public DataGridViewCellBorderStyle cvCellBorderStyle = DataGridViewCellBorderStyle.Single;
         public bool NotUseWallImage = true, wallBackColorFromImage;
@@ -306,7 +312,7 @@ namespace nicoView2
 
         public bool ssblock, dblclickEdit, CommentUseToolTip, useUrlShorter, useAlternationRowColor;
         public int limitCommentSec, limitCommentCount = 2;
-        public Color color_AlternationRow;
+        public Color color_AlternationRow = Color.AntiqueWhite;
 
         /// <summary>
         /// Reads config2.xml from the folder; without the file the defaults stay.

@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GartaRex;
+using GartaRex.WebSocket;
+using nicoView2;
+using valrodexPlugin2;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The main window, made as Program.Main makes it, with a fresh settings folder.</summary>
+    public class ProgramTests
+    {
+        private static readonly string Base = Environment.GetEnvironmentVariable("STUB_BASE") ?? "http://127.0.0.1:5080";
+
+        private static bool PumpUntil(Func<bool> done, int seconds = 15)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        [Fact]
+        public void MainWindowShowsCommentsOfAConnectedBroadcast()
+        {
+            Utility.ServiceBase = Base;
+            string dir = Path.Combine(Path.GetTempPath(), "nv2test" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>31</userid><session>user_session_31_t</session></AccountList_user></users></AccountList>");
+            var program = typeof(nicoView2.Form1).Assembly.GetType("nicoView2.Program");
+            program.GetField("ConfigPath").SetValue(null, dir);
+            program.GetField("ConfigFileName").SetValue(null, "config.xml");
+            program.GetField("parmConfigPath").SetValue(null, true);
+            var frm = new nicoView2.Form1(new string[0]);
+            frm.Show();
+            try
+            {
+                Assert.NotNull(frm.Controls.Find("chatGridView1", true).OfType<ChatGridView>().FirstOrDefault());
+                var cm = (clsConnectionManager)typeof(nicoView2.Form1).GetField("connectionTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                IPluginHost host = frm;
+                string lv = "lv" + new Random().Next(100000, 999999);
+                frm.ConnectLivestream(lv, "u");
+                Assert.True(PumpUntil(() => host.CurrentCast != null && host.CurrentCast.liveid == lv && cm.CurrentCast != null));
+
+                // a second viewer posts; the comment reaches the window's grid
+                var cast = new broadcast(System.Threading.Tasks.Task.Run(() => nicoWebAPI.getNiconamaPage(lv, "user_session_32_t")).Result);
+                cast.wsurl = cast.nicoCastPage.site.relive.webSocketUrl;
+                cast.accountList_User = new AccountManage.AccountList_user { userid = "32", session = "user_session_32_t" };
+                var poster = new NicoWebSocket();
+                bool connected = false;
+                poster.ConnectServer += (s, e) => connected = true;
+                poster.Connect(cast);
+                Assert.True(PumpUntil(() => connected));
+                poster.PostComment("こんにちは", "");
+                Assert.True(PumpUntil(() => host.Chats.Any(c => c.Message == "こんにちは" && c.UserId == "32")));
+                poster.Close();
+            }
+            finally
+            {
+                frm.Close();
+            }
+        }
+    }
+}
