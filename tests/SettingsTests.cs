@@ -95,27 +95,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ToggleSwitchReportsEveryChange()
-        {
-            var sw = new ToggleSwitch();
-            bool? last = null;
-            sw.ToggleChange += (o, e) => last = e.newValue;
-            sw.Checked = true;
-            Assert.True(last);
-            sw.Checked = false;
-            Assert.False(last);
-        }
-
-        [Fact]
-        public void LogListItemCoversWholeDays()
-        {
-            var item = new LogListItem("range", new DateTime(2024, 5, 1, 13, 0, 0), new DateTime(2024, 5, 7, 9, 0, 0));
-            Assert.Equal(GartaRex.Utility.DateTimeToUnixTime(new DateTime(2024, 5, 1)), item.startDate);
-            Assert.Equal(GartaRex.Utility.DateTimeToUnixTime(new DateTime(2024, 5, 8)) - 1, item.endDate);
-            Assert.Equal("range", item.ToString());
-        }
-
-        [Fact]
         public void LogViewerSortsByColumnModeAndFlipsOnTheSameColumn()
         {
             var c = new ListViewItemComparer

@@ -500,7 +500,7 @@ namespace nicoView2
       // commentcnt is written inside the task. It is read only after Wait, so the count is
       // complete.
       userList.commentCount.Text = commentcnt.ToString();
-      userList.Show((Form)_host.Win32WindowOwner);
+      userList.Show(_host.Win32WindowOwner);
       userList.GotoNewMessage();
       _userInfoWindow.Add(userList);
     }

@@ -4,6 +4,7 @@
 //   GET  /live2.nicovideo.jp/watch/{lv}/programinfo            the program info
 //   GET  /live2.nicovideo.jp/api/v1/use/nickname?userId={id}   the nickname lookup
 //   the watch WebSocket /ws/watch/{lv}?user={id} and the comment WebSocket /ws/comment, whose URLs it hands out itself
+//   GET  /translate.googleapis.com/translate_a/single?q=..     the translation service (gives the text back)
 //   POST /stub/end/{lv}                                        ends a broadcast (its viewers get "disconnect")
 // Any broadcast id lvNNN exists from its first request. Any session is accepted and names its user: a value
 // user_session_NNN_... is user NNN, any other value a number derived from it. Broadcasts, users and the comments
@@ -76,6 +77,10 @@ app.MapGet("/live2.nicovideo.jp/api/v1/use/nickname", (string userId) =>
     Results.Content(Site.Nickname(userId) is string name
         ? Site.Json(new { data = new { id = userId, nickname = name } })
         : Site.Json(new { error = new { code = "NOT_FOUND", messages = "no such user" } }), "application/json"));
+
+// Stand-in for the web translation service that Form1.Translate calls: the text comes back untranslated.
+app.MapGet("/translate.googleapis.com/translate_a/single", (string q) =>
+    Results.Content(JsonSerializer.Serialize(new[] { new[] { new[] { q, q } } }), "application/json"));
 
 app.MapPost("/stub/end/{lv}", (string lv) =>
 {
