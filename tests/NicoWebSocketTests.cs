@@ -69,8 +69,9 @@ namespace Tests
         private static async Task End(string lv)
         {
             using (var client = new HttpClient())
+            using (var res = await client.PostAsync(Base + "/stub/end/" + lv, new StringContent("")))
             {
-                (await client.PostAsync(Base + "/stub/end/" + lv, new StringContent(""))).EnsureSuccessStatusCode();
+                res.EnsureSuccessStatusCode();
             }
         }
 

@@ -27,8 +27,50 @@ namespace Tests
             return done();
         }
 
+        /// <summary>Posts to the thread that made the control.</summary>
+        private sealed class ThreadContext : System.Threading.SynchronizationContext
+        {
+            private readonly Control _marshal;
+            public ThreadContext(Control marshal) { _marshal = marshal; }
+            public override void Post(System.Threading.SendOrPostCallback d, object state) { _marshal.BeginInvoke(d, state); }
+            public override void Send(System.Threading.SendOrPostCallback d, object state) { _marshal.Invoke(d, state); }
+        }
+
+        /// <summary>
+        /// Runs the window on a thread of its own, as Program.Main does. Mono posts every
+        /// WindowsFormsSynchronizationContext to one control made on the first thread that used WinForms, which in
+        /// a test run may be another test's thread; so this thread gets a context that posts to itself, as the
+        /// program's single UI thread has.
+        /// </summary>
+        private static void OnUiThread(Action body)
+        {
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo error = null;
+            var t = new System.Threading.Thread(() =>
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                try
+                {
+                    var marshal = new Control();
+                    marshal.CreateControl();
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new ThreadContext(marshal));
+                    body();
+                }
+                catch (Exception ex) { error = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex); }
+                finally { WindowsFormsSynchronizationContext.AutoInstall = true; }
+            });
+            t.SetApartmentState(System.Threading.ApartmentState.STA);
+            t.Start();
+            t.Join();
+            error?.Throw();
+        }
+
         [Fact]
         public void MainWindowShowsCommentsOfAConnectedBroadcast()
+        {
+            OnUiThread(MainWindowShowsComments);
+        }
+
+        private static void MainWindowShowsComments()
         {
             Utility.ServiceBase = Base;
             string dir = Path.Combine(Path.GetTempPath(), "nv2test" + Guid.NewGuid().ToString("N"));
@@ -47,7 +89,7 @@ namespace Tests
                 IPluginHost host = frm;
                 string lv = "lv" + new Random().Next(100000, 999999);
                 frm.ConnectLivestream(lv, "u");
-                Assert.True(PumpUntil(() => host.CurrentCast != null && host.CurrentCast.liveid == lv && cm.CurrentCast != null));
+                Assert.True(PumpUntil(() => host.CurrentCast != null && host.CurrentCast.liveid == lv && cm.CurrentCast != null), "connected");
 
                 // a second viewer posts; the comment reaches the window's grid
                 var cast = new broadcast(System.Threading.Tasks.Task.Run(() => nicoWebAPI.getNiconamaPage(lv, "user_session_32_t")).Result);
@@ -57,9 +99,9 @@ namespace Tests
                 bool connected = false;
                 poster.ConnectServer += (s, e) => connected = true;
                 poster.Connect(cast);
-                Assert.True(PumpUntil(() => connected));
+                Assert.True(PumpUntil(() => connected), "poster connected");
                 poster.PostComment("こんにちは", "");
-                Assert.True(PumpUntil(() => host.Chats.Any(c => c.Message == "こんにちは" && c.UserId == "32")));
+                Assert.True(PumpUntil(() => host.Chats.Any(c => c.Message == "こんにちは" && c.UserId == "32")), "comment shown");
                 poster.Close();
             }
             finally

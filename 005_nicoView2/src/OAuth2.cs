@@ -162,7 +162,7 @@ namespace nicoView2
                             new DataContractJsonSerializer(body.GetType()).WriteObject(ms, body);
                             req.Content = new StringContent(Encoding.UTF8.GetString(ms.ToArray()), Encoding.UTF8, "application/json");
                         }
-                        var res = await client.SendAsync(req);
+                        using (var res = await client.SendAsync(req))
                         if ((int)res.StatusCode < 500)
                         {
                             content = await res.Content.ReadAsStringAsync();
