@@ -119,14 +119,24 @@ namespace GartaRex
             return Math.Max(control.Minimum, Math.Min(control.Maximum, value));
         }
 
-        /// <summary>Opens the folder in the file manager; with create set, a missing folder is made first.</summary>
+        /// <summary>
+        /// Opens the folder in the file manager; with create set, a missing folder is made first. Where no file
+        /// manager can be started, the folder's path is shown instead.
+        /// </summary>
         public static void openExploler(string path, bool create)
         {
             if (create && !Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
             }
-            Process.Start(path);
+            try
+            {
+                Process.Start(path);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                MessageBox.Show(path, "フォルダーを開けませんでした");
+            }
         }
         #endregion
 
