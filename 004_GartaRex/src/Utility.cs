@@ -26,7 +26,7 @@ namespace GartaRex
     /// text and colour helpers, HTTP requests and the icon cache. nicoView2.Utility and
     /// autoResponse.Utility derive from it, so the members are static.
     /// </summary>
-    public partial class Utility
+    public class Utility
     {
         #region settings
         /// <summary>Base address of the stand-in service (appSettings key "ServiceBase"); empty means the real service.</summary>
@@ -268,26 +268,10 @@ namespace GartaRex
             return s == null ? null : Regex.Replace(s, Const.xmlNgChars, "");
         }
 
+        /// <summary>Decodes HTML entities; null stays null.</summary>
         public static string HtmlDecode(string s)
         {
-            if ((s == null))
-            {
-                return null;
-            }
-            // When there is no '&' there is nothing to decode, and the same string instance is
-            // returned.
-            if (s.IndexOf('&') < 0)
-            {
-                return s;
-            }
-
-            System.Text.StringBuilder output2 = new System.Text.StringBuilder();
-
-            System.IO.TextWriter output = new System.IO.StringWriter(output2);
-
-            System.Web.HttpUtility.HtmlDecode(s, output);
-
-            return output2.ToString();
+            return System.Web.HttpUtility.HtmlDecode(s);
         }
 
         /// <summary>Splits at white space (full-width too); a "quoted part" stays one item, without its quotes.</summary>
