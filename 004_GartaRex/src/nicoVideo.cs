@@ -82,8 +82,8 @@ namespace GartaRex
         int _bufferSize;
         int _timeout;
         /// <summary>
-        /// Requests that still use _cookie get the container passed to the obsolete constructor, or
-        /// null when built from a cookie string.
+        /// The container passed to the obsolete constructor, or null when built from a cookie
+        /// string; the requests then send _cookieHeader.
         /// </summary>
         [Obsolete("_cookieHeaderを使ってね")]
         CookieContainer _cookie;
@@ -290,6 +290,7 @@ namespace GartaRex
                 var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(videoInfo.VideoUrl));
                 req.Timeout = _timeout;
                 req.CookieContainer = _cookie;
+                req.Headers[HttpRequestHeader.Cookie] = _cookieHeader;
                 res = (HttpWebResponse)req.GetResponse();
 
                 br = new BinaryReader(res.GetResponseStream());
@@ -356,7 +357,8 @@ namespace GartaRex
                 string headerCookies = "";
                 // ecoMode adds "?eco=1" to the getflv query; this call uses a fixed 5000 ms
                 // timeout instead of _timeout.
-                var html = Utility.GetResponseText("http://www.nicovideo.jp/api/getflv/" + videoID + (ecoMode?"?eco=1":""), _cookie, 5000, ref headerCookies);
+                string url = "http://www.nicovideo.jp/api/getflv/" + videoID + (ecoMode ? "?eco=1" : "");
+                var html = _cookie != null ? Utility.GetResponseText(url, _cookie, 5000, ref headerCookies) : Utility.GetResponseText(url, _cookieHeader, 5000, ref headerCookies);
 
                 info.TryParse(html);
             }
@@ -445,6 +447,7 @@ namespace GartaRex
             var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(videoInfo.VideoUrl));
             req.Timeout = _timeout;
             req.CookieContainer = _cookie;
+            req.Headers[HttpRequestHeader.Cookie] = _cookieHeader;
             asyncState.stateObject = req;
 
             req.BeginGetResponse(ResponseCallback, asyncState);
@@ -590,6 +593,7 @@ namespace GartaRex
                 // Uses a fixed 10000 ms timeout instead of _timeout.
                 req.Timeout = 10000;
                 req.CookieContainer = _cookie;
+                req.Headers[HttpRequestHeader.Cookie] = _cookieHeader;
                 //データをストリームに書き込む
                 using (Stream reqStream = req.GetRequestStream())
                 {
@@ -707,15 +711,15 @@ namespace GartaRex
         /// <returns>取得されたコメントの配列です。</returns>
         public chat[] GetAllChats(VideoInfo info)
         {
-            // The first call only finds a starting point: its first comment's date anchors the
-            // history queries.
+            // The first call gives the newest comment; its date anchors the history queries,
+            // which return the comments posted before that date.
             var chats = GetChats(info, -1);
             if (chats.Length == 0) return new chat[0];
 
             // int.Parse throws if ThreadId is not numeric.
             var waybackkey = Utility.GetWayBackKey(int.Parse(info.ThreadId));
 
-            System.Collections.Generic.List<chat> result = new System.Collections.Generic.List<chat>();
+            System.Collections.Generic.List<chat> result = new System.Collections.Generic.List<chat>(chats);
             var recentChats = GetChats(info, waybackkey, Utility.DateTimeToUnixTime(chats[0].Date));
             int recentNo = 0;
 

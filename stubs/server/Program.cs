@@ -16,6 +16,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading.Channels;
+using System.Xml.Linq;
 
 var app = WebApplication.CreateBuilder(args).Build();
 app.UseWebSockets();
@@ -153,6 +154,87 @@ app.Map("/ws/comment", async (HttpContext ctx) =>
         await peer.Close();
     }
 });
+
+// ---- The library's video, mylist, NG list, extension and image calls (nicoVideo, nicomovie, nicoWebAPI) ----
+//   POST /stub/video/{id}?title=..&type=m|s|v                 uploads a video (the body is its file), id smNNN
+//   GET  /www.nicovideo.jp/api/getflv/{id}                     its addresses: thread_id, url, ms (error=invalid_v1 when unknown);
+//                                                              it and the file need a signed-in user (user_session cookie)
+//   GET  /www.nicovideo.jp/watch/{id}                          its watch page (a download visits it first)
+//   GET  /smile.nicovideo.jp/smile?{type}={id}                 the video file
+//   POST /msg.nicovideo.jp/10/api/                             its comments: <thread res_from [when waybackkey]/> reads,
+//                                                              <chat thread vpos mail>text</chat> posts one
+//   GET  /watch.live.nicovideo.jp/api/getwaybackkey?thread=N   the key a read of the past (when) needs; signed-in users only
+//   GET  /www.nicovideo.jp/api/mylistgroup/list, POST /www.nicovideo.jp/api/mylistgroup/{add|update|delete},
+//   POST /www.nicovideo.jp/api/{deflist|mylist}/{list|add|move}   the signed-in user's mylists
+//   GET  /live2.nicovideo.jp/watch/{lv}/extension              the free extensions the broadcaster may still take
+//   GET|POST|DELETE /live2.nicovideo.jp/unama/tool/v2/programs/{lv}/ssng   the broadcaster's NG list
+//   GET  /secure-dcdn.cdn.nimg.jp/{*path}                      icons: a bitmap coloured after its path
+app.MapPost("/stub/video/{id}", async (string id, string title, string type, HttpContext ctx) =>
+{
+    if (!Regex.IsMatch(id, @"^(sm|nm|so)\d+$")) return Results.BadRequest();
+    using var body = new MemoryStream();
+    await ctx.Request.Body.CopyToAsync(body);
+    VideoSite.Upload(id, title ?? id, string.IsNullOrEmpty(type) ? "m" : type, body.ToArray());
+    return Results.Ok();
+});
+
+app.MapGet("/www.nicovideo.jp/api/getflv/{id}", (string id, HttpRequest req) =>
+    Results.Text(req.Cookies["user_session"] == null ? "error=not_login" : VideoSite.Videos.TryGetValue(id, out var v)
+        ? $"thread_id={v.Thread}&url={Uri.EscapeDataString($"http://smile.nicovideo.jp/smile?{v.Type}={v.Id}")}&ms={Uri.EscapeDataString("http://msg.nicovideo.jp/10/api/")}&done=true"
+        : "error=invalid_v1"));
+
+app.MapGet("/www.nicovideo.jp/watch/{id}", (string id) =>
+    VideoSite.Videos.TryGetValue(id, out var v) ? Results.Content($"<!DOCTYPE html><html><head><title>{System.Net.WebUtility.HtmlEncode(v.Title)}</title></head><body></body></html>", "text/html; charset=utf-8") : Results.NotFound());
+
+app.MapGet("/smile.nicovideo.jp/smile", (HttpRequest req) =>
+{
+    var q = req.Query.FirstOrDefault();
+    if (req.Cookies["user_session"] == null) return Results.StatusCode(403);
+    return VideoSite.Videos.TryGetValue(q.Value.ToString(), out var v) && v.Type == q.Key ? Results.Bytes(v.Data, "application/octet-stream") : Results.NotFound();
+});
+
+app.MapPost("/msg.nicovideo.jp/10/api", async (HttpRequest req) =>
+    Results.Content(VideoSite.Message(await new StreamReader(req.Body).ReadToEndAsync(), req.Cookies["user_session"]), "text/xml; charset=utf-8"));
+
+app.MapGet("/watch.live.nicovideo.jp/api/getwaybackkey", (string thread, HttpContext ctx) =>
+    ctx.Request.Cookies["user_session"] is string s ? Results.Text("waybackkey=" + VideoSite.WaybackKey(thread, Site.UserOf(s))) : Results.Text("error=notlogin"));
+
+app.MapGet("/www.nicovideo.jp/api/mylistgroup/list", (HttpContext ctx) => VideoSite.Mylist(ctx, "list", "mylistgroup", null));
+app.MapPost("/www.nicovideo.jp/api/mylistgroup/{op}", async (string op, HttpContext ctx) => VideoSite.Mylist(ctx, op, "mylistgroup", await ctx.Request.ReadFormAsync()));
+app.MapPost("/www.nicovideo.jp/api/{list:regex(^(deflist|mylist)$)}/{op}", async (string list, string op, HttpContext ctx) => VideoSite.Mylist(ctx, op, list, await ctx.Request.ReadFormAsync()));
+
+app.MapGet("/live2.nicovideo.jp/watch/{lv}/extension", (string lv, HttpContext ctx) =>
+{
+    var b = Site.Live(lv);
+    if (b == null || Site.UserOf(ctx.Request.Cookies["user_session"]) != b.Owner) return VideoSite.Meta(b == null ? 404 : 403, b == null ? "NOT_FOUND" : "FORBIDDEN");
+    var methods = new List<object>();
+    lock (b)
+        if (!b.Ended)
+            for (long m = 30; (b.End - b.Begin) / 60 + m <= VideoSite.MaxMinutes; m += 30) methods.Add(new { type = "free", minutes = m });
+    return Results.Content(Site.Json(new { meta = new { status = 200, errorCode = "OK" }, data = new { methods } }), "application/json");
+});
+
+app.MapMethods("/live2.nicovideo.jp/unama/tool/v2/programs/{lv}/ssng", new[] { "GET", "POST", "DELETE" }, async (string lv, HttpContext ctx) =>
+{
+    var b = Site.Live(lv);
+    if (b == null || Site.UserOf(ctx.Request.Headers["X-niconico-session"]) != b.Owner) return VideoSite.Meta(b == null ? 404 : 403, b == null ? "NOT_FOUND" : "FORBIDDEN");
+    var list = VideoSite.Ng.GetOrAdd(lv, _ => new List<VideoSite.NgEntry>());
+    List<VideoSite.NgEntry> added = null;
+    if (ctx.Request.Method == "POST")
+    {
+        using var doc = Site.Parse(await new StreamReader(ctx.Request.Body).ReadToEndAsync());
+        if (doc?.RootElement.ValueKind != JsonValueKind.Array) return VideoSite.Meta(400, "INVALID_PARAMETER");
+        added = doc.RootElement.EnumerateArray().Select(e => new VideoSite.NgEntry(Interlocked.Increment(ref VideoSite.NgIds), e.GetProperty("type").GetString(), e.GetProperty("body").GetString())).ToList();
+    }
+    lock (list)
+    {
+        if (added != null) list.AddRange(added);
+        if (ctx.Request.Method == "DELETE") list.RemoveAll(e => ctx.Request.Query["id"].Contains(e.id.ToString()));
+        return Results.Content(Site.Json(new { meta = new { status = 200, errorCode = "OK" }, data = added ?? list }), "application/json");
+    }
+});
+
+app.MapGet("/secure-dcdn.cdn.nimg.jp/{*path}", (string path) => Results.Bytes(VideoSite.Icon(path), "image/bmp"));
 
 app.Run();
 
@@ -307,5 +389,161 @@ class Peer
             text.Write(buffer, 0, r.Count);
             if (r.EndOfMessage) return Encoding.UTF8.GetString(text.ToArray());
         }
+    }
+}
+
+
+// The videos, their comments, the users' mylists and the broadcasts' NG lists that the library's calls use.
+static class VideoSite
+{
+    public class Video
+    {
+        public string Id, Title, Type, Thread;
+        public byte[] Data;
+        public long Created;
+        public readonly List<(long date, XElement chat)> Chats = new();
+    }
+
+    public class Group
+    {
+        public string id, name = "", description = "", @public = "0", default_sort = "1", icon_id = "0";
+        public long create_time, update_time;
+        public readonly List<Item> Items = new();
+    }
+
+    public record Item(string item_id, string description, long create_time);
+    public record NgEntry(int id, string type, string body);
+
+    public const int MaxMinutes = 360;                     // a broadcast lasts six hours at most
+    public static readonly ConcurrentDictionary<string, Video> Videos = new();
+    public static readonly ConcurrentDictionary<string, List<NgEntry>> Ng = new();
+    public static int NgIds;
+    static readonly ConcurrentDictionary<string, Dictionary<string, Group>> mylists = new();   // user -> group id ("deflist" too) -> group
+    static int threads = 1400000000, groups;
+
+    public static void Upload(string id, string title, string type, byte[] data) =>
+        Videos[id] = new Video { Id = id, Title = title, Type = type, Data = data, Created = Site.Now(), Thread = Interlocked.Increment(ref threads).ToString() };
+
+    public static string WaybackKey(string thread, string user) => Key("wayback:" + thread + ":" + user);
+    static string Key(string s) => Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(Encoding.UTF8.GetBytes(s))).ToLowerInvariant().Substring(0, 16);
+
+    /// <summary>A message server request: a thread read (res_from N &gt; 0: from comment N, N &lt; 0: the last -N,
+    /// of those posted before "when" when it is given with its waybackkey) or a posted chat.</summary>
+    public static string Message(string body, string session)
+    {
+        XElement req;
+        try { req = XElement.Parse(body); } catch (System.Xml.XmlException) { return "<packet/>"; }
+        var thread = (string)req.Attribute("thread");
+        var v = Videos.Values.FirstOrDefault(x => x.Thread == thread);
+        if (v == null) return Packet(new XElement(req.Name == "chat" ? "chat_result" : "thread", new XAttribute("thread", thread ?? ""), new XAttribute(req.Name == "chat" ? "status" : "resultcode", 1)));
+        var now = DateTimeOffset.UtcNow;
+        lock (v)
+        {
+            if (req.Name == "chat")
+            {
+                var user = session != null ? Site.UserOf(session) : (string)req.Attribute("user_id") ?? "";
+                var mail = (string)req.Attribute("mail") ?? "";
+                bool anonymous = mail.Split(' ').Contains("184");
+                if (anonymous) user = Key(user + ":" + thread);
+                var chat = new XElement("chat", new XAttribute("thread", thread), new XAttribute("no", v.Chats.Count + 1), new XAttribute("vpos", (int?)req.Attribute("vpos") ?? 0),
+                    new XAttribute("date", now.ToUnixTimeSeconds()), new XAttribute("date_usec", now.Millisecond * 1000), new XAttribute("mail", mail),
+                    new XAttribute("user_id", user), new XAttribute("premium", 0), new XAttribute("anonymity", anonymous ? 1 : 0), req.Value);
+                v.Chats.Add((now.ToUnixTimeSeconds(), chat));
+                return Packet(new XElement("chat_result", new XAttribute("thread", thread), new XAttribute("status", 0), new XAttribute("no", v.Chats.Count)));
+            }
+            var chats = v.Chats.AsEnumerable();
+            var when = (long?)req.Attribute("when");
+            if (when != null)
+            {
+                if (session == null || (string)req.Attribute("waybackkey") != WaybackKey(thread, Site.UserOf(session)))
+                    return Packet(new XElement("thread", new XAttribute("resultcode", 11), new XAttribute("thread", thread)));
+                chats = chats.Where(c => c.date < when);
+            }
+            var list = chats.Select(c => c.chat).ToList();
+            int resFrom = (int?)req.Attribute("res_from") ?? 0;
+            int start = resFrom < 0 ? Math.Max(0, list.Count + resFrom) : resFrom > 0 ? Math.Min(list.Count, resFrom - 1) : list.Count;
+            return Packet(new XElement("thread", new XAttribute("resultcode", 0), new XAttribute("thread", thread), new XAttribute("last_res", v.Chats.Count),
+                new XAttribute("ticket", "0x" + Random.Shared.Next().ToString("x8")), new XAttribute("revision", 1), new XAttribute("server_time", now.ToUnixTimeSeconds())), list.Skip(start));
+        }
+    }
+
+    /// <summary>The mylist calls of the user signed in with the user_session cookie; list is "mylistgroup", "deflist" or "mylist".</summary>
+    public static IResult Mylist(HttpContext ctx, string op, string list, IFormCollection form)
+    {
+        if (ctx.Request.Cookies["user_session"] is not string session) return Fail("NOAUTH");
+        var user = Site.UserOf(session);
+        var mine = mylists.GetOrAdd(user, _ => new Dictionary<string, Group> { ["deflist"] = new Group { id = "deflist", name = "とりあえずマイリスト" } });
+        string F(string k) => form?[k].ToString() ?? "";
+        long now = Site.Now();
+        lock (mine)
+        {
+            if (list == "mylistgroup")
+            {
+                if (op == "list")
+                    return Ok(new { mylistgroup = mine.Values.Where(g => g.id != "deflist").Select((g, i) => new { g.id, user_id = user, g.name, g.description, g.@public, g.default_sort, g.create_time, g.update_time, sort_order = i.ToString(), g.icon_id }), status = "ok" });
+                var g = op == "add" ? new Group { id = Interlocked.Increment(ref groups).ToString(), create_time = now } : mine.GetValueOrDefault(F("group_id"));
+                if (g == null || g.id == "deflist") return Fail("NONEXIST");
+                if (op == "delete") { mine.Remove(g.id); return Ok(new { status = "ok" }); }
+                if (op != "add" && op != "update") return Fail("INVALIDOPERATION");
+                if (F("name") == "") return Fail("PARAMERROR");
+                (g.name, g.description, g.@public, g.default_sort, g.icon_id, g.update_time) = (F("name"), F("description"), F("public"), F("default_sort"), F("icon_id"), now);
+                mine[g.id] = g;
+                return Ok(new { id = g.id, status = "ok" });
+            }
+            if (F("token") == "") return Fail("INVALIDTOKEN");
+            var from = mine.GetValueOrDefault(list == "deflist" ? "deflist" : F("group_id"));
+            if (from == null) return Fail("NONEXIST");
+            switch (op)
+            {
+                case "list":
+                    return Ok(new
+                    {
+                        mylistitem = from.Items.Select(it => new
+                        {
+                            item_type = "0", item_id = it.item_id, it.description, it.create_time, update_time = it.create_time,
+                            item_data = Videos.TryGetValue(it.item_id, out var v) ? new { video_id = v.Id, title = v.Title, first_retrieve = v.Created, view_counter = "0", length_seconds = "0", num_res = v.Chats.Count.ToString() } : null
+                        }),
+                        status = "ok"
+                    });
+                case "add":
+                    if (!Videos.ContainsKey(F("item_id"))) return Fail("NONEXIST");
+                    if (from.Items.Any(it => it.item_id == F("item_id"))) return Fail("EXIST");
+                    from.Items.Add(new Item(F("item_id"), F("description"), now));
+                    return Ok(new { status = "ok" });
+                case "move":
+                    var to = mine.GetValueOrDefault(F("target_group_id"));
+                    if (to == null || to == from) return Fail("NONEXIST");
+                    var ids = form["id_list[0][]"].ToArray();
+                    var moved = from.Items.Where(it => ids.Contains(it.item_id)).ToList();
+                    from.Items.RemoveAll(moved.Contains);
+                    to.Items.AddRange(moved.Where(it => !to.Items.Any(t => t.item_id == it.item_id)));
+                    return Ok(new { status = "ok" });
+            }
+            return Fail("INVALIDOPERATION");
+        }
+    }
+
+    static string Packet(params object[] content) => new XElement("packet", content).ToString(SaveOptions.DisableFormatting);
+    static IResult Ok(object o) => Results.Content(Site.Json(o), "application/json");
+    static IResult Fail(string code) => Ok(new { status = "fail", error = new { code, description = code } });
+    public static IResult Meta(int status, string code) => Results.Content(Site.Json(new { meta = new { status, errorCode = code } }), "application/json", null, status);
+
+    /// <summary>A 32x32 24-bit bitmap of one colour taken from the path.</summary>
+    public static byte[] Icon(string path)
+    {
+        var rgb = System.Security.Cryptography.SHA1.HashData(Encoding.UTF8.GetBytes(path ?? ""));
+        const int size = 32, pixels = size * size * 3;
+        var bmp = new byte[54 + pixels];
+        "BM"u8.CopyTo(bmp);
+        BitConverter.GetBytes(bmp.Length).CopyTo(bmp, 2);
+        BitConverter.GetBytes(54).CopyTo(bmp, 10);
+        BitConverter.GetBytes(40).CopyTo(bmp, 14);
+        BitConverter.GetBytes(size).CopyTo(bmp, 18);
+        BitConverter.GetBytes(size).CopyTo(bmp, 22);
+        BitConverter.GetBytes((short)1).CopyTo(bmp, 26);
+        BitConverter.GetBytes((short)24).CopyTo(bmp, 28);
+        BitConverter.GetBytes(pixels).CopyTo(bmp, 34);
+        for (int i = 54; i < bmp.Length; i += 3) { bmp[i] = rgb[2]; bmp[i + 1] = rgb[1]; bmp[i + 2] = rgb[0]; }
+        return bmp;
     }
 }
