@@ -475,6 +475,7 @@ static class VideoSite
         var mine = mylists.GetOrAdd(user, _ => new Dictionary<string, Group> { ["deflist"] = new Group { id = "deflist", name = "とりあえずマイリスト" } });
         string F(string k) => form?[k].ToString() ?? "";
         long now = Site.Now();
+        if (form != null && F("token") == "") return Fail("INVALIDTOKEN");
         lock (mine)
         {
             if (list == "mylistgroup")
@@ -490,7 +491,6 @@ static class VideoSite
                 mine[g.id] = g;
                 return Ok(new { id = g.id, status = "ok" });
             }
-            if (F("token") == "") return Fail("INVALIDTOKEN");
             var from = mine.GetValueOrDefault(list == "deflist" ? "deflist" : F("group_id"));
             if (from == null) return Fail("NONEXIST");
             switch (op)
