@@ -817,7 +817,10 @@ namespace GartaRex
             return m.Success ? HtmlDecode(m.Groups[1].Value) : null;
         }
 
-        /// <summary>Fills the nickname of the user (CharaName); false when it cannot be had.</summary>
+        /// <summary>
+        /// Fills the nickname (CharaName) and the icon URL of the user; false when it cannot be had.
+        /// The icon's host and path (folder = id / 10000) have no source in the code: an invented detail.
+        /// </summary>
         public static bool getMemberName(UserInfo info)
         {
             nicoWebAPI.NiconamaNicknameInfo res = nicoWebAPI.GetNickname(info.userid).Result;
@@ -826,6 +829,11 @@ namespace GartaRex
                 return false;
             }
             info.CharaName = res.data.nickname;
+            long id;
+            if (long.TryParse(info.userid, out id))
+            {
+                info.IconUrl = string.Format("https://secure-dcdn.cdn.nimg.jp/nicoaccount/usericon/{0}/{1}.jpg", id / 10000, id);
+            }
             return true;
         }
 

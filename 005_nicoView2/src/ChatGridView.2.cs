@@ -21,6 +21,8 @@ namespace nicoView2
     private void bufferedDataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
     {
       e.CellStyle.ForeColor = System.Drawing.Color.Cornsilk;
+      // Mono paints an image cell without an image as a missing image, whatever its NullValue says.
+      if (e.Value == null && bufferedDataGridView1.Columns[e.ColumnIndex] is DataGridViewImageColumn) e.Value = blankImage;
       if (bufferedDataGridView1.wallImageEnable)
       {
         e.CellStyle.BackColor = Color.Transparent;

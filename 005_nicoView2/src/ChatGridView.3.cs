@@ -645,7 +645,7 @@ namespace nicoView2
             if (this.FilterThreads.Count == 0) return;
             string lastId = "";
             string mutexStr = "ImageGetter" + this.Name;
-            System.Threading.Mutex dataMtx = new System.Threading.Mutex(false, mutexStr);
+            if (this.dataMtx == null) this.dataMtx = new System.Threading.Mutex(false, mutexStr);
             int iconSize=this.bufferedDataGridView1.Columns["thum_ImageColumn"] != null ?
                 this.bufferedDataGridView1.Columns["thum_ImageColumn"].Width:0;
             if (!dataMtx.WaitOne(0, false)) return;

@@ -39,6 +39,8 @@ namespace nicoView2
         List<sub.UserInfo> _userInfoWindow = new List<sub.UserInfo>();
         Queue<nameGetterItem> _thumbQueue = new Queue<nameGetterItem>();
         System.Threading.Timer getImageTimer;
+        // 名前・サムネ取得を一つずつにする(作るのは一度だけ)
+        System.Threading.Mutex dataMtx;
         int getImageCount;
 
         PanelState _state = PanelState.Hide;
@@ -54,6 +56,7 @@ namespace nicoView2
 
         Font defaultFont = Control.DefaultFont;
         Image noImage;
+        static readonly Image blankImage = new Bitmap(1, 1);
         Image info_syoken, info_ippan, info_premium, info_system, info_owner, info_BSP, info_184,
             info_iphone, info_ipod, info_docomo, info_softbank, info_kddi, info_member;
         sub.MarketBrowser mb;

@@ -479,17 +479,16 @@ namespace nicoView2
                 }
             }
 
-            if (Setting.useNG && cast.NGManager != null)
+            // The NG list of every broadcast (nglist.xml), then the community's own when it is used.
+            var rules = Setting.useNG && cast.NGManager != null ? commmentChecker.list.Concat(cast.NGManager.NgClients) : commmentChecker.list;
+            foreach (var ng in rules)
             {
-                foreach (var ng in cast.NGManager.NgClients)
+                string target = ng.type == NGClient.TYPE.ユーザーID ? c.UserId : ng.type == NGClient.TYPE.コマンド ? c.Mail : c.Message;
+                if (!string.IsNullOrEmpty(ng.source) && target != null && target.Contains(ng.source))
                 {
-                    string target = ng.type == NGClient.TYPE.ユーザーID ? c.UserId : ng.type == NGClient.TYPE.コマンド ? c.Mail : c.Message;
-                    if (!string.IsNullOrEmpty(ng.source) && target != null && target.Contains(ng.source))
-                    {
-                        c.FilteredReason = Filteringtype.FilteringResult;
-                        c.FilterSource = ng.source;
-                        break;
-                    }
+                    c.FilteredReason = Filteringtype.FilteringResult;
+                    c.FilterSource = ng.source;
+                    break;
                 }
             }
             if (c.FilteredReason == Filteringtype.None && c.score < 0 && c.score <= NgShareLimit(Setting.NGShareLevel))
