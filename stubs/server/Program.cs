@@ -5,7 +5,6 @@
 //   GET  /live2.nicovideo.jp/api/v1/use/nickname?userId={id}   the nickname lookup
 //   the watch WebSocket /ws/watch/{lv}?user={id} and the comment WebSocket /ws/comment, whose URLs it hands out itself
 //   GET  /translate.googleapis.com/translate_a/single?q=..     the translation service (gives the text back)
-//   GET  /secure-dcdn.cdn.nimg.jp/nicoaccount/usericon/{n}/{id}.jpg  a user's icon (a blank placeholder image)
 //   POST /stub/end/{lv}                                        ends a broadcast (its viewers get "disconnect")
 // Any broadcast id lvNNN exists from its first request. Any session is accepted and names its user: a value
 // user_session_NNN_... is user NNN, any other value a number derived from it. Broadcasts, users and the comments
@@ -83,10 +82,6 @@ app.MapGet("/live2.nicovideo.jp/api/v1/use/nickname", (string userId) =>
 // Stand-in for the web translation service that Form1.Translate calls: the text comes back untranslated.
 app.MapGet("/translate.googleapis.com/translate_a/single", (string q) =>
     Results.Content(JsonSerializer.Serialize(new[] { new[] { new[] { q, q } } }), "application/json"));
-
-// A user's icon (the URL that Utility.getMemberName gives): every user has the same blank placeholder image.
-app.MapGet("/secure-dcdn.cdn.nimg.jp/nicoaccount/usericon/{dir}/{file}", (string dir, string file) =>
-    Results.Bytes(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABBAAAAAD/jnZUAAAACklEQVQI12O4AAAA0gDRcVcW9QAAAABJRU5ErkJggg=="), "image/png"));
 
 app.MapPost("/stub/end/{lv}", (string lv) =>
 {
