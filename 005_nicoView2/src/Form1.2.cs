@@ -581,6 +581,7 @@ namespace nicoView2
             using (var frm = new SettingColor(this, this.Setting, _ext_tools))
             {
                 frm.Icon = this.Icon;
+                frm.isConnecting = CurrentCast != null;
                 frm.shortcutlist.Items.Clear();
                 // The shortcut list, message rows and caster info are filled on a pool thread
                 // while ShowDialog runs, so the dialog can appear before they are populated.
@@ -601,10 +602,17 @@ namespace nicoView2
                 frm.btnWrite.Click += new System.EventHandler(btnWrite_Click);
                 frm.btlLoad.Click += new System.EventHandler(btlLoad_Click);
                 frm.Button12.Click += new System.EventHandler(Button12_Click);
+                // The dialog changes these at once; キャンセル puts them back.
+                bool styleList = Setting.style_list;
+                var notices = Setting.NoticeMessages.Select(c => new NoticeMessage { name = c.name, command = c.command, message = c.message, enable = c.enable }).ToList();
                 try
                 {
                     if (frm.ShowDialog(this) != DialogResult.OK)
                     {
+                        Setting.style_list = styleList;
+                        Setting.NoticeMessages = notices;
+                        loadStyleSettings(false);
+                        ComponentInit();
                         return;
                     }
                 }

@@ -154,6 +154,13 @@ namespace nicoView2
             chatGridView1.userDAO = userDAO;
             chatGridView1.messageSetting = MsgSetting;
             chatGridView1.styleSetting = styles;
+            // The automatic user colours are made from these (the settings dialog's sliders change them at once).
+            Utility.autocolor_HueInc_const = Setting.autocolor_HueInc_const;
+            Utility.autocolor_HueInc_r = Setting.autocolor_HueInc_r;
+            Utility.autocolor_Chroma_const = Setting.autocolor_Chroma_const;
+            Utility.autocolor_Chroma_r = Setting.autocolor_Chroma_r;
+            Utility.autocolor_Brightness_const = Setting.autocolor_Brightness_const;
+            Utility.autocolor_Brightness_r = Setting.autocolor_Brightness_r;
 
             HTMLタグは表示しないtoolStripMenuItem.Checked = Setting.chat_hidehtml;
             名前を取得NToolStripMenuItem.Checked = Setting.NameAutoGet;

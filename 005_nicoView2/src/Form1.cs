@@ -548,6 +548,7 @@ namespace nicoView2
             _defaultToolCount = ツールTToolStripMenuItem.DropDownItems.Count;
             _defaultToolStripCount = toolStrip1.Items.Count;
             remakeMenu();
+            LoadShortcut(Path.Combine(Setting.ConfigPath, "shortcut.xml"));
             if (Program.debugmode)
             {
                 ToolStripMenuItem sendComment = new ToolStripMenuItem();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -9,9 +10,10 @@ namespace nicoView2
     /// Items of a form's window (system) menu: each has a command id, a position in the menu and a
     /// handler run when it is chosen, and can carry a check mark. The items are kept and put into
     /// the menu again whenever the form's window is created anew (ShowInTaskbar, for one, recreates
-    /// it). The window menu is a Windows feature; on other systems the items are only kept.
+    /// it). The window menu is a Windows feature; on other systems Alt+Space, the window menu's
+    /// key, shows the items as a context menu at the form's top left.
     /// </summary>
-    public class RuleWindowMenu : NativeWindow
+    public class RuleWindowMenu : NativeWindow, IMessageFilter
     {
         [DllImport("user32.dll")]
         private static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
@@ -27,6 +29,7 @@ namespace nicoView2
         private const int MF_BYPOSITION = 0x400;
         private const int MF_SEPARATOR = 0x800;
         private const int WM_SYSCOMMAND = 0x112;
+        private const int WM_SYSKEYDOWN = 0x104;
 
         private class MenuEntry
         {
@@ -50,6 +53,33 @@ namespace nicoView2
             {
                 Attach();
             }
+            if (!IsWindows)
+            {
+                Application.AddMessageFilter(this);
+            }
+        }
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != WM_SYSKEYDOWN || (Keys)(int)m.WParam.ToInt64() != Keys.Space)
+            {
+                return false;
+            }
+            Control c = Control.FromHandle(m.HWnd);
+            if (c == null || (c.TopLevelControl ?? c) != _form)
+            {
+                return false;
+            }
+            var menu = new ContextMenuStrip();
+            foreach (var entry in _entries.OrderBy(x => x.pos))
+            {
+                var e = entry;
+                menu.Items.Add(e.id < 0 ? (ToolStripItem)new ToolStripSeparator()
+                    : new ToolStripMenuItem(e.text, null, (s, ev) => e.handler(_form, EventArgs.Empty)) { Checked = e.check });
+            }
+            menu.Closed += (s, ev) => _form.BeginInvoke((MethodInvoker)menu.Dispose);
+            menu.Show(_form, System.Drawing.Point.Empty);
+            return true;
         }
 
         private static bool IsWindows

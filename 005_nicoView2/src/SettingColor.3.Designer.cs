@@ -1320,7 +1320,6 @@ public partial class SettingColor : Form
         savefont.TabIndex = 60;
         savefont.Text = "立ち見ウインドウ毎にフォント情報を保存する";
         savefont.UseVisualStyleBackColor = true;
-        savefont.CheckedChanged += useUsrTexColor_CheckedChanged;
         // 
         // useUsrTexColor
         // 

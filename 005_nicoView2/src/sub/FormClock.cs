@@ -163,9 +163,9 @@ namespace nicoView2.sub
             }
             else
             {
-                // This item never gets its own ForeColor, so it follows
-                // contextMenuStrip1.ForeColor, which is kept equal to the normal text colour.
-                this.label1.ForeColor = this.通常文字色NToolStripMenuItem.ForeColor;
+                // The normal text colour is the form's own (the menu item that sets it has none
+                // of its own until its menu has been shown once under Mono).
+                this.label1.ForeColor = this.ForeColor;
             }
             switch (this._setting.timeType)
             {
