@@ -306,7 +306,8 @@ namespace nicoView2
                 datafrm.FormClosing += new FormClosingEventHandler(datafrm_FormClosing);
                 datafrm.eOpenLive += this.Logviewfrm2_eOpenLive;
                 datafrm.setting = Setting;
-                if (Setting.datamanage_location != Point.Empty) datafrm.Location = Setting.datamanage_location;
+                // A kept location takes effect only with a manual start position.
+                if (Setting.datamanage_location != Point.Empty) { datafrm.StartPosition = FormStartPosition.Manual; datafrm.Location = Setting.datamanage_location; }
                 if (Setting.datamanage_size != Size.Empty) datafrm.Size = Setting.datamanage_size;
                 datafrm.Show(this);
             }
@@ -359,7 +360,7 @@ namespace nicoView2
 
                 // The first view covers the last 7 days up to now, in Unix time.
                 LoadLogData2();
-                if (Setting.logview_location != Point.Empty) Logviewfrm2.Location = Setting.logview_location;
+                if (Setting.logview_location != Point.Empty) { Logviewfrm2.StartPosition = FormStartPosition.Manual; Logviewfrm2.Location = Setting.logview_location; }
                 if (Setting.logview_size != Size.Empty) Logviewfrm2.Size = Setting.logview_size;
                 Logviewfrm2.Show(this);
             }

@@ -753,7 +753,7 @@ namespace nicoView2
             new running("ログ削除", "削除中。しばらくお待ちください。", Setting.progressPosition, ICON_banner).Show(this, () =>
             {
                 clsDatabase.DeleteLivesData(new ManagingData[] { new ManagingData { Id = e.TargetID } }, new ManagingData[0], new ManagingData[0]);
-                Utility.DoInvoke(() => LoadLogData2(), Logviewfrm2);
+                Utility.DoInvoke(() => listBox2_SelectedIndexChanged(Logviewfrm2, null), Logviewfrm2);
             });
         }
 

@@ -347,7 +347,7 @@ namespace nicoView2
                             run.Show(this, () =>
                             {
                                 result = nicoView2.data.clsDatabase.Import_nwhois(npath);
-                                result = userDAO.Import_nwhois(npath);
+                                result &= userDAO.Import_nwhois(npath);
                             });
                             MessageBox.Show(this, result ? "データベースのインポートに成功しました。" : "データベースのインポートに失敗しました。", "ご報告");
                         }
@@ -392,6 +392,8 @@ namespace nicoView2
             {
                 if (MessageBox.Show(ex.Message + "\nデータベースをクリアしてもいいですか？OKを選択するとクリアします", "DB初期化でエラーになりました", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
+                    // A file that failed to open still holds the connection: it is let go first.
+                    nicoView2.data.clsDatabase._Finalize();
                     try
                     {
                         System.IO.File.Delete(nicoView2.data.clsDatabase.DBpath());

@@ -147,17 +147,19 @@ namespace nicoView2.data
 
         /// <summary>
         /// One entry per community of the given broadcasts, newest first: the number of broadcasts,
-        /// and the name and date of the latest.
+        /// and the name and date of the latest. Each broadcast gets its community's stored name.
         /// </summary>
         public CommunityLogInfo[] GetCommunityInfos2(LiveLogInfo[] lives)
         {
             return lives.GroupBy(l => l.CommunityId).Select(g =>
             {
                 var last = g.OrderByDescending(l => l.Date).First();
+                var name = GetCommunityName(g.Key);
+                foreach (var l in g) l.CommunityName = name;
                 return new CommunityLogInfo
                 {
                     communityId = g.Key,
-                    communityName = GetCommunityName(g.Key),
+                    communityName = name,
                     liveName = last.LiveName,
                     count = g.Count(),
                     date = last.Date,

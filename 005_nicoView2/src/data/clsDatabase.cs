@@ -1090,7 +1090,7 @@ namespace nicoView2.data
 
 
                 SQLiteCommand nonusers_com2 = new SQLiteCommand(nonuser_sts, _sqliteConnection, trans);
-                nonusers_com2.Parameters.Add("no", DbType.Int16, 2);
+                nonusers_com2.Parameters.Add("no", DbType.Int64);
                 nonusers_com2.Parameters.Add("lid", DbType.String);
                 nonusers_com2.Parameters.Add("uid", DbType.String);
                 nonusers_com2.Parameters.Add("cid", DbType.String);
@@ -1143,10 +1143,10 @@ namespace nicoView2.data
                                     users_com2.Parameters[3].Value = GartaRex.Utility.DateTimeToUnixTime(new DateTime((long)users_reader[2]));
                                     users_com2.Parameters[4].Value = users_reader[3];
                                     users_com2.Parameters[5].Value = users_reader[4];
-                                    // "nwhois" is written in place of server and port, marking
-                                    // rows that came from this import.
+                                    // "nwhois" is written in place of the server, marking rows
+                                    // that came from this import; the port, read as a number, is 0.
                                     users_com2.Parameters[6].Value = "nwhois";
-                                    users_com2.Parameters[7].Value = "nwhois";
+                                    users_com2.Parameters[7].Value = 0;
                                     users_com2.ExecuteNonQuery();
                                 }
                             }
@@ -1160,15 +1160,15 @@ namespace nicoView2.data
                             nonusers_com2.Parameters[7].Value = nonusers_reader[7];
                             nonusers_com2.Parameters[8].Value = nonusers_reader[8];
                             double v;
-                            // A user id that parses as a number is treated as non-anonymous (1),
-                            // otherwise as anonymous (0).
+                            // A user id that parses as a number is not anonymous (0), any other
+                            // is anonymous (1), as the readers of the column take it.
                             if (double.TryParse(nonusers_reader[2].ToString(), System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out v))
                             {
-                                nonusers_com2.Parameters[9].Value = 1;
+                                nonusers_com2.Parameters[9].Value = 0;
                             }
                             else
                             {
-                                nonusers_com2.Parameters[9].Value = 0;
+                                nonusers_com2.Parameters[9].Value = 1;
                             }
                             nonusers_com2.Parameters[10].Value = nonusers_reader[9];
                             nonusers_com2.Parameters[11].Value = "jp";

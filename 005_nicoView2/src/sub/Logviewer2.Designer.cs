@@ -89,6 +89,8 @@ namespace nicoView2.sub
 
 		private Button button3;
 
+		private Button button2;
+
 		internal ListBox listBox2;
 
 		private CheckBox Useticket;
@@ -396,6 +398,13 @@ namespace nicoView2.sub
 				string thread = bufferedListView1.SelectedItems[0].SubItems[8].Text;
 				OnOpenLive(thread, text, Useticket.Checked || num == 0);
 			}
+			else
+			{
+				// A community's row lists its broadcasts.
+				string coid = bufferedListView1.SelectedItems[0].SubItems[0].Text;
+				resetListView();
+				showSelectedCommunityItem(coid);
+			}
 		}
 
 		private void asyncImageLoading()
@@ -585,12 +594,17 @@ namespace nicoView2.sub
 
 		private void コメント削除RToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (bufferedListView1.SelectedItems.Count != 1 || _viewmode == ViewMode.Community)
+			if (bufferedListView1.SelectedItems.Count != 1)
 			{
 				return;
 			}
 			DialogResult dialogResult = MessageBox.Show(this, "コメントを削除してもいいですか？", "確認", MessageBoxButtons.YesNo);
-			if (dialogResult != DialogResult.No)
+			if (dialogResult != DialogResult.No && _viewmode == ViewMode.Community)
+			{
+				// A community's row deletes the logs of all its broadcasts.
+				OnDeleteCommunity(bufferedListView1.SelectedItems[0].SubItems[0].Text, live: true);
+			}
+			else if (dialogResult != DialogResult.No)
 			{
 				string text = bufferedListView1.SelectedItems[0].SubItems[0].Text;
 				string lid = bufferedListView1.SelectedItems[0].SubItems[8].Text;
@@ -635,6 +649,7 @@ namespace nicoView2.sub
 			wikiLinkLabel9 = new WikiLinkLabel();
 			Useticket = new System.Windows.Forms.CheckBox();
 			button3 = new System.Windows.Forms.Button();
+			button2 = new System.Windows.Forms.Button();
 			comuLabel = new System.Windows.Forms.Label();
 			liveLabel = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)splitContainer1).BeginInit();
@@ -722,6 +737,7 @@ namespace nicoView2.sub
 			panel3.Controls.Add(wikiLinkLabel9);
 			panel3.Controls.Add(Useticket);
 			panel3.Controls.Add(button3);
+			panel3.Controls.Add(button2);
 			panel3.Controls.Add(comuLabel);
 			panel3.Controls.Add(liveLabel);
 			panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -753,6 +769,14 @@ namespace nicoView2.sub
 			button3.Text = "表示変更";
 			button3.UseVisualStyleBackColor = true;
 			button3.Click += new System.EventHandler(button3_Click);
+			button2.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+			button2.Location = new System.Drawing.Point(390, 3);
+			button2.Name = "button2";
+			button2.Size = new System.Drawing.Size(80, 32);
+			button2.TabIndex = 4;
+			button2.Text = "コミュ一覧";
+			button2.UseVisualStyleBackColor = true;
+			button2.Click += new System.EventHandler(button2_Click);
 			comuLabel.AutoSize = true;
 			comuLabel.Location = new System.Drawing.Point(66, 20);
 			comuLabel.Name = "comuLabel";
