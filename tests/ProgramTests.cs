@@ -16,7 +16,7 @@ namespace Tests
     {
         private static readonly string Base = Environment.GetEnvironmentVariable("STUB_BASE") ?? "http://127.0.0.1:5080";
 
-        private static bool PumpUntil(Func<bool> done, int seconds = 15)
+        internal static bool PumpUntil(Func<bool> done, int seconds = 15)
         {
             var end = DateTime.Now.AddSeconds(seconds);
             while (!done() && DateTime.Now < end)
@@ -42,7 +42,7 @@ namespace Tests
         /// a test run may be another test's thread; so this thread gets a context that posts to itself, as the
         /// program's single UI thread has.
         /// </summary>
-        private static void OnUiThread(Action body)
+        internal static void OnUiThread(Action body)
         {
             System.Runtime.ExceptionServices.ExceptionDispatchInfo error = null;
             var t = new System.Threading.Thread(() =>
