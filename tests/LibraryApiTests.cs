@@ -285,7 +285,7 @@ namespace Tests
         public async Task ImageIsDownloaded()
         {
             Image icon = await nicoWebAPI.GetImage("https://secure-dcdn.cdn.nimg.jp/nicoaccount/usericon/0/" + user + ".jpg", session);
-            Assert.Equal(new Size(1, 1), icon.Size);
+            Assert.Equal(new Size(32, 32), icon.Size);
         }
     }
 }

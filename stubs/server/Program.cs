@@ -155,7 +155,7 @@ app.Map("/ws/comment", async (HttpContext ctx) =>
     }
 });
 
-// ---- The library's video, mylist, NG list and extension calls (nicoVideo, nicomovie, nicoWebAPI) ----
+// ---- The library's video, mylist, NG list, extension and image calls (nicoVideo, nicomovie, nicoWebAPI) ----
 //   POST /stub/video/{id}?title=..&type=m|s|v                 uploads a video (the body is its file), id smNNN
 //   GET  /www.nicovideo.jp/api/getflv/{id}                     its addresses: thread_id, url, ms (error=invalid_v1 when unknown);
 //                                                              it and the file need a signed-in user (user_session cookie)
@@ -168,6 +168,7 @@ app.Map("/ws/comment", async (HttpContext ctx) =>
 //   POST /www.nicovideo.jp/api/{deflist|mylist}/{list|add|move}   the signed-in user's mylists
 //   GET  /live2.nicovideo.jp/watch/{lv}/extension              the free extensions the broadcaster may still take
 //   GET|POST|DELETE /live2.nicovideo.jp/unama/tool/v2/programs/{lv}/ssng   the broadcaster's NG list
+//   GET  /secure-dcdn.cdn.nimg.jp/{*path}                      icons (users' and others): a bitmap coloured after its path
 app.MapPost("/stub/video/{id}", async (string id, string title, string type, HttpContext ctx) =>
 {
     if (!Regex.IsMatch(id, @"^(sm|nm|so)\d+$")) return Results.BadRequest();
@@ -232,6 +233,8 @@ app.MapMethods("/live2.nicovideo.jp/unama/tool/v2/programs/{lv}/ssng", new[] { "
         return Results.Content(Site.Json(new { meta = new { status = 200, errorCode = "OK" }, data = added ?? list }), "application/json");
     }
 });
+
+app.MapGet("/secure-dcdn.cdn.nimg.jp/{*path}", (string path) => Results.Bytes(VideoSite.Icon(path), "image/bmp"));
 
 app.Run();
 
@@ -524,4 +527,23 @@ static class VideoSite
     static IResult Ok(object o) => Results.Content(Site.Json(o), "application/json");
     static IResult Fail(string code) => Ok(new { status = "fail", error = new { code, description = code } });
     public static IResult Meta(int status, string code) => Results.Content(Site.Json(new { meta = new { status, errorCode = code } }), "application/json", null, status);
+
+    /// <summary>A 32x32 24-bit bitmap of one colour taken from the path.</summary>
+    public static byte[] Icon(string path)
+    {
+        var rgb = System.Security.Cryptography.SHA1.HashData(Encoding.UTF8.GetBytes(path ?? ""));
+        const int size = 32, pixels = size * size * 3;
+        var bmp = new byte[54 + pixels];
+        "BM"u8.CopyTo(bmp);
+        BitConverter.GetBytes(bmp.Length).CopyTo(bmp, 2);
+        BitConverter.GetBytes(54).CopyTo(bmp, 10);
+        BitConverter.GetBytes(40).CopyTo(bmp, 14);
+        BitConverter.GetBytes(size).CopyTo(bmp, 18);
+        BitConverter.GetBytes(size).CopyTo(bmp, 22);
+        BitConverter.GetBytes((short)1).CopyTo(bmp, 26);
+        BitConverter.GetBytes((short)24).CopyTo(bmp, 28);
+        BitConverter.GetBytes(pixels).CopyTo(bmp, 34);
+        for (int i = 54; i < bmp.Length; i += 3) { bmp[i] = rgb[2]; bmp[i + 1] = rgb[1]; bmp[i + 2] = rgb[0]; }
+        return bmp;
+    }
 }
