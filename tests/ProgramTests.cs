@@ -64,6 +64,35 @@ namespace Tests
             error?.Throw();
         }
 
+        /// <summary>The main window as Program.Main makes it, with a fresh settings folder whose one account, "u", is that user.</summary>
+        internal static nicoView2.Form1 NewMainWindow(string userid)
+        {
+            Utility.ServiceBase = Base;
+            string dir = Path.Combine(Path.GetTempPath(), "nv2test" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>" + userid + "</userid><session>user_session_" + userid + "_t</session></AccountList_user></users></AccountList>");
+            var program = typeof(nicoView2.Form1).Assembly.GetType("nicoView2.Program");
+            program.GetField("ConfigPath").SetValue(null, dir);
+            program.GetField("ConfigFileName").SetValue(null, "config.xml");
+            program.GetField("parmConfigPath").SetValue(null, true);
+            return new nicoView2.Form1(new string[0]);
+        }
+
+        /// <summary>Another viewer of the broadcast, connected through the stand-in and ready to post.</summary>
+        internal static NicoWebSocket Viewer(string lv, string userid)
+        {
+            string session = "user_session_" + userid + "_t";
+            var cast = new broadcast(System.Threading.Tasks.Task.Run(() => nicoWebAPI.getNiconamaPage(lv, session)).Result);
+            cast.wsurl = cast.nicoCastPage.site.relive.webSocketUrl;
+            cast.accountList_User = new AccountManage.AccountList_user { userid = userid, session = session };
+            var poster = new NicoWebSocket();
+            bool connected = false;
+            poster.ConnectServer += (s, e) => connected = true;
+            poster.Connect(cast);
+            Assert.True(PumpUntil(() => connected), "viewer connected");
+            return poster;
+        }
+
         [Fact]
         public void MainWindowShowsCommentsOfAConnectedBroadcast()
         {
@@ -72,15 +101,7 @@ namespace Tests
 
         private static void MainWindowShowsComments()
         {
-            Utility.ServiceBase = Base;
-            string dir = Path.Combine(Path.GetTempPath(), "nv2test" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>31</userid><session>user_session_31_t</session></AccountList_user></users></AccountList>");
-            var program = typeof(nicoView2.Form1).Assembly.GetType("nicoView2.Program");
-            program.GetField("ConfigPath").SetValue(null, dir);
-            program.GetField("ConfigFileName").SetValue(null, "config.xml");
-            program.GetField("parmConfigPath").SetValue(null, true);
-            var frm = new nicoView2.Form1(new string[0]);
+            var frm = NewMainWindow("31");
             frm.Show();
             try
             {
@@ -92,14 +113,7 @@ namespace Tests
                 Assert.True(PumpUntil(() => host.CurrentCast != null && host.CurrentCast.liveid == lv && cm.CurrentCast != null), "connected");
 
                 // a second viewer posts; the comment reaches the window's grid
-                var cast = new broadcast(System.Threading.Tasks.Task.Run(() => nicoWebAPI.getNiconamaPage(lv, "user_session_32_t")).Result);
-                cast.wsurl = cast.nicoCastPage.site.relive.webSocketUrl;
-                cast.accountList_User = new AccountManage.AccountList_user { userid = "32", session = "user_session_32_t" };
-                var poster = new NicoWebSocket();
-                bool connected = false;
-                poster.ConnectServer += (s, e) => connected = true;
-                poster.Connect(cast);
-                Assert.True(PumpUntil(() => connected), "poster connected");
+                var poster = Viewer(lv, "32");
                 poster.PostComment("こんにちは", "");
                 Assert.True(PumpUntil(() => host.Chats.Any(c => c.Message == "こんにちは" && c.UserId == "32")), "comment shown");
                 poster.Close();

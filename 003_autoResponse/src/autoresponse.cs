@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using valrodexPlugin2;
 using GartaRex;
+using autoResponse;
+using Utility = autoResponse.Utility;
 
 public class autoresponse : IPlugin
 {

@@ -6,6 +6,8 @@
 //   the watch WebSocket /ws/watch/{lv}?user={id} and the comment WebSocket /ws/comment, whose URLs it hands out itself
 //   GET  /translate.googleapis.com/translate_a/single?q=..     the translation service (gives the text back)
 //   POST /stub/end/{lv}                                        ends a broadcast (its viewers get "disconnect")
+//   GET  /ext.nicovideo.jp/api/getthumbinfo/{id}               uploaded video's info; PUT /live2.nicovideo.jp/watch/{lv}/operator_comment
+//   the speech program on TCP --speech-port (default 50001);   GET /stub/speech lists what it was told
 // Any broadcast id lvNNN exists from its first request. Any session is accepted and names its user: a value
 // user_session_NNN_... is user NNN, any other value a number derived from it. Broadcasts, users and the comments
 // that clients post are kept in memory only.
@@ -236,6 +238,37 @@ app.MapMethods("/live2.nicovideo.jp/unama/tool/v2/programs/{lv}/ssng", new[] { "
 
 app.MapGet("/secure-dcdn.cdn.nimg.jp/{*path}", (string path) => Results.Bytes(VideoSite.Icon(path), "image/bmp"));
 
+// Plug-ins: the info of an uploaded video, which the requester reads (the stand-in knows no play time: 0:00), and,
+// until the broadcaster's step serves it fully, the owner comment: a PUT of the form fields text, userName, color and
+// isPermanent by the broadcast's owner, sent to its comment readers as premium 3.
+app.MapGet("/ext.nicovideo.jp/api/getthumbinfo/{id}", (string id) =>
+    Results.Content(VideoSite.Videos.TryGetValue(id, out var v)
+        ? new XElement("nicovideo_thumb_response", new XAttribute("status", "ok"), new XElement("thumb", new XElement("video_id", v.Id), new XElement("title", v.Title),
+            new XElement("length", "0:00"), new XElement("view_counter", 0), new XElement("comment_num", v.Chats.Count), new XElement("mylist_counter", 0))).ToString()
+        : "<nicovideo_thumb_response status=\"fail\"><error><code>NOT_FOUND</code></error></nicovideo_thumb_response>", "text/xml; charset=utf-8"));
+app.MapPut("/live2.nicovideo.jp/watch/{lv}/operator_comment", async (string lv, HttpContext ctx) =>
+{
+    var b = Site.Live(lv);
+    var form = await ctx.Request.ReadFormAsync();
+    if (b == null || b.Ended || Site.UserOf(ctx.Request.Cookies["user_session"]) != b.Owner)
+        return Results.Content(Site.Json(new { meta = new { status = 403, errorCode = "FORBIDDEN" } }), "application/json", null, 403);
+    var text = (form["isPermanent"] == "true" ? "/perm " : "") + form["text"];
+    lock (b)
+    {
+        var chat = Site.Json(new { chat = new { thread = b.Thread, no = b.Chats.Count + 1, vpos = (Site.Now() - b.Begin) * 100, date = Site.Now(), date_usec = 0, mail = form["color"].ToString(), user_id = b.Owner, premium = 3, anonymity = 0, name = form["userName"].ToString(), content = text } });
+        b.Chats.Add(chat);
+        foreach (var r in b.Readers) r.Send(chat);
+    }
+    return Results.Content(Site.Json(new { meta = new { status = 200 } }), "application/json");
+});
+
+// Stand-in for the speech program that BouyomichanForm talks to over TCP (port --speech-port, default 50001): it reads
+// each request (command 1: speed, tone, volume and voice as 16-bit values, the encoding byte, a 32-bit length, the
+// text) and records the text instead of speaking it. GET /stub/speech lists what it was told, oldest first.
+var spoken = new ConcurrentQueue<string>();
+_ = Speech.Listen(int.Parse(app.Configuration["speech-port"] ?? "50001"), spoken);
+app.MapGet("/stub/speech", () => Results.Json(spoken.ToArray()));
+
 app.Run();
 
 class Live
@@ -347,6 +380,37 @@ static class Site
     static string Text(JsonElement d, string name) => d.TryGetProperty(name, out var p) ? p.GetString() : null;
     static string Iso(long t) => DateTimeOffset.FromUnixTimeSeconds(t).ToOffset(TimeSpan.FromHours(9)).ToString("yyyy-MM-dd'T'HH:mm:sszzz");
     static string Hash(string s) => Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(Encoding.UTF8.GetBytes(s))).ToLowerInvariant().Substring(0, 27);
+}
+
+static class Speech
+{
+    public static async Task Listen(int port, ConcurrentQueue<string> spoken)
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, port);
+        try { listener.Start(); }
+        catch (System.Net.Sockets.SocketException e) { Console.WriteLine($"speech stand-in: port {port}: {e.Message}"); return; }
+        while (true)
+        {
+            var client = await listener.AcceptTcpClientAsync();
+            _ = Task.Run(() =>
+            {
+                using (client)
+                using (var r = new BinaryReader(client.GetStream()))
+                {
+                    try
+                    {
+                        if (r.ReadInt16() != 1) return;
+                        for (int i = 0; i < 4; i++) r.ReadInt16();
+                        var encoding = r.ReadByte() == 1 ? Encoding.Unicode : Encoding.UTF8;
+                        var text = encoding.GetString(r.ReadBytes(r.ReadInt32()));
+                        Console.WriteLine("speech: " + text);
+                        spoken.Enqueue(text);
+                    }
+                    catch (EndOfStreamException) { }
+                }
+            });
+        }
+    }
 }
 
 // One WebSocket; what is sent goes out in order through a queue, so several threads can send to it.

@@ -129,8 +129,8 @@ namespace valrodexRequester
                     // unknown user.
                     if (e.Chat.userinfo == null 
                         || e.Chat.Anonymity
-                        || ((_setting.ExcluedAutoNameed && (e.Chat.userinfo.status & 8) > 0)
-                            || (_setting.ExcluedProfileNameed && (e.Chat.userinfo.status & 16) > 0)))
+                        || ((_setting.ExcluedAutoNameed && ((int)e.Chat.userinfo.status & 8) > 0)
+                            || (_setting.ExcluedProfileNameed && ((int)e.Chat.userinfo.status & 16) > 0)))
                     {
                         msg = _setting.UseFirstNotifyTemplateNoName;
                     }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using valrodexPlugin2;
-using GartaRex.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
