@@ -62,18 +62,20 @@ namespace nicoView2
             Utility.debugmode=Program.debugmode ;
             _startDatetime = DateTime.Now;
 
+            // The remote object and its handlers come first, so that they are in place even where the
+            // channel can't be registered (an unsecurable channel under Mono).
+            m_remote =
+                new nicoviewLink.RemoteObject();
+
+            m_remote.OnRemoteOpenLive += new nicoviewLink.RemoteObject.RemoteOpenLiveHandler(m_remote_OnRemoteOpenLive);
+            m_remote.OnRemotePostOwnerComment += new nicoviewLink.RemoteObject.RemotePostOwnerCommentHandler(m_remote_OnRemotePostOwnerComment);
+            m_remote.OnRemotePostComment += new nicoviewLink.RemoteObject.RemotePostCommentHandler(m_remote_OnRemotePostComment);
+            m_remote.OnRemotePostBSPComment += new nicoviewLink.RemoteObject.RemotePostBSPCommentHandler(m_remote_OnRemotePostBSPComment);
             try
             {
                 IPCChannel =
                     new IpcServerChannel(Application.ProductName);
                 ChannelServices.RegisterChannel(IPCChannel, true);
-                m_remote =
-                    new nicoviewLink.RemoteObject();
-
-                m_remote.OnRemoteOpenLive += new nicoviewLink.RemoteObject.RemoteOpenLiveHandler(m_remote_OnRemoteOpenLive);
-                m_remote.OnRemotePostOwnerComment += new nicoviewLink.RemoteObject.RemotePostOwnerCommentHandler(m_remote_OnRemotePostOwnerComment);
-                m_remote.OnRemotePostComment += new nicoviewLink.RemoteObject.RemotePostCommentHandler(m_remote_OnRemotePostComment);
-                m_remote.OnRemotePostBSPComment += new nicoviewLink.RemoteObject.RemotePostBSPCommentHandler(m_remote_OnRemotePostBSPComment);
                 IPCobj =
                     RemotingServices.Marshal(
                     m_remote, "Program");

@@ -14,7 +14,9 @@ namespace nicoView2
     /// The management entry of one plug-in class, kept in the settings (AppSetting.ExcludePlugins):
     /// the DLL it is in, the menu group it is shown in, and whether it is left unloaded.
     /// classname is the plug-in's ToString(), which is its full type name unless it overrides it.
+    /// Serializable, as part of AppSetting in the old config.bin.
     /// </summary>
+    [System.Serializable]
     public class PluginSelector
     {
         public string classname;
@@ -41,8 +43,9 @@ namespace nicoView2
 
     /// <summary>
     /// One of the rotating owner notices: its text, the command and name it is posted with, and
-    /// whether it takes part when notices are used in turn.
+    /// whether it takes part when notices are used in turn. Serializable, like PluginSelector.
     /// </summary>
+    [System.Serializable]
     public class NoticeMessage
     {
         public string name;

@@ -8,6 +8,7 @@
 //   POST /stub/end/{lv}                                        ends a broadcast (its viewers get "disconnect")
 //   GET  /ext.nicovideo.jp/api/getthumbinfo/{id}               uploaded video's info; PUT /live2.nicovideo.jp/watch/{lv}/operator_comment
 //   the speech program on TCP --speech-port (default 50001);   GET /stub/speech lists what it was told
+//   GET  /update.example/rss.xml                                the program's update feed; POST /stub/release adds to it
 // Any broadcast id lvNNN exists from its first request. Any session is accepted and names its user: a value
 // user_session_NNN_... is user NNN, any other value a number derived from it. Broadcasts, users and the comments
 // that clients post are kept in memory only.
@@ -268,6 +269,30 @@ app.MapPut("/live2.nicovideo.jp/watch/{lv}/operator_comment", async (string lv, 
 var spoken = new ConcurrentQueue<string>();
 _ = Speech.Listen(int.Parse(app.Configuration["speech-port"] ?? "50001"), spoken);
 app.MapGet("/stub/speech", () => Results.Json(spoken.ToArray()));
+
+// The program's update feed, read by the updater window on a plain start: an RSS list of the releases posted
+// with POST /stub/release?version=MAJOR.MINOR.BUILD[.REVISION]&description=TEXT, newest first. Each item links to
+// its setup file, named as the updater reads it (NicoViewerMAJOR_MINOR_BUILD[_REVISION]setup.zip). None at start.
+var releases = new ConcurrentStack<(string Version, string Description, DateTimeOffset Date)>();
+app.MapPost("/stub/release", (string version, string description) =>
+{
+    if (!Regex.IsMatch(version ?? "", @"^\d+\.\d+\.\d+(\.\d+)?$")) return Results.BadRequest();
+    releases.Push((version, description ?? "", DateTimeOffset.UtcNow));
+    return Results.Ok();
+});
+app.MapGet("/update.example/rss.xml", (HttpContext ctx) =>
+{
+    var channel = new XElement("channel",
+        new XElement("title", "NicoViewer releases"),
+        new XElement("link", $"http://{ctx.Request.Host}/update.example/"),
+        new XElement("description", "releases"),
+        releases.Select(r => new XElement("item",
+            new XElement("title", "NicoViewer " + r.Version),
+            new XElement("link", $"http://{ctx.Request.Host}/update.example/NicoViewer{r.Version.Replace('.', '_')}setup.zip"),
+            new XElement("description", r.Description),
+            new XElement("pubDate", r.Date.ToString("r")))));
+    return Results.Content(new XElement("rss", new XAttribute("version", "2.0"), channel).ToString(), "application/rss+xml; charset=utf-8");
+});
 
 app.Run();
 

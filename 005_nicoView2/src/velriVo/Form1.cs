@@ -93,19 +93,22 @@ namespace velriVo
             this.updateButton.Enabled = true;
         }
 
+        /// <summary>
+        /// The user chose to update: the program ends after this window (Program.Appliupdate) so that
+        /// the setup can replace it. When the download can't be opened, its address is shown instead.
+        /// </summary>
         private void updateButton_Click(object sender, EventArgs e)
         {
+            nicoView2.Program._newer = _newer;
+            nicoView2.Program.Appliupdate = true;
             try
             {
                 Process.Start(new ProcessStartInfo(_newer.link) { UseShellExecute = true });
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, "ダウンロードを開けませんでした。\n" + ex.Message, "更新", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                MessageBox.Show(this, "ダウンロードを開けませんでした。次のアドレスから入手してください。\n" + _newer.link + "\n" + ex.Message, "更新", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            nicoView2.Program._newer = _newer;
-            nicoView2.Program.Appliupdate = true;
             Close();
         }
 
