@@ -107,6 +107,49 @@ namespace Tests
         }
 
         [Fact]
+        public void DebugModeHandsTheSelectedCommentToThePlugins()
+        {
+            OnUiThread(() =>
+            {
+                NewSettings("1");
+                Program.GetField("debugmode").SetValue(null, true);
+                nicoView2.Form1 frm;
+                try
+                {
+                    frm = new nicoView2.Form1(new string[0]);
+                }
+                finally
+                {
+                    Program.GetField("debugmode").SetValue(null, false);
+                    Utility.debugmode = false;
+                }
+                frm.Show();
+                try
+                {
+                    IPluginHost host = frm;
+                    typeof(nicoView2.Form1).GetMethod("toolCommand", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { "/normal 1" });
+                    Assert.True(PumpUntil(() => host.CurrentCast != null));
+                    host.PostComment("デバッグ", "");
+                    Assert.True(PumpUntil(() => host.Chats.Any(c => c.Message == "デバッグ")));
+                    var rows = (DataGridView)frm.Controls.Find("bufferedDataGridView1", true)[0];
+                    rows.ClearSelection();
+                    rows.Rows[0].Cells[0].Selected = true;
+
+                    chat handed = null;
+                    host.ReceiveChat += (s, e) => handed = e.Chat;
+                    var menu = (ContextMenuStrip)typeof(nicoView2.Form1).GetField("ChatRightClickMenu", Private).GetValue(frm);
+                    Assert.Equal("コメントをプラグインに送る", menu.Items[0].Text);
+                    menu.Items[0].PerformClick();
+                    Assert.True(PumpUntil(() => handed != null && handed.Message == "デバッグ"), "the comment reaches the plug-ins");
+                }
+                finally
+                {
+                    frm.Close();
+                }
+            });
+        }
+
+        [Fact]
         public void UpdaterOffersANewerReleaseAndUpdatingEndsTheStart()
         {
             OnUiThread(() =>
