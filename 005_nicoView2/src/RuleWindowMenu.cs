@@ -43,6 +43,8 @@ namespace nicoView2
 
         private readonly Form _form;
         private readonly List<MenuEntry> _entries = new List<MenuEntry>();
+        /// <summary>The items as a context menu, where there is no window menu.</summary>
+        private readonly ContextMenuStrip _menu = new ContextMenuStrip();
 
         public RuleWindowMenu(Form form)
         {
@@ -70,15 +72,14 @@ namespace nicoView2
             {
                 return false;
             }
-            var menu = new ContextMenuStrip();
+            _menu.Items.Clear();
             foreach (var entry in _entries.OrderBy(x => x.pos))
             {
                 var e = entry;
-                menu.Items.Add(e.id < 0 ? (ToolStripItem)new ToolStripSeparator()
+                _menu.Items.Add(e.id < 0 ? (ToolStripItem)new ToolStripSeparator()
                     : new ToolStripMenuItem(e.text, null, (s, ev) => e.handler(_form, EventArgs.Empty)) { Checked = e.check });
             }
-            menu.Closed += (s, ev) => _form.BeginInvoke((MethodInvoker)menu.Dispose);
-            menu.Show(_form, System.Drawing.Point.Empty);
+            _menu.Show(_form, System.Drawing.Point.Empty);
             return true;
         }
 

@@ -294,6 +294,17 @@ app.MapGet("/update.example/rss.xml", (HttpContext ctx) =>
     return Results.Content(new XElement("rss", new XAttribute("version", "2.0"), channel).ToString(), "application/rss+xml; charset=utf-8");
 });
 
+// ---- Polls ----
+//   GET  /live.nicovideo.jp/api/vote?v={lv}&id={N}             a viewer's answer (choice N, from 0) to the broadcast's poll;
+//                                                              one answer a user, the last one counts
+var votes = new ConcurrentDictionary<(string lv, string user), int>();
+app.MapGet("/live.nicovideo.jp/api/vote", (string v, int id, HttpContext ctx) =>
+{
+    if (Site.Live(v) == null) return Results.NotFound();
+    votes[(v, Site.UserOf(ctx.Request.Cookies["user_session"]))] = id;
+    return Results.Text("status=ok&votes=" + votes.Count(c => c.Key.lv == v && c.Value == id));
+});
+
 app.Run();
 
 class Live
