@@ -305,6 +305,18 @@ app.MapGet("/live.nicovideo.jp/api/vote", (string v, int id, HttpContext ctx) =>
     return Results.Text("status=ok&votes=" + votes.Count(c => c.Key.lv == v && c.Value == id));
 });
 
+// ---- Communities ----
+//   GET  /com.nicovideo.jp/community/{coNNN}                  the community page: its name, its owner (user NNN, as the
+//                                                              broadcasts lvNNN are theirs) and its icon, as meta tags
+app.MapGet("/com.nicovideo.jp/community/{co}", (string co, HttpContext ctx) =>
+{
+    if (!Regex.IsMatch(co, @"^co\d+$")) return Results.NotFound();
+    var enc = (Func<string, string>)System.Net.WebUtility.HtmlEncode;
+    return Results.Content("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><meta property=\"og:title\" content=\"" + enc("community " + co) + "\">"
+        + "<meta name=\"author\" content=\"" + enc(Site.Nickname(co.Substring(2)) ?? "user" + co.Substring(2)) + "\">"
+        + $"<meta property=\"og:image\" content=\"http://{ctx.Request.Host}/secure-dcdn.cdn.nimg.jp/comm/{co}.jpg\"></head><body></body></html>", "text/html; charset=utf-8");
+});
+
 app.Run();
 
 class Live
