@@ -372,6 +372,8 @@ namespace nicoView2
                 }
                 if (_setting.AddMode) rownum = _chats.Count - rownum - 1;
                 this.bufferedDataGridView1.FirstDisplayedScrollingRowIndex = rownum;
+                // Mono keeps the row selected before, even with MultiSelect off
+                this.bufferedDataGridView1.ClearSelection();
                 this.bufferedDataGridView1.Rows[rownum].Selected = true;
                 return true;
             }
