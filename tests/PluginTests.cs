@@ -31,6 +31,9 @@ namespace Tests
             {
                 string n = new Random().Next(100000, 999999).ToString();
                 var frm = NewMainWindow(n);
+                // The plug-ins' data folder is the user's own (LocalApplicationData) whatever the settings folder: a new one here.
+                var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nv2plugins" + n)).FullName;
+                Field<nicoView2.AppSetting>(frm, "Setting").AppDataPath = data;
                 beforeShow?.Invoke(frm);
                 frm.Show();
                 try
@@ -106,7 +109,6 @@ namespace Tests
             }, frm =>
             {
                 // The rules file the plug-in reads when the host loads it.
-                Directory.CreateDirectory(frm.ApplicationDataFolder);
                 File.WriteAllText(Path.Combine(frm.ApplicationDataFolder, "autoresponse_setting.xml"),
                     "<Enq><Items><option>0</option><rcvText>hel+o</rcvText><resText>welcome $no</resText><wait>0</wait></Items><enableConv>true</enableConv></Enq>");
             });
