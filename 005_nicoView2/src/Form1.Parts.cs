@@ -717,6 +717,9 @@ namespace nicoView2
             var cast = e.Status;
             Utility.DoInvoke(() =>
             {
+                // The grid and its info panel show the selected broadcast, or all of them under すべて.
+                if (cast == null) chatGridView1.SetFilter(new List<broadcast>(), true, true);
+                else if (cast.MessageFrm == null) chatGridView1.SetFilter(cast);
                 setTitle(cast == null ? "" : cast.title);
                 chatwindow1._chatpanel.Enabled = cast != null && cast.CanPostComment;
                 if (CommentWindow != null && cast != null) CommentWindow.Text = cast.title;

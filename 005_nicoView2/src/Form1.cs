@@ -475,6 +475,7 @@ namespace nicoView2
             wakumng.statusMessage += new statusEventHandler(wakumng_statusMessage);
 
             connectionTable._setting = Setting;
+            connectionTable.setIsNetworkAvailable(IsNetworkAvailable);
             connectionTable.ReceivedMessage += new ReceivedMessageEventHandler(connectionTable_ReceivedMessage);
             connectionTable.DeleteCast += new DeleteCastEventHandler(connectionTable_DeleteCast);
             connectionTable.ReceivedThread += new EventHandler<ConnectServerEventArgs>(connectionTable_ReceivedThread);

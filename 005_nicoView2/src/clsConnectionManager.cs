@@ -199,6 +199,7 @@ namespace nicoView2
             _tab.DrawItem += new DrawItemEventHandler(_tab_DrawItem);
 
             _list = obj;
+            _list.SelectedIndexChanged += (s, e) => SetSelectedIndex(_list.SelectedIndex);
             _list.BeginUpdate();
             _list.Items.Clear();
             _list.Items.Add("すべて");
@@ -813,18 +814,7 @@ namespace nicoView2
                             }
                             if ((cast != null) && (cast != null))
                             {
-                                cast.nicoWebSocket = new NicoWebSocket();
-                                cast.nicoWebSocket.ReceiveChat += new EventHandler<ReceivedChatEventArgs>(chatStream_ReceiveChat);
-                                cast.nicoWebSocket.ReceiveChatResult += new EventHandler<ChatResultReceivedEventArgs>(chatStream_ReceiveChatResult);
-                                cast.nicoWebSocket.ConnectServer += new EventHandler<ConnectServerEventArgs>(chatStream_ConnectServer);
-                                cast.nicoWebSocket.ConnectionError += new EventHandler<ConnectionErrorEventArgs>(NicoWebSocket_ConnectionError1);
-                                cast.nicoWebSocket.CloseSocket +=NicoWebSocket_CloseSocket;
-                                cast.nicoWebSocket.DetectEnd += NicoWebSocket_DetectEnd;
-
-
-                                // When lastno is 0, last_res is used as the resume point instead.
-                                cast.nicoWebSocket.Connect(cast, (cast.lastno == 0) ? cast.last_res : cast.lastno);
-
+                                Watch(cast, true);
                             }
                             Thread.Sleep(1000);
                         }
@@ -1014,16 +1004,8 @@ namespace nicoView2
                       }
                     }
 
-                    cast.nicoWebSocket = new NicoWebSocket();
-                    cast.nicoWebSocket.ReceiveChat += chatStream_ReceiveChat;
-                    cast.nicoWebSocket.ReceiveChatResult += chatStream_ReceiveChatResult;
-                    cast.nicoWebSocket.ConnectServer += chatStream_ConnectServer;
-                    cast.nicoWebSocket.ConnectionError +=NicoWebSocket_ConnectionError1;
-                    cast.nicoWebSocket.CloseSocket += NicoWebSocket_CloseSocket ;
-                    cast.nicoWebSocket.DetectEnd += NicoWebSocket_DetectEnd;
-
                     //接続する
-                    cast.nicoWebSocket.Connect(cast, 0);
+                    Watch(cast, false);
                     AddConnection(cast);
                     host.ShowStatusMessage("");
                     OnchangeChatStatus(cast);
@@ -1132,17 +1114,67 @@ namespace nicoView2
             }
         }
 
+        /// <summary>
+        /// Opens a new watch socket for the cast, after closing the one it had. With resume the
+        /// comments go on after the last one received; when lastno is 0, last_res is used as the
+        /// resume point instead.
+        /// </summary>
+        private void Watch(broadcast cast, bool resume)
+        {
+            var old = cast.nicoWebSocket;
+            if (old != null)
+            {
+                old.ReceiveChat -= chatStream_ReceiveChat;
+                old.ReceiveChatResult -= chatStream_ReceiveChatResult;
+                old.ConnectServer -= chatStream_ConnectServer;
+                old.ConnectionError -= NicoWebSocket_ConnectionError1;
+                old.CloseSocket -= NicoWebSocket_CloseSocket;
+                old.DetectEnd -= NicoWebSocket_DetectEnd;
+                old.Close();
+            }
+            var ws = new NicoWebSocket();
+            ws.ReceiveChat += chatStream_ReceiveChat;
+            ws.ReceiveChatResult += chatStream_ReceiveChatResult;
+            ws.ConnectServer += chatStream_ConnectServer;
+            ws.ConnectionError += NicoWebSocket_ConnectionError1;
+            ws.CloseSocket += NicoWebSocket_CloseSocket;
+            ws.DetectEnd += NicoWebSocket_DetectEnd;
+            cast.nicoWebSocket = ws;
+            ws.Connect(cast, resume ? ((cast.lastno == 0) ? cast.last_res : cast.lastno) : 0);
+        }
+
+        /// <summary>
+        /// A socket of a broadcast that is still watched was lost: after a second, while the
+        /// network is up, the broadcast is watched again from its last comment.
+        /// </summary>
+        private async void ReConnect(object sender, broadcast cast)
+        {
+            if (cast == null || cast.nicoWebSocket != sender || cast.SetDisconnect || cast.ended_time != 0 || !IsNetworkAvailable) { return; }
+            host.ShowStatusMessage(string.Format("{0}に再接続中・・・", cast.liveid));
+            await Task.Delay(1000);
+            // The watch and comment sockets may both report the loss: only the first reconnects.
+            lock (this)
+            {
+                if (cast.nicoWebSocket != sender || cast.SetDisconnect) { return; }
+                Watch(cast, true);
+            }
+        }
+
         private void NicoWebSocket_CloseSocket(object sender, CloseWebSockEventArgs e)
         {
             if (e.cast == null) { return; }
             if(e.cast.nicoWebSocket == null) { return; }
 
-           
+            ReConnect(sender, e.cast);
         }
 
         private void NicoWebSocket_ConnectionError1(object sender, ConnectionErrorEventArgs e)
         {
-
+            OnReceivedError(new ReceivedErrorEventArgs(e.Exception.Message));
+            if (((NicoWebSocket)sender).isNeedReConnect)
+            {
+                ReConnect(sender, e.cast);
+            }
         }
 
         public string connectDebug(string lid, string title, int userid, bool isowner, bool bsp, int premium)
@@ -1442,9 +1474,7 @@ namespace nicoView2
             {
                 idx = _list.Items.Count - 1;
             }
-            _list.SelectedIndex = idx;
-
-            _tab.SelectedIndex = idx;
+            var before = _currentCast;
 
             // Index 0 is the "すべて" entry and -1 means nothing is selected. Neither maps to a
             // broadcast, so the current cast is cleared for both.
@@ -1456,7 +1486,15 @@ namespace nicoView2
             {
                  _currentCast = (broadcast)_list.ComboBox.Items[idx];
             }
-            
+            // Set after the current cast, so that the selection events these raise find it set.
+            _list.SelectedIndex = idx;
+
+            _tab.SelectedIndex = idx;
+            // The window shows what is selected: another broadcast, or all of them.
+            if (!ReferenceEquals(before, _currentCast))
+            {
+                OnchangeChatStatus(_currentCast);
+            }
             return;
         }
 

@@ -9,6 +9,10 @@
 //   GET  /ext.nicovideo.jp/api/getthumbinfo/{id}               uploaded video's info; PUT /live2.nicovideo.jp/watch/{lv}/operator_comment
 //   the speech program on TCP --speech-port (default 50001);   GET /stub/speech lists what it was told
 //   GET  /update.example/rss.xml                                the program's update feed; POST /stub/release adds to it
+//   POST /stub/drop/{lv}?socket=watch|comment                  drops a broadcast's sockets (both without ?socket)
+//                                                              without ending it, as a lost connection does
+//   GET  /live2.nicovideo.jp/unama/tool/v2/onairs/user         the broadcast the session's user is on air with
+//   GET  /{auth}/service/programs/{lv}/wsendpoint, /ssng       the program's auth servers (OAuth2), below
 // Any broadcast id lvNNN exists from its first request. Any session is accepted and names its user: a value
 // user_session_NNN_... is user NNN, any other value a number derived from it. Broadcasts, users and the comments
 // that clients post are kept in memory only.
@@ -98,6 +102,46 @@ app.MapPost("/stub/end/{lv}", (string lv) =>
         b.Watchers.Clear();
     }
     return Results.Ok();
+});
+
+// Drops the broadcast's watch and/or comment sockets without a "disconnect" message: the broadcast goes on.
+app.MapPost("/stub/drop/{lv}", (string lv, string socket) =>
+{
+    var b = Site.Live(lv);
+    if (b == null) return Results.NotFound();
+    lock (b)
+    {
+        if (socket != "comment") { foreach (var w in b.Watchers) w.End(); b.Watchers.Clear(); }
+        if (socket != "watch") { foreach (var r in b.Readers) r.End(); b.Readers.Clear(); }
+    }
+    return Results.Ok();
+});
+
+// The broadcast the session's user is on air with, if any (the newest of their running broadcasts).
+app.MapGet("/live2.nicovideo.jp/unama/tool/v2/onairs/user", (HttpContext ctx) =>
+{
+    var b = Site.OnAirOf(Site.UserOf(ctx.Request.Headers["X-niconico-session"]));
+    return b == null
+        ? Results.Content(Site.Json(new { meta = new { status = 404, errorCode = "NOT_FOUND" } }), "application/json", null, 404)
+        : Results.Content(Site.Json(new { meta = new { status = 200, errorCode = "OK" }, data = new { programId = b.Id } }), "application/json");
+});
+
+// The program's auth servers (OAuth2 under ServerBalancer's hosts auth1-3.example/service), as a plain stand-in:
+// any session is accepted (X-niconico-session names the user), answers are {"meta":{"status":"200"},"data":...}.
+// The connection's routes: the watch socket address of a broadcast, and its broadcaster's NG words.
+app.MapGet("/{auth}/service/programs/{lv}/wsendpoint", (string lv, HttpContext ctx) =>
+{
+    var b = Site.Live(lv);
+    if (b == null || b.Ended) return Results.Content(Site.Json(new { meta = new { status = "404", errorCode = "NOT_FOUND" } }), "application/json", null, 404);
+    var user = Site.UserOf(ctx.Request.Headers["X-niconico-session"]);
+    return Results.Content(Site.Json(new { meta = new { status = "200" }, data = new { url = $"ws://{ctx.Request.Host}/ws/watch/{lv}?user={user}" } }), "application/json");
+});
+
+app.MapGet("/{auth}/service/programs/{lv}/ssng", (string lv) =>
+{
+    var b = Site.Live(lv);
+    if (b == null) return Results.Content(Site.Json(new { meta = new { status = "404", errorCode = "NOT_FOUND" } }), "application/json", null, 404);
+    lock (b) return Results.Content(Site.Json(new { meta = new { status = "200" }, data = b.Ssng.ToArray() }), "application/json");
 });
 
 // The watch socket: startWatching, pong, keepSeat and postComment from the client; ping every 30 seconds.
@@ -327,6 +371,8 @@ class Live
     public readonly List<string> Chats = new();            // each {"chat":{...}}; comment number = index + 1
     public readonly List<Peer> Watchers = new(), Readers = new();
     public readonly HashSet<string> Viewers = new();
+    public readonly List<object> Ssng = new();
+    public readonly Dictionary<string, (string Text, DateTimeOffset At)> LastPosts = new();              // the broadcaster's NG words, each {id,type,body}
 }
 
 static class Site
@@ -354,6 +400,8 @@ static class Site
             return b;
         });
     }
+
+    public static Live OnAirOf(string user) => lives.Values.Where(b => b.Owner == user && !b.Ended).OrderByDescending(b => b.Begin).FirstOrDefault();
 
     public static Live ByThread(string thread) => lives.Values.FirstOrDefault(b => b.Thread == thread);
 
@@ -397,10 +445,17 @@ static class Site
         var now = DateTimeOffset.UtcNow;
         lock (b)
         {
+            // The same text again from the same user within 5 seconds is refused: status 1 (posting in a row).
+            if (b.LastPosts.TryGetValue(user ?? "", out var last) && last.Text == text && now - last.At < TimeSpan.FromSeconds(5))
+            {
+                peer.Send(Json(new { type = "postCommentResult", data = new { status = 1, chat = new { content = text, mail, anonymity = anonymous ? 1 : 0, restricted = true } } }));
+                return;
+            }
+            b.LastPosts[user ?? ""] = (text, now);
             var chat = Json(new { chat = new { thread = b.Thread, no = b.Chats.Count + 1, vpos, date = now.ToUnixTimeSeconds(), date_usec = now.Millisecond * 1000, mail, user_id = anonymous ? Hash(user + ":" + b.Id) : user, premium = 0, anonymity = anonymous ? 1 : 0, content = text } });
             b.Chats.Add(chat);
             foreach (var r in b.Readers) r.Send(chat);
-            peer.Send(Json(new { type = "postCommentResult", data = new { chat = new { content = text, mail, anonymity = anonymous ? 1 : 0, restricted = false } } }));
+            peer.Send(Json(new { type = "postCommentResult", data = new { status = 0, chat = new { content = text, mail, anonymity = anonymous ? 1 : 0, restricted = false } } }));
             Statistics(b);
         }
     }

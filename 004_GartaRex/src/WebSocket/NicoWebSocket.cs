@@ -206,6 +206,7 @@ namespace GartaRex.WebSocket
                 {
                     //寿命延長確認
                     pong();
+                    OnReceivePing();
                 }else if (type.Equals("statistics"))
                 {
                     var stt = new DataContractJsonSerializer(typeof(ChatMessage_Statistics));
@@ -266,6 +267,8 @@ namespace GartaRex.WebSocket
                         chatMessage_Room = sst.ReadObject(ms) as ChatMessage_Room;
                     }
                     _cast.update_threadId(chatMessage_Room.data.threadId);
+                    // A later room message moves to another comment socket: the earlier one is closed.
+                    CloseComment();
                     //部屋への入場開始
                     _wscomment = new NicoWebSocketComment();
                     _wscomment.ReceiveChat += _wscomment_ReceiveChat;
@@ -323,6 +326,7 @@ namespace GartaRex.WebSocket
                     {
                         item = new ChatResult() { Comment = result.data.chat.content, Command = result.data.chat.mail };
                     }
+                    item.Status = result.data.status;
                     OnReceiveChatResult(item);
                 }else if(type.Equals("disconnect")){
                     // DetectEnd is raised before SetDisconnect is set and before Close runs.
@@ -344,10 +348,9 @@ namespace GartaRex.WebSocket
         private void _wscomment_ConnectionError(object sender, ConnectionErrorEventArgs e)
         {
             Utility.printDebug("_wscomment_ConnectionError {0}", e.Exception.Message);
-            OnConnectionError(e.Exception);
             // When the disconnect was expected, a comment socket error shuts everything down.
-            // Otherwise the public flag is raised, and a caller told by ConnectionError must
-            // reconnect itself.
+            // Otherwise the public flag is raised before ConnectionError, so that the caller it
+            // tells can see it and reconnect itself.
             if (_cast.SetDisconnect)
             {
                 Close();
@@ -356,7 +359,7 @@ namespace GartaRex.WebSocket
             {
                 isNeedReConnect = true;
             }
-            
+            OnConnectionError(e.Exception);
         }
 
         private void _wscomment_ConnectServer(object sender, ConnectServerEventArgs e)
@@ -367,6 +370,8 @@ namespace GartaRex.WebSocket
         private void _wscomment_CloseChat(object sender, EventArgs e)
         {
             Utility.printDebug("NicoWebSocket/closechat");
+            // A comment socket that closes while the broadcast is watched was lost: reported as an error.
+            _wscomment_ConnectionError(sender, new ConnectionErrorEventArgs(new Exception("comment socket closed"), _cast));
         }
 
         private void _wscomment_ReceiveChat(object sender, ReceivedChatEventArgs e)
@@ -421,15 +426,7 @@ namespace GartaRex.WebSocket
         /// </summary>
         public void Close()
         {
-            if (_wscomment != null)
-            {
-                _wscomment.Close();
-                _wscomment.ReceiveChat -= _wscomment_ReceiveChat;
-                _wscomment.CloseChat -= _wscomment_CloseChat;
-                _wscomment.ConnectServer -= _wscomment_ConnectServer;
-                _wscomment.ConnectionError -= _wscomment_ConnectionError;
-                _wscomment = null;
-            }
+            CloseComment();
 
             if(_timerKeepSheets != null)
             {
@@ -444,6 +441,19 @@ namespace GartaRex.WebSocket
             {
                 _ws.Close();
                 _ws = null;
+            }
+        }
+
+        private void CloseComment()
+        {
+            if (_wscomment != null)
+            {
+                _wscomment.ReceiveChat -= _wscomment_ReceiveChat;
+                _wscomment.CloseChat -= _wscomment_CloseChat;
+                _wscomment.ConnectServer -= _wscomment_ConnectServer;
+                _wscomment.ConnectionError -= _wscomment_ConnectionError;
+                _wscomment.Close();
+                _wscomment = null;
             }
         }
 
@@ -678,6 +688,9 @@ namespace GartaRex.WebSocket
         {
             [System.Runtime.Serialization.DataMember]
             public ChatMessage_postCommentResult_chat chat { get; set; }
+            /// <summary>0 when the comment was taken; else the reason it was refused (ChatResult.Status).</summary>
+            [System.Runtime.Serialization.DataMember]
+            public int status { get; set; }
         }
 
         [System.Runtime.Serialization.DataContract]
