@@ -221,8 +221,7 @@ namespace Tests
                 // the same text again at once is refused by the site: it comes back with the reason
                 pane.FrmSendMessage.Text = "hello";
                 Call(pane, "Send");
-                Assert.True(ProgramTests.PumpUntil(() => Status(frm) == "連続してコメント投稿か、混み合っています:hello"), "refusal shown");
-                Assert.Equal("hello", pane.FrmSendMessage.Text);
+                Assert.True(ProgramTests.PumpUntil(() => Status(frm) == "連続してコメント投稿か、混み合っています:hello" && pane.FrmSendMessage.Text == "hello"), "refused text back with the reason");
             });
         }
 
