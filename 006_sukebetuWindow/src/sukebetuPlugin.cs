@@ -37,6 +37,8 @@ namespace sukebetuWindow
                 _log._host = _host;
                 _log.ListForeColor1 = _log.ListBox1.ForeColor;
                 _log.ListForeColor2 = Color.White;
+                // The window has no close box: 閉じる of its menu closes it.
+                _log.閉じるToolStripMenuItem.Click += (s, e) => _log.Close();
             }
             var cast = _host.CurrentCast;
             if (cast != null)
