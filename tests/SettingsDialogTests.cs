@@ -200,7 +200,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ViewTogglesWindowPlaceAndShortcutsSurviveARestart()
+        public void ViewTogglesWindowPlacesAndShortcutsSurviveARestart()
         {
             ProgramTests.OnUiThread(() =>
             {
@@ -217,6 +217,8 @@ namespace Tests
                 var list = new ListView();
                 list.Items.Add(new ListViewItem(new[] { "ファイル(&F)", "ログ表示(&O)", "✔", "", "", "L", "", "true" }) { Tag = Get<ToolStripMenuItem>(frm, "ログ表示ToolStripMenuItem") });
                 frm.SaveShortcut(Path.Combine(dir, "shortcut.xml"), list);
+                Click(frm, "時計TToolStripMenuItem");
+                Get<FormClock>(frm, "clock").Location = new Point(30, 400);
                 frm.Close();
 
                 frm = Open(dir);
@@ -231,6 +233,8 @@ namespace Tests
                     Assert.Equal(new Point(120, 90), frm.Location);
                     Assert.Equal(new Size(700, 500), frm.Size);
                     Assert.Equal(Keys.Control | Keys.L, Get<ToolStripMenuItem>(frm, "ログ表示ToolStripMenuItem").ShortcutKeys);
+                    Click(frm, "時計TToolStripMenuItem");
+                    Assert.Equal(new Point(30, 400), Get<FormClock>(frm, "clock").Location);
                 }
                 finally
                 {

@@ -1041,6 +1041,8 @@ namespace nicoView2
             Setting.chatwin_name = chatwindow1.chatname.Text;
             Setting.AutoSelects = chatwindow1.AutoSelect.SelectedIndex;
             Setting.userlist_autoOpen = ulistfrm.Visible;
+            // The clock keeps its place when it closes; Mono closes owned windows without telling them.
+            if (clock != null) clock.Close();
 
             connectionTable.DeleteAllCast(true);
             OnPluginDispose(EventArgs.Empty);

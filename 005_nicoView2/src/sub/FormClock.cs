@@ -20,7 +20,12 @@ namespace nicoView2.sub
         {
             this._host = host;
             this._setting = setting;
+            // Mono scales the new form to its font, which refits it and saves a place it never had.
+            Point loc = setting.timeLoc;
+            Size size = setting.timeSize;
             InitializeComponent();
+            setting.timeLoc = loc;
+            setting.timeSize = size;
             this.アンケートビュアーToolStripMenuItem.Checked = !this._setting.NoUseEnqViewer;
         }
 
@@ -192,14 +197,14 @@ namespace nicoView2.sub
             this.Font = this._setting.timeFont;
             this.分前文字色5ToolStripMenuItem.ForeColor = this._setting.time5MinColor;
             // Size.Empty and Point.Empty mean nothing was saved, so a saved location of exactly
-            // (0,0) is not restored.
-            if (this._setting.timeSize != Size.Empty)
-            {
-                this.Size = this._setting.timeSize;
-            }
+            // (0,0) is not restored. The place comes first: a new size refits and saves the place.
             if (this._setting.timeLoc != Point.Empty)
             {
                 this.Location = this._setting.timeLoc;
+            }
+            if (this._setting.timeSize != Size.Empty)
+            {
+                this.Size = this._setting.timeSize;
             }
             // This raises SelectedIndexChanged, which writes timeType back. timeType must be 0 or
             // 1.
