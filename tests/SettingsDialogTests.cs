@@ -123,6 +123,8 @@ namespace Tests
                     setting.BroadCasterMode = true;
                     setting.NoticeMessages[0].message = "前";
                     string written = null;
+                    var tools = Get<Ext_tools>(frm, "_ext_tools");
+                    tools.items = new[] { new ext_tool_item { no = 1, title = "前", enabled = true } };
                     WhenShown(f => f is SettingColor, d =>
                     {
                         Get<RadioButton>(d, "optList").Checked = true;
@@ -131,11 +133,16 @@ namespace Tests
                         Get<Control>(d, "NoticeMessages_message").Text = "後";
                         Press(d, "button7");
                         written = setting.NoticeMessages[0].message;
+                        Get<ComboBox>(d, "ext_no").SelectedIndex = 0;
+                        Get<Control>(d, "ext_title").Text = "後";
+                        Press(d, "button9");
+                        written += tools.items[0].title;
                         Press(d, "button_cancel");
                     });
                     Click(frm, "表示設定ToolStripMenuItem");
-                    Assert.Equal("後", written);
+                    Assert.Equal("後後", written);
                     Assert.False(setting.style_list);
+                    Assert.Equal("前", tools.items[0].title);
                     Assert.Equal("前", setting.NoticeMessages[0].message);
 
                     WhenShown(f => f is SettingColor, d =>

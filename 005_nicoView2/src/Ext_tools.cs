@@ -47,6 +47,11 @@ namespace nicoView2
             return string.Format("{0}:{1}", no, title);
         }
 
+        public ext_tool_item Clone()
+        {
+            return (ext_tool_item)MemberwiseClone();
+        }
+
         /// <summary>The icon file, or else the program's own icon; null when there is neither.</summary>
         public Image GetIcon()
         {

@@ -602,15 +602,19 @@ namespace nicoView2
                 frm.btnWrite.Click += new System.EventHandler(btnWrite_Click);
                 frm.btlLoad.Click += new System.EventHandler(btlLoad_Click);
                 frm.Button12.Click += new System.EventHandler(Button12_Click);
-                // The dialog changes these at once; キャンセル puts them back.
+                // The dialog changes these at once (the style choice, the notice messages, the tools it
+                // edits, the auto-colour sliders); キャンセル puts them back.
                 bool styleList = Setting.style_list;
                 var notices = Setting.NoticeMessages.Select(c => new NoticeMessage { name = c.name, command = c.command, message = c.message, enable = c.enable }).ToList();
+                var tools = _ext_tools.items.Select(c => c.Clone()).ToArray();
                 try
                 {
                     if (frm.ShowDialog(this) != DialogResult.OK)
                     {
                         Setting.style_list = styleList;
                         Setting.NoticeMessages = notices;
+                        _ext_tools.items = tools;
+                        remakeMenu();
                         loadStyleSettings(false);
                         ComponentInit();
                         return;
