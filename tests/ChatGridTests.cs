@@ -134,6 +134,27 @@ namespace Tests
         }
 
         [Fact]
+        public void TooltipOfACommentQuotesTheCommentItAnswers()
+        {
+            ProgramTests.OnUiThread(() =>
+            {
+                var setting = NewSetting();
+                setting.CommentUseToolTip = true;
+                var grid = new ChatGridView { Setting1 = setting };
+                using (var form = new Form())
+                {
+                    form.Controls.Add(grid);
+                    form.Show();
+                    grid.AddRange(new[] { new chat(false, 0, DateTime.Now, "", "最初", 1, "100", "1", 0), new chat(false, 0, DateTime.Now, "", ">>1 そうだね", 2, "100", "2", 0) });
+                    var rows = grid.Controls.Find("bufferedDataGridView1", true).OfType<DataGridView>().Single();
+                    // as the mouse enters the message cell of the answer
+                    typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rows, new object[] { new DataGridViewCellEventArgs(6, 1) });
+                    Assert.StartsWith("no.1 :最初\n↑\n", Field<ToolTip>(grid, "toolTip1").GetToolTip(rows));
+                }
+            });
+        }
+
+        [Fact]
         public void CollapsedInfoPanelExpandsAgainAndItsLayoutIsSaved()
         {
             ProgramTests.OnUiThread(() =>

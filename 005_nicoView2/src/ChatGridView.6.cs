@@ -86,6 +86,7 @@ namespace nicoView2
                 imageList1.Images.Add(bmp);
             }
             statusPanelIcon.ImageIndex = 1;
+            if (Type.GetType("Mono.Runtime") != null) bufferedDataGridView1.CellMouseEnter += monoCellToolTip;
 
             //カラムの表示切替メニュー
             foreach (DataGridViewColumn col in bufferedDataGridView1.Columns)
@@ -414,6 +415,21 @@ namespace nicoView2
             if ((DateTime.Now - _lastHeartBeat).TotalSeconds < 60) return;
             _lastHeartBeat = DateTime.Now;
             HeartBeat?.Invoke(this, new HeartBeatEventArgs(new HeartBeatInfo(FilterThreads[0]), FilterThreads[0]));
+        }
+
+        /// <summary>
+        /// Mono's grid raises no CellToolTipTextNeeded and shows no cell tooltip: the text is asked
+        /// for as the mouse enters a cell (Mono's arguments take the text, the row and the column) and shown by toolTip1.
+        /// </summary>
+        private void monoCellToolTip(object sender, DataGridViewCellEventArgs e)
+        {
+            var args = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { "", e.RowIndex, e.ColumnIndex }, null);
+            bufferedDataGridView1_CellToolTipTextNeeded(sender, args);
+            toolTip1.SetToolTip(bufferedDataGridView1, args.ToolTipText);
+            if (string.IsNullOrEmpty(args.ToolTipText)) return;
+            Point at = bufferedDataGridView1.PointToClient(Cursor.Position);
+            toolTip1.Show(args.ToolTipText, bufferedDataGridView1, at.X + 12, at.Y + 16, 5000);
         }
 
         /// <summary>
