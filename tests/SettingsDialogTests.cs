@@ -316,7 +316,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ListenerListShowsCommentersTheirFirstCommentAndTheirHandles()
+        public void ListenerListShowsCommentersTheirFirstCommentTheirHandlesAndEditsThem()
         {
             ProgramTests.OnUiThread(() =>
             {
@@ -329,12 +329,26 @@ namespace Tests
                     var cast = Connect(frm);
                     Click(frm, "リスナーリストLToolStripMenuItem");
                     var grid = Get<userListfrm>(frm, "ulistfrm").userGrid1.Controls.OfType<DataGridView>().Single();
+                    cast.commentCount = 1;
+                    Receive(frm, cast, 0, "62", "こんばんは");
+                    Assert.EndsWith("さん1回目の1Get", StatusText(frm));
+                    cast.commentCount = 2;
                     Receive(frm, cast, 0, "61", "はじめまして＠たろう");
                     Assert.Equal("61さんのコテハンを「たろう」に登録しました", StatusText(frm));
-                    Receive(frm, cast, 0, "62", "こんばんは");
                     Assert.True(ProgramTests.PumpUntil(() => grid.Rows.Count == 2));
-                    Assert.Equal("たろう", grid.Rows[0].Cells[1].Value);
-                    Assert.Equal("こんばんは", grid.Rows[1].Cells[5].Value);
+                    Assert.Equal("こんばんは", grid.Rows[0].Cells[5].Value);
+                    Assert.Equal("たろう", grid.Rows[1].Cells[1].Value);
+
+                    // edit user
+                    WhenShown(f => f.Text == "ユーザー情報の編集", d =>
+                    {
+                        d.Controls.OfType<TextBox>().Single().Text = "はなこ";
+                        d.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    });
+                    var chat = frm.Chats.Single(c => c.UserId == "62");
+                    Get<userListfrm>(frm, "ulistfrm").userGrid1.EditUserDialog(Get<ChatGridView>(frm, "chatGridView1"), chat.userinfo, "");
+                    Assert.Equal("はなこ", grid.Rows[0].Cells[1].Value);
+                    Assert.Equal("62さんのコテハンを「はなこ」にしました", StatusText(frm));
                 }
                 finally
                 {

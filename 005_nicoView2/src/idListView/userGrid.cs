@@ -134,6 +134,10 @@ namespace nicoView2.idListView
                 user.LastUpdate = DateTime.Now;
                 if (!string.IsNullOrEmpty(user.coid)) _userDAO.SaveUser(user);
                 grid.Refresh();
+                foreach (DataGridViewRow r in dataGridView1.Rows)
+                {
+                    if ((string)r.Cells[userid_Column.Index].Value == user.userid) r.Cells[name_Column.Index].Value = user.CharaName;
+                }
                 if (renamed)
                 {
                     SendRegistHandle?.Invoke(this, new NotifyMessageEventArgs(string.Format("{0}さんのコテハンを「{1}」にしました", user.userid, user.CharaName)));
