@@ -247,6 +247,25 @@ namespace Tests
         }
 
         [Fact]
+        public void DisconnectButtonClosesTheSelectedBroadcastThenTakesItOff()
+        {
+            Window("55", (frm, cm) =>
+            {
+                string a = NewLive(), b = NewLive();
+                Connect(frm, cm, a);
+                var cast = Connect(frm, cm, b);
+                bool told = false;
+                ((IPluginHost)frm).DisconnectedServer += (s, e) => told = true;
+                Call(frm, "切断ToolStripButton_Click", frm, EventArgs.Empty);
+                Assert.Null(cast.nicoWebSocket);
+                Assert.True(ProgramTests.PumpUntil(() => told), "plug-ins told");
+                Assert.Equal(3, Get<TabControl>(frm, "live_tabControl").TabPages.Count);
+                Call(frm, "切断ToolStripButton_Click", frm, EventArgs.Empty);
+                Assert.Equal(new[] { "すべて", a }, Get<TabControl>(frm, "live_tabControl").TabPages.Cast<TabPage>().Select(t => t.Text));
+            });
+        }
+
+        [Fact]
         public void LostSocketsResumeFromTheLastComment()
         {
             Window("51", (frm, cm) =>

@@ -55,6 +55,7 @@ namespace nicoView2
             this.アカウントselect = new System.Windows.Forms.ToolStripComboBox();
             this.toolStripSeparator20 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
+            this.切断ToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton10 = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator21 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButton13 = new System.Windows.Forms.ToolStripButton();
@@ -340,6 +341,7 @@ namespace nicoView2
             this.toolStripLabel1,
             this.Url_ComboBox,
             this.toolStripButton1,
+            this.切断ToolStripButton,
             this.アカウントselect,
             this.toolStripSeparator20,
             this.toolStripButton5,
@@ -390,6 +392,14 @@ namespace nicoView2
             // toolStripSeparator20
             // 
             this.toolStripSeparator20.Name = "toolStripSeparator20";
+            // 
+            // 切断ToolStripButton
+            // 
+            this.切断ToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.切断ToolStripButton.Name = "切断ToolStripButton";
+            this.切断ToolStripButton.Text = "切断";
+            this.切断ToolStripButton.ToolTipText = "選んでいる放送を切断(もう一度で表示から消去)";
+            this.切断ToolStripButton.Click += new System.EventHandler(this.切断ToolStripButton_Click);
             // 
             // toolStripButton5
             // 
@@ -1111,6 +1121,7 @@ namespace nicoView2
         private System.Windows.Forms.ToolStripComboBox アカウントselect;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator20;
         private System.Windows.Forms.ToolStripButton toolStripButton5;
+        private System.Windows.Forms.ToolStripButton 切断ToolStripButton;
         private System.Windows.Forms.ToolStripButton toolStripButton10;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator21;
         private System.Windows.Forms.ToolStripButton toolStripButton13;

@@ -735,6 +735,12 @@ namespace nicoView2
             }
         }
 
+        /// <summary>切断: the selected broadcast is disconnected; pressed again, it is taken off the list.</summary>
+        private void 切断ToolStripButton_Click(object sender, EventArgs e)
+        {
+            connectionTable.DeleteCurrentCast();
+        }
+
         private void connectionTable_DisConnect(object sender, ConnectStreamEventArgs e)
         {
             ShowStatusMessage("切断しました");

@@ -60,8 +60,13 @@ namespace nicoView2
                         return 0;
                     }
                     // Returns the list index of the current cast, 0 when there is none, and -1 if
-                    // the list cannot be read.
-                    return _list.ComboBox.Items.IndexOf(_currentCast);
+                    // the list cannot be read. The cast itself is looked for: broadcasts whose
+                    // thread is not known yet are Equal to each other.
+                    for (int i = start_index; i < _list.Items.Count; i++)
+                    {
+                        if (ReferenceEquals(_list.Items[i], _currentCast)) { return i; }
+                    }
+                    return -1;
 
                 }
                 catch { }
@@ -1121,26 +1126,29 @@ namespace nicoView2
         /// </summary>
         private void Watch(broadcast cast, bool resume)
         {
-            var old = cast.nicoWebSocket;
-            if (old != null)
+            lock (this)
             {
-                old.ReceiveChat -= chatStream_ReceiveChat;
-                old.ReceiveChatResult -= chatStream_ReceiveChatResult;
-                old.ConnectServer -= chatStream_ConnectServer;
-                old.ConnectionError -= NicoWebSocket_ConnectionError1;
-                old.CloseSocket -= NicoWebSocket_CloseSocket;
-                old.DetectEnd -= NicoWebSocket_DetectEnd;
-                old.Close();
+                var old = cast.nicoWebSocket;
+                if (old != null)
+                {
+                    old.ReceiveChat -= chatStream_ReceiveChat;
+                    old.ReceiveChatResult -= chatStream_ReceiveChatResult;
+                    old.ConnectServer -= chatStream_ConnectServer;
+                    old.ConnectionError -= NicoWebSocket_ConnectionError1;
+                    old.CloseSocket -= NicoWebSocket_CloseSocket;
+                    old.DetectEnd -= NicoWebSocket_DetectEnd;
+                    old.Close();
+                }
+                var ws = new NicoWebSocket();
+                ws.ReceiveChat += chatStream_ReceiveChat;
+                ws.ReceiveChatResult += chatStream_ReceiveChatResult;
+                ws.ConnectServer += chatStream_ConnectServer;
+                ws.ConnectionError += NicoWebSocket_ConnectionError1;
+                ws.CloseSocket += NicoWebSocket_CloseSocket;
+                ws.DetectEnd += NicoWebSocket_DetectEnd;
+                cast.nicoWebSocket = ws;
+                ws.Connect(cast, resume ? ((cast.lastno == 0) ? cast.last_res : cast.lastno) : 0);
             }
-            var ws = new NicoWebSocket();
-            ws.ReceiveChat += chatStream_ReceiveChat;
-            ws.ReceiveChatResult += chatStream_ReceiveChatResult;
-            ws.ConnectServer += chatStream_ConnectServer;
-            ws.ConnectionError += NicoWebSocket_ConnectionError1;
-            ws.CloseSocket += NicoWebSocket_CloseSocket;
-            ws.DetectEnd += NicoWebSocket_DetectEnd;
-            cast.nicoWebSocket = ws;
-            ws.Connect(cast, resume ? ((cast.lastno == 0) ? cast.last_res : cast.lastno) : 0);
         }
 
         /// <summary>
