@@ -120,6 +120,12 @@ namespace Tests
         }
 
         [Fact]
+        public void OwnCommentIsMarkedForItsFrame()
+        {
+            WithMainWindow((frm, host) => Assert.True(Post(host, "わたしのコメント").yourpost));
+        }
+
+        [Fact]
         public void DoubleClickOnACommentTogglesItsUserColour()
         {
             WithMainWindow((frm, host) =>

@@ -306,6 +306,7 @@ namespace GartaRex
             _Thread = chat.chat.thread;
             _UserId = chat.chat.user_id;
             _Vpos = chat.chat.vpos;
+            _yourpost = chat.chat.yourpost == 1;
             _locale = "";
         }
         /// <summary>

@@ -169,7 +169,7 @@ app.Map("/ws/watch/{lv}", async (string lv, HttpContext ctx) =>
 });
 
 // The comment socket: {"thread":{"thread":ID,"res_from":N,...}} answers with the thread, then the past comments from
-// res_from (N > 0: from comment N; N < 0: the last -N; 0: none), then each new comment of that thread.
+// res_from (N > 0: from comment N; N < 0: the last -N; 0: none), then each new comment of that thread ("yourpost":1 on those of the reader's user).
 app.Map("/ws/comment", async (HttpContext ctx) =>
 {
     if (!ctx.WebSockets.IsWebSocketRequest) { ctx.Response.StatusCode = 400; return; }
@@ -182,6 +182,7 @@ app.Map("/ws/comment", async (HttpContext ctx) =>
             using var doc = Site.Parse(m);
             if (b != null || doc?.RootElement.TryGetProperty("thread", out var req) != true) continue;
             var thread = req.GetProperty("thread").GetString();
+            peer.User = req.TryGetProperty("user_id", out var reader) ? reader.GetString() : null;
             int resFrom = req.TryGetProperty("res_from", out var r) ? r.GetInt32() : 0;
             b = Site.ByThread(thread);
             if (b == null) { peer.Send(Site.Json(new { thread = new { resultcode = 1, thread } })); continue; }
@@ -454,7 +455,8 @@ static class Site
             b.LastPosts[user ?? ""] = (text, now);
             var chat = Json(new { chat = new { thread = b.Thread, no = b.Chats.Count + 1, vpos, date = now.ToUnixTimeSeconds(), date_usec = now.Millisecond * 1000, mail, user_id = anonymous ? Hash(user + ":" + b.Id) : user, premium = 0, anonymity = anonymous ? 1 : 0, content = text } });
             b.Chats.Add(chat);
-            foreach (var r in b.Readers) r.Send(chat);
+            // the poster's own comment socket marks it as the reader's own
+            foreach (var r in b.Readers) r.Send(r.User == user ? chat.Replace("{\"chat\":{", "{\"chat\":{\"yourpost\":1,") : chat);
             peer.Send(Json(new { type = "postCommentResult", data = new { status = 0, chat = new { content = text, mail, anonymity = anonymous ? 1 : 0, restricted = false } } }));
             Statistics(b);
         }
@@ -524,6 +526,9 @@ class Peer
     readonly Task pump;
 
     public Peer(WebSocket ws) { this.ws = ws; pump = Pump(); }
+
+    /// <summary>The user a comment socket reads for (its thread request's user_id).</summary>
+    public string User;
 
     public void Send(string message) => queue.Writer.TryWrite(message);
 

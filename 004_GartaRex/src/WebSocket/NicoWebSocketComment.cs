@@ -215,6 +215,9 @@ namespace GartaRex.WebSocket
             public int anonymity { get; set; }
             [DataMember]
             public string content { get; set; }
+            /// <summary>1 on the reader's own comments.</summary>
+            [DataMember]
+            public int yourpost { get; set; }
         }
 
         [DataContract]
