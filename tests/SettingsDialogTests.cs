@@ -301,6 +301,7 @@ namespace Tests
                     var list = Get<ListBox>(clock, "enqlist");
                     Assert.True(ProgramTests.PumpUntil(() => list.Items.Count == 2 && Get<Panel>(clock, "enqpanel").Visible), "poll shown");
                     Assert.Equal("2 青", list.Items[1]);
+                    Assert.True(list.ClientSize.Height >= 2 * list.Font.Height, "both choices in sight");
                     list.SelectedIndex = 1;
                     Call(clock, "enqlist_DoubleClick", list, EventArgs.Empty);
                     Assert.True(ProgramTests.PumpUntil(() => frm.Chats.Any(c => c.Message == "アンケートの2番目の「青」を回答しました")), "answered");

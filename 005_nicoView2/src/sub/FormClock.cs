@@ -26,6 +26,8 @@ namespace nicoView2.sub
             InitializeComponent();
             setting.timeLoc = loc;
             setting.timeSize = size;
+            // The poll's rows follow its font, which the poll sets (Mono keeps the designer's height).
+            this.enqlist.FontChanged += (s, e) => this.enqlist.ItemHeight = this.enqlist.Font.Height;
             this.アンケートビュアーToolStripMenuItem.Checked = !this._setting.NoUseEnqViewer;
         }
 
