@@ -42,7 +42,7 @@ namespace Tests
             return Get<ToolStripStatusLabel>(frm, "toolStripStatusLabel1").Text;
         }
 
-        /// <summary>A main window with one account (user userid) on a UI thread of its own, as Program.Main runs it.</summary>
+        /// <summary>A main window with two accounts, u (user userid, the default) and v (userid + "9"), on a UI thread of its own, as Program.Main runs it.</summary>
         private static void Window(string userid, Action<Form1, clsConnectionManager> body, params string[] args)
         {
             ProgramTests.OnUiThread(() =>
@@ -50,7 +50,7 @@ namespace Tests
                 Utility.ServiceBase = Base;
                 string dir = Path.Combine(Path.GetTempPath(), "nv2conn" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(dir);
-                File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>" + userid + "</userid><session>user_session_" + userid + "_t</session></AccountList_user></users></AccountList>");
+                File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>" + userid + "</userid><session>user_session_" + userid + "_t</session></AccountList_user><AccountList_user><name>v</name><userid>" + userid + "9</userid><session>user_session_" + userid + "9_t</session></AccountList_user></users></AccountList>");
                 var program = typeof(Form1).Assembly.GetType("nicoView2.Program");
                 program.GetField("ConfigPath").SetValue(null, dir);
                 program.GetField("ConfigFileName").SetValue(null, "config.xml");
@@ -116,6 +116,20 @@ namespace Tests
                 var endpoint = Task.Run(() => OAuth2.GetWSEndPoint(null, lv, cm.CurrentCast.accountList_User)).Result;
                 Assert.Equal("200", endpoint.meta.status);
                 Assert.Equal(endpoint.data.url, cm.CurrentCast.wsurl);
+            });
+        }
+
+        [Fact]
+        public void ConnectButtonUsesTheChosenAccount()
+        {
+            Window("59", (frm, cm) =>
+            {
+                string lv = NewLive();
+                Get<ToolStripComboBox>(frm, "アカウントselect").SelectedItem = "v";
+                Get<ToolStripComboBox>(frm, "Url_ComboBox").Text = lv;
+                Call(frm, "toolStripButton1_Click", frm, EventArgs.Empty);
+                Assert.True(ProgramTests.PumpUntil(() => cm.CurrentCast != null && cm.CurrentCast.liveid == lv), "connected");
+                Assert.Equal("599", cm.CurrentCast.accountList_User.userid);
             });
         }
 
@@ -291,6 +305,26 @@ namespace Tests
         }
 
         [Fact]
+        public void NetworkDownClosesTheSocketsAndNetworkUpResumesThem()
+        {
+            Window("57", (frm, cm) =>
+            {
+                string lv = NewLive();
+                Connect(frm, cm, lv);
+                Func<bool, System.Net.NetworkInformation.NetworkAvailabilityEventArgs> network = up => (System.Net.NetworkInformation.NetworkAvailabilityEventArgs)Activator.CreateInstance(typeof(System.Net.NetworkInformation.NetworkAvailabilityEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { up }, null);
+                Call(frm, "NetworkChange_NetworkAvailabilityChanged", frm, network(false));
+                var poster = Poster(lv, "58");
+                poster.PostComment("while down", "");
+                System.Threading.Thread.Sleep(1500);
+                Application.DoEvents();
+                Assert.False(Shows(frm, "while down"), "no socket while the network is down");
+                Call(frm, "NetworkChange_NetworkAvailabilityChanged", frm, network(true));
+                Assert.True(ProgramTests.PumpUntil(() => Shows(frm, "while down")), "missed comment after the network is back");
+                poster.Close();
+            });
+        }
+
+        [Fact]
         public void DebugBroadcastFromTheUrlBox()
         {
             Window("53", (frm, cm) =>
@@ -299,6 +333,7 @@ namespace Tests
                 Call(frm, "Url_ComboBox_KeyUp", frm, new KeyEventArgs(Keys.Return));
                 Assert.True(ProgramTests.PumpUntil(() => cm.CurrentCast != null && cm.CurrentCast.liveid.StartsWith("ts")), "debug broadcast");
                 Assert.Equal(Const.TESTCommunity, cm.CurrentCast.default_community);
+                ProgramTests.PumpUntil(() => false, 2);   // the info panel shows it for a while
             });
         }
 

@@ -582,8 +582,9 @@ namespace nicoView2
         if (panel5.Visible) castinfo_commentPerMin.Text = _host.CommentPer1Min.ToString();
         if (panel6.Visible) castinfo_WatchCount.Text = FilterThreads[0].watch_count.ToString();
         if (panel9.Visible) castinfo_CommentCount.Text = FilterThreads[0].commentCount.ToString();
-        if (panel3.Visible) castinfo_seet.Text = FilterThreads[0].accountList_User.name;
-        if (panel4.Visible) castinfo_info.Text = $"{FilterThreads[0].accountList_User.cookieSourceInfo.browserName}({FilterThreads[0].accountList_User.cookieSourceInfo.profileName})";
+        // A debug broadcast has no account, and an account may have no browser.
+        if (panel3.Visible) castinfo_seet.Text = FilterThreads[0].accountList_User?.name;
+        if (panel4.Visible) castinfo_info.Text = $"{FilterThreads[0].accountList_User?.cookieSourceInfo?.browserName}({FilterThreads[0].accountList_User?.cookieSourceInfo?.profileName})";
         if (panel10.Visible)
         {
           try
