@@ -253,6 +253,8 @@ namespace Tests
                 Assert.True(ProgramTests.PumpUntil(() => Shows(frm, "last words")), "comment shown");
                 Stub("/stub/end/" + lv);
                 Assert.True(ProgramTests.PumpUntil(() => cast.ended_time != 0 && told), "closed");
+                var grid = Get<ChatGridView>(frm, "chatGridView1");
+                Assert.True(ProgramTests.PumpUntil(() => Get<Label>(grid, "castinfo_pasttime").Text == "終了"), "shown as ended: " + Get<Label>(grid, "castinfo_pasttime").Text);
                 Assert.Contains(Get<ChatGridView>(frm, "chatGridView1").getChats(cast.ms_thread), c => c.Message == "last words");
 
                 Call(frm, "すべてを終了ToolStripMenuItem_Click", frm, EventArgs.Empty);
