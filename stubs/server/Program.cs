@@ -41,11 +41,11 @@ app.MapGet("/live.nicovideo.jp/watch/{lv}", (string lv, HttpContext ctx) =>
             locale = "ja-jp", serverTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), frontendVersion = "1", apiBaseUrl = "", frontendId = 9,
             relive = new { apiBaseUrl = "", webSocketUrl = b.Ended ? "" : $"ws://{ctx.Request.Host}/ws/watch/{lv}?user={user}", csrfToken = "" }
         },
-        user = new { id = user, nickname = Site.Nickname(user), isLoggedIn = true, accountType = "standard", isOperator = false, isBroadcaster = user == b.Owner, premiumOrigin = "" },
+        user = new { id = user, nickname = Site.Nickname(user), isLoggedIn = true, accountType = Site.Premium.ContainsKey(user) ? "premium" : "standard", isOperator = false, isBroadcaster = user == b.Owner, premiumOrigin = "" },
         program = new
         {
             nicoliveProgramId = lv, reliveProgramId = lv, providerType = "community", visualProviderType = "community",
-            title = "broadcast " + lv, description = "", status = b.Ended ? "ENDED" : "ON_AIR",
+            title = b.Title, description = b.Description, status = b.Ended ? "ENDED" : b.Started ? "ON_AIR" : "RELEASED",
             openTime = b.Begin, beginTime = b.Begin, vposBaseTime = b.Begin, endTime = b.End, scheduledEndTime = b.End,
             supplier = new { name = Site.Nickname(b.Owner), pageUrl = "", programProviderId = b.Owner, level = 1, accountType = "standard" },
             allegation = new { commentAllegationApiUrl = "" }
@@ -70,7 +70,7 @@ app.MapGet("/live2.nicovideo.jp/watch/{lv}/programinfo", (string lv, HttpContext
         meta = new { status = 200, errorCode = "OK" },
         data = new
         {
-            title = "broadcast " + lv, description = "", isMemberOnly = false, vposBaseAt = b.Begin, beginAt = b.Begin, endAt = b.End,
+            title = b.Title, description = b.Description, isMemberOnly = false, vposBaseAt = b.Begin, beginAt = b.Begin, endAt = b.End,
             status = b.Ended ? "ended" : "onAir", categories = new string[0],
             rooms = new[] { new { id = 0, name = "アリーナ", webSocketUri = uri, xmlSocketUri = uri, threadId = b.Thread } },
             isUserNicocioAdsEnabled = false,
@@ -94,13 +94,7 @@ app.MapPost("/stub/end/{lv}", (string lv) =>
 {
     var b = Site.Live(lv);
     if (b == null) return Results.NotFound();
-    lock (b)
-    {
-        b.Ended = true;
-        b.End = Site.Now();
-        foreach (var w in b.Watchers) Site.Disconnect(w);
-        b.Watchers.Clear();
-    }
+    Site.End(b);
     return Results.Ok();
 });
 
@@ -141,7 +135,8 @@ app.MapGet("/{auth}/service/programs/{lv}/ssng", (string lv) =>
 {
     var b = Site.Live(lv);
     if (b == null) return Results.Content(Site.Json(new { meta = new { status = "404", errorCode = "NOT_FOUND" } }), "application/json", null, 404);
-    lock (b) return Results.Content(Site.Json(new { meta = new { status = "200" }, data = b.Ssng.ToArray() }), "application/json");
+    var list = VideoSite.Ng.GetOrAdd(lv, _ => new List<VideoSite.NgEntry>());
+    lock (list) return Results.Content(Site.Json(new { meta = new { status = "200" }, data = list.ToArray() }), "application/json");
 });
 
 // The watch socket: startWatching, pong, keepSeat and postComment from the client; ping every 30 seconds.
@@ -284,29 +279,13 @@ app.MapMethods("/live2.nicovideo.jp/unama/tool/v2/programs/{lv}/ssng", new[] { "
 
 app.MapGet("/secure-dcdn.cdn.nimg.jp/{*path}", (string path) => Results.Bytes(VideoSite.Icon(path), "image/bmp"));
 
-// Plug-ins: the info of an uploaded video, which the requester reads (the stand-in knows no play time: 0:00), and,
-// until the broadcaster's step serves it fully, the owner comment: a PUT of the form fields text, userName, color and
-// isPermanent by the broadcast's owner, sent to its comment readers as premium 3.
+// Plug-ins: the info of an uploaded video, which the requester reads (the stand-in knows no play time: 0:00). The owner
+// comment they post is among the broadcaster's requests below.
 app.MapGet("/ext.nicovideo.jp/api/getthumbinfo/{id}", (string id) =>
     Results.Content(VideoSite.Videos.TryGetValue(id, out var v)
         ? new XElement("nicovideo_thumb_response", new XAttribute("status", "ok"), new XElement("thumb", new XElement("video_id", v.Id), new XElement("title", v.Title),
             new XElement("length", "0:00"), new XElement("view_counter", 0), new XElement("comment_num", v.Chats.Count), new XElement("mylist_counter", 0))).ToString()
         : "<nicovideo_thumb_response status=\"fail\"><error><code>NOT_FOUND</code></error></nicovideo_thumb_response>", "text/xml; charset=utf-8"));
-app.MapPut("/live2.nicovideo.jp/watch/{lv}/operator_comment", async (string lv, HttpContext ctx) =>
-{
-    var b = Site.Live(lv);
-    var form = await ctx.Request.ReadFormAsync();
-    if (b == null || b.Ended || Site.UserOf(ctx.Request.Cookies["user_session"]) != b.Owner)
-        return Results.Content(Site.Json(new { meta = new { status = 403, errorCode = "FORBIDDEN" } }), "application/json", null, 403);
-    var text = (form["isPermanent"] == "true" ? "/perm " : "") + form["text"];
-    lock (b)
-    {
-        var chat = Site.Json(new { chat = new { thread = b.Thread, no = b.Chats.Count + 1, vpos = (Site.Now() - b.Begin) * 100, date = Site.Now(), date_usec = 0, mail = form["color"].ToString(), user_id = b.Owner, premium = 3, anonymity = 0, name = form["userName"].ToString(), content = text } });
-        b.Chats.Add(chat);
-        foreach (var r in b.Readers) r.Send(chat);
-    }
-    return Results.Content(Site.Json(new { meta = new { status = 200 } }), "application/json");
-});
 
 // Stand-in for the speech program that BouyomichanForm talks to over TCP (port --speech-port, default 50001): it reads
 // each request (command 1: speed, tone, volume and voice as 16-bit values, the encoding byte, a 32-bit length, the
@@ -362,25 +341,137 @@ app.MapGet("/com.nicovideo.jp/community/{co}", (string co, HttpContext ctx) =>
         + $"<meta property=\"og:image\" content=\"http://{ctx.Request.Host}/secure-dcdn.cdn.nimg.jp/comm/{co}.jpg\"></head><body></body></html>", "text/html; charset=utf-8");
 });
 
+// ---- The broadcaster's requests ----
+// The program's auth servers (OAuth2, under ServerBalancer's hosts auth1-3.example/service), a plain stand-in that acts
+// for the account of the X-niconico-session header:
+//   GET  /broadcastable                 the communities the user may broadcast in (the user's own, co{user})
+//   GET  /categories                    the categories a programme may have
+//   POST /programs                      takes a slot: a new 30-minute broadcast of the user, not yet started
+//   PUT  /programs/{lv}/state           {"state":"start"} starts it (its 30 minutes count from now), "end" ends it
+//   PUT  /programs/{lv}/extension       {"minutes":N} extends it as the site's extension offer allows; viewers get the new schedule
+// The site's broadcaster tools (session in the cookie user_session or the header X-niconico-session):
+//   PUT  /live2.nicovideo.jp/watch/{lv}/operator_comment         an owner comment (form text, userName, color,
+//                                                                isPermanent): viewers get it as a caster comment
+//   GET  /live2.nicovideo.jp/watch/{lv}/player                   whether the user may post BSP comments (the owner)
+//   GET  /chikuwachan.com/api/ranking/{co}                       the ranking by viewers of the broadcasts on air
+//   POST /stub/premium/{user}                                    makes a user premium (who may extend)
+// Only the owner may change a broadcast; others get 403.
+var auth = app.MapGroup("/{server:regex(^auth\\d\\.example$)}/service");
+auth.MapGet("/broadcastable", (HttpContext ctx) =>
+{
+    var user = Broadcaster.User(ctx);
+    return Broadcaster.Ok(new[] { new { id = "co" + user, name = "community co" + user, isPenalized = false, ownerUserId = long.Parse(user), thumbnailUrl = "", smallThumbnailUrl = "", level = 1 } });
+});
+auth.MapGet("/categories", () => Broadcaster.Ok(new { categories = Broadcaster.Categories, optionalCategories = Broadcaster.OptionalCategories }));
+auth.MapPost("/programs", async (HttpContext ctx) =>
+{
+    var user = Broadcaster.User(ctx);
+    using var doc = Site.Parse(await new StreamReader(ctx.Request.Body).ReadToEndAsync());
+    var p = doc?.RootElement;
+    string title = p.HasValue ? Site.Text(p.Value, "title") : null, community = p.HasValue ? Site.Text(p.Value, "communityId") : null, category = p.HasValue ? Site.Text(p.Value, "category") : null;
+    if (string.IsNullOrEmpty(title) || title.Length > 100 || !Broadcaster.Categories.Contains(category))
+        return Broadcaster.Error(400, "INVALID_PARAMETER", "タイトルかカテゴリーが正しくありません");
+    if (community != "co" + user) return Broadcaster.Error(403, "NOT_BROADCASTABLE", "このコミュニティでは放送できません");
+    if (Site.OnAirOf(user) != null) return Broadcaster.Error(409, "PROGRAM_ALREADY_EXISTS", "放送中の番組があります");
+    return Broadcaster.Ok(new { id = Site.Create(user, community, title, Site.Text(p.Value, "description")).Id });
+});
+auth.MapPut("/programs/{lv}/state", async (string lv, HttpContext ctx) =>
+{
+    var b = Broadcaster.Own(lv, ctx);
+    if (b == null) return Broadcaster.Error(403, "FORBIDDEN", "番組の放送者ではありません");
+    using var doc = Site.Parse(await new StreamReader(ctx.Request.Body).ReadToEndAsync());
+    var state = doc == null ? null : Site.Text(doc.RootElement, "state");
+    if (b.Ended) return Broadcaster.Error(400, "PROGRAM_ENDED", "番組は終了しています");
+    if (state == "end") Site.End(b);
+    else if (state == "start" && !b.Started)
+    {
+        lock (b) { b.Started = true; b.Begin = Site.Now(); b.End = b.Begin + 1800; }
+        Site.Schedule(b);
+    }
+    else if (state != "start") return Broadcaster.Error(400, "INVALID_PARAMETER", "state");
+    return Broadcaster.Ok(new { });
+});
+auth.MapPut("/programs/{lv}/extension", async (string lv, HttpContext ctx) =>
+{
+    var b = Broadcaster.Own(lv, ctx);
+    if (b == null) return Broadcaster.Error(403, "FORBIDDEN", "番組の放送者ではありません");
+    using var doc = Site.Parse(await new StreamReader(ctx.Request.Body).ReadToEndAsync());
+    int minutes = doc != null && doc.RootElement.TryGetProperty("minutes", out var m) && m.TryGetInt32(out var n) ? n : 0;
+    lock (b)
+    {
+        if (b.Ended || minutes <= 0 || minutes % 30 != 0 || (b.End - b.Begin) / 60 + minutes > VideoSite.MaxMinutes) return Broadcaster.Error(400, "NOT_EXTENDABLE", "延長できません");
+        b.End += minutes * 60;
+    }
+    Site.Schedule(b);
+    return Broadcaster.Ok(new { endTime = b.End });
+});
+
+app.MapPut("/live2.nicovideo.jp/watch/{lv}/operator_comment", async (string lv, HttpContext ctx) =>
+{
+    var b = Broadcaster.Own(lv, ctx);
+    if (b == null || b.Ended) return Broadcaster.Error(403, "FORBIDDEN", "運営コメントの権限がありません");
+    var form = await ctx.Request.ReadFormAsync();
+    string text = form["text"], color = form["color"];
+    if (string.IsNullOrEmpty(text)) return Broadcaster.Error(400, "INVALID_PARAMETER", "text");
+    // "/cls" takes the permanent comment down: viewers get "/clear".
+    var content = text == "/cls" ? "/clear" : (form["isPermanent"] == "true" ? "/perm " : "") + text;
+    lock (b) Site.Chat(b, b.Owner, content, color ?? "", 3, false, (int)(Site.Now() - b.Begin) * 100);
+    return Broadcaster.Ok(new { });
+});
+app.MapGet("/live2.nicovideo.jp/watch/{lv}/player", (string lv, HttpContext ctx) =>
+    Site.Live(lv) is Live b ? Results.Content(Site.Json(new { isEnablePostBspComment = Broadcaster.User(ctx) == b.Owner ? "1" : "0" }), "application/json") : Results.NotFound());
+app.MapGet("/chikuwachan.com/api/ranking/{co}", (string co) =>
+{
+    var onAir = Site.Lives.Where(x => !x.Ended && x.Started).OrderByDescending(x => x.Viewers.Count).ThenBy(x => x.Begin).ToList();
+    var b = onAir.FirstOrDefault(x => x.Community == co);
+    if (b == null) return Results.NotFound();
+    return Results.Content(Site.Json(new { communityId = co, liveId = b.Id, rank = onAir.IndexOf(b) + 1, castingCount = onAir.Count, title = b.Title, casterId = b.Owner, caster = Site.Nickname(b.Owner), activeCount = b.Viewers.Count }), "application/json");
+});
+app.MapPost("/stub/premium/{user}", (string user) => { Site.Premium[user] = true; return Results.Ok(); });
+
 app.Run();
 
 class Live
 {
-    public string Id, Thread, Owner, Community;
+    public string Id, Thread, Owner, Community, Title, Description = "";
     public long Begin, End;
-    public bool Ended;
+    public bool Ended, Started = true;
     public readonly List<string> Chats = new();            // each {"chat":{...}}; comment number = index + 1
     public readonly List<Peer> Watchers = new(), Readers = new();
     public readonly HashSet<string> Viewers = new();
-    public readonly List<object> Ssng = new();
-    public readonly Dictionary<string, (string Text, DateTimeOffset At)> LastPosts = new();              // the broadcaster's NG words, each {id,type,body}
+    public readonly Dictionary<string, (string Text, DateTimeOffset At)> LastPosts = new();  // each user's last post
+}
+
+// The broadcaster's side of the stand-in: who asks, whose broadcast it is, the answers in the site's shape.
+static class Broadcaster
+{
+    public static readonly string[] Categories = { "一般(その他)", "政治", "動物", "料理", "演奏してみた", "歌ってみた", "踊ってみた", "描いてみた", "講座", "ゲーム", "動画紹介", "R18" };
+    public static readonly string[] OptionalCategories = { "顔出し", "凸待ち", "クルーズ待ち", "ゲーム実況" };
+
+    public static string User(HttpContext ctx) => Site.UserOf(ctx.Request.Headers["X-niconico-session"].FirstOrDefault() ?? ctx.Request.Cookies["user_session"]);
+
+    // The broadcast lv when the one who asks owns it.
+    public static Live Own(string lv, HttpContext ctx) => Site.Live(lv) is Live b && b.Owner == User(ctx) ? b : null;
+
+    // Whether the broadcaster's NG list (ssng) catches a comment.
+    public static bool IsNg(Live b, string userId, string text, string mail)
+    {
+        if (!VideoSite.Ng.TryGetValue(b.Id, out var list)) return false;
+        lock (list) return list.Any(n => n.type == "user" ? n.body == userId : n.type == "command" ? mail.Split(' ').Contains(n.body) : text.Contains(n.body));
+    }
+
+    public static IResult Ok(object data) => Results.Content(Site.Json(new { meta = new { status = 200, errorCode = "OK" }, data }), "application/json");
+
+    public static IResult Error(int status, string code, string message) =>
+        Results.Content(Site.Json(new { meta = new { status, errorCode = code, errorMessage = message } }), "application/json", null, status);
 }
 
 static class Site
 {
     static readonly ConcurrentDictionary<string, Live> lives = new();
     static readonly ConcurrentDictionary<string, string> users = new();   // user id -> nickname
-    static int threads = 1000000000;
+    public static readonly ConcurrentDictionary<string, bool> Premium = new();   // premium users (POST /stub/premium/{user})
+    static int threads = 1000000000, programs = 900000000;
 
     public static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     public static string Json(object o) => JsonSerializer.Serialize(o);
@@ -390,12 +481,14 @@ static class Site
         try { return JsonDocument.Parse(text); } catch (JsonException) { return null; }
     }
 
+    public static IEnumerable<Live> Lives => lives.Values;
+
     public static Live Live(string lv)
     {
         if (lv == null || !Regex.IsMatch(lv, @"^lv\d+$")) return null;
         return lives.GetOrAdd(lv, id =>
         {
-            var b = new Live { Id = id, Thread = Interlocked.Increment(ref threads).ToString(), Owner = id.Substring(2), Community = "co" + id.Substring(2), Begin = Now() };
+            var b = new Live { Id = id, Thread = Interlocked.Increment(ref threads).ToString(), Owner = id.Substring(2), Community = "co" + id.Substring(2), Title = "broadcast " + id, Begin = Now() };
             b.End = b.Begin + 3600;
             users.TryAdd(b.Owner, "user" + b.Owner);
             return b;
@@ -403,6 +496,16 @@ static class Site
     }
 
     public static Live OnAirOf(string user) => lives.Values.Where(b => b.Owner == user && !b.Ended).OrderByDescending(b => b.Begin).FirstOrDefault();
+
+    // A broadcast that a user takes as a slot: a 30-minute one in the user's community, owned by the user.
+    public static Live Create(string owner, string community, string title, string description)
+    {
+        var id = "lv" + Interlocked.Increment(ref programs);
+        var b = new Live { Id = id, Thread = Interlocked.Increment(ref threads).ToString(), Owner = owner, Community = community, Title = title, Description = description ?? "", Begin = Now(), Started = false };
+        b.End = b.Begin + 1800;
+        lives[id] = b;
+        return b;
+    }
 
     public static Live ByThread(string thread) => lives.Values.FirstOrDefault(b => b.Thread == thread);
 
@@ -443,6 +546,7 @@ static class Site
         int vpos = d.TryGetProperty("vpos", out var v) && v.TryGetInt32(out var n) ? n : 0;
         bool anonymous = d.TryGetProperty("isAnonymous", out var a) && a.ValueKind == JsonValueKind.True;
         var mail = string.Join(" ", new[] { anonymous ? "184" : null, Text(d, "position"), Text(d, "size"), Text(d, "color") }.Where(s => !string.IsNullOrEmpty(s)));
+        var userId = anonymous ? Hash(user + ":" + b.Id) : user;
         var now = DateTimeOffset.UtcNow;
         lock (b)
         {
@@ -453,13 +557,39 @@ static class Site
                 return;
             }
             b.LastPosts[user ?? ""] = (text, now);
-            var chat = Json(new { chat = new { thread = b.Thread, no = b.Chats.Count + 1, vpos, date = now.ToUnixTimeSeconds(), date_usec = now.Millisecond * 1000, mail, user_id = anonymous ? Hash(user + ":" + b.Id) : user, premium = 0, anonymity = anonymous ? 1 : 0, content = text } });
-            b.Chats.Add(chat);
-            // the poster's own comment socket marks it as the reader's own
-            foreach (var r in b.Readers) r.Send(r.User == user ? chat.Replace("{\"chat\":{", "{\"chat\":{\"yourpost\":1,") : chat);
+            // The broadcaster's "/press show" comment is a BSP comment (premium 6); one that the broadcaster's NG list
+            // catches reaches no reader, though its poster gets the usual result.
+            if (!Broadcaster.IsNg(b, userId, text, mail)) Chat(b, userId, text, mail, user == b.Owner && text.StartsWith("/press show") ? 6 : 0, anonymous, vpos, user);
             peer.Send(Json(new { type = "postCommentResult", data = new { status = 0, chat = new { content = text, mail, anonymity = anonymous ? 1 : 0, restricted = false } } }));
             Statistics(b);
         }
+    }
+
+    // Adds a comment to the broadcast and sends it to its readers (the poster's own comment socket marks it as the
+    // reader's own); the caller holds the lock of b.
+    public static void Chat(Live b, string userId, string text, string mail, int premium, bool anonymous, int vpos, string poster = null)
+    {
+        var now = DateTimeOffset.UtcNow;
+        var chat = Json(new { chat = new { thread = b.Thread, no = b.Chats.Count + 1, vpos, date = now.ToUnixTimeSeconds(), date_usec = now.Millisecond * 1000, mail, user_id = userId, premium, anonymity = anonymous ? 1 : 0, content = text } });
+        b.Chats.Add(chat);
+        foreach (var r in b.Readers) r.Send(poster != null && r.User == poster ? chat.Replace("{\"chat\":{", "{\"chat\":{\"yourpost\":1,") : chat);
+    }
+
+    public static void End(Live b)
+    {
+        lock (b)
+        {
+            b.Ended = true;
+            b.End = Now();
+            foreach (var w in b.Watchers) Disconnect(w);
+            b.Watchers.Clear();
+        }
+    }
+
+    // The new times of a broadcast (started, extended) go to its viewers.
+    public static void Schedule(Live b)
+    {
+        lock (b) foreach (var w in b.Watchers) w.Send(Json(new { type = "schedule", data = new { begin = Iso(b.Begin), end = Iso(b.End) } }));
     }
 
     public static void Disconnect(Peer peer)
@@ -482,7 +612,7 @@ static class Site
         foreach (var w in b.Watchers) w.Send(s);
     }
 
-    static string Text(JsonElement d, string name) => d.TryGetProperty(name, out var p) ? p.GetString() : null;
+    public static string Text(JsonElement d, string name) => d.TryGetProperty(name, out var p) ? p.GetString() : null;
     static string Iso(long t) => DateTimeOffset.FromUnixTimeSeconds(t).ToOffset(TimeSpan.FromHours(9)).ToString("yyyy-MM-dd'T'HH:mm:sszzz");
     static string Hash(string s) => Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(Encoding.UTF8.GetBytes(s))).ToLowerInvariant().Substring(0, 27);
 }
