@@ -54,6 +54,17 @@ namespace GartaRex
             }
         }
 
+        /// <summary>The broadcaster NG entry type of a rule type.</summary>
+        public string ftypeToNgtype(NGClient.TYPE type)
+        {
+            switch (type)
+            {
+                case NGClient.TYPE.ユーザーID: return "user";
+                case NGClient.TYPE.コマンド: return "command";
+                default: return "word";
+            }
+        }
+
         public void addNg(NGClient.TYPE type, string body)
         {
             RegisterNgClient(new NGClient[] { new NGClient(type, NGClient.OPTION.部分一致, body) });

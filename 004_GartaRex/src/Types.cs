@@ -154,6 +154,14 @@ namespace GartaRex
         public broadcast cast { get; private set; }
     }
 
+    /// <summary>The broadcast's tags changed; added holds the tags new to its list, separated by spaces.</summary>
+    public class TagUpdatedEventArgs : EventArgs
+    {
+        public TagUpdatedEventArgs(broadcast cast, string added) { this.cast = cast; this.added = added; }
+        public broadcast cast { get; private set; }
+        public string added { get; private set; }
+    }
+
     public class CloseWebSockEventArgs : EventArgs
     {
         public CloseWebSockEventArgs(broadcast cast) { this.cast = cast; }

@@ -804,6 +804,7 @@ namespace nicoView2
                     return;
                 }
                 selected.cast.NGManager.RegisterNgClient(new NGClient[] { new NGClient(NGClient.TYPE.ユーザーID, NGClient.OPTION.部分一致, selected.UserId) });
+                SaveBroadcasterNg(selected.cast);
                 ShowStatusMessage("ID:" + selected.UserId + "をNGに追加しました");
             }
             catch
@@ -885,6 +886,7 @@ namespace nicoView2
                         lst = frm.getListData();
                         cast.NGManager.Clear();
                         cast.NGManager.RegisterNgClient(lst);
+                        SaveBroadcasterNg(cast);
                     }
                     frm.updateCommentCheckListData(commmentChecker);
                     commmentChecker.saveList(Setting.ConfigPath + @"\nglist.xml");

@@ -698,12 +698,65 @@ namespace nicoView2
             var cast = connectionTable.getConnection(e.liveid);
             if (cast == null) return;
             ShowStatusMessage(cast.title + "に接続しました");
+            if (cast.nicoWebSocket != null)
+            {
+                cast.nicoWebSocket.TagUpdated -= nicoWebSocket_TagUpdated;
+                cast.nicoWebSocket.TagUpdated += nicoWebSocket_TagUpdated;
+            }
             ThreadPool.QueueUserWorkItem((o) =>
             {
+                // Whether this account may post BSP comments on the broadcast (its player settings).
+                try
+                {
+                    cast.ParseJsonPlayer(Wait(() => nicoWebAPI.getWebAPI(cast.liveid, "player")));
+                }
+                catch (Exception ex)
+                {
+                    Utility.printDebug("player {0}", ex.Message);
+                }
                 OnConnectedServer(new ReceiveContentStatusEventArgs(cast));
                 _ext_tools.Fire(t => t.OnStart, cast, null);
                 LoadPastWeek(cast.Coid);
             });
+        }
+
+        /// <summary>
+        /// On the account's own broadcast the NG list is also the site's broadcaster NG list (ssng), which keeps what
+        /// it catches from every viewer: the entries the site lacks are added, those no longer listed are deleted.
+        /// </summary>
+        private void SaveBroadcasterNg(broadcast cast)
+        {
+            if (cast == null || cast.is_owner != 1 || cast.NGManager == null || cast.accountList_User == null) return;
+            var ng = cast.NGManager;
+            var list = ng.NgClients.Select(c => new nicoWebAPI.Niconamassng_para { type = ng.ftypeToNgtype(c.type), body = c.source }).ToList();
+            ThreadPool.QueueUserWorkItem((o) =>
+            {
+                try
+                {
+                    // The library's NG list calls act for the account of Utility.userSession.
+                    Utility.userSession = cast.accountList_User.session;
+                    var site = Wait(() => nicoWebAPI.Get_unama_tool_v2_programs_ssng(cast.liveid));
+                    if (site == null || site.data == null)
+                    {
+                        ShowFaitalMessage("放送者NGリストを取得できませんでした");
+                        return;
+                    }
+                    var added = list.Where(n => !site.data.Any(d => d.type == n.type && d.body == n.body)).ToList();
+                    var gone = site.data.Where(d => !list.Any(n => n.type == d.type && n.body == d.body)).Select(d => d.id).ToArray();
+                    if (added.Count > 0) Wait(() => nicoWebAPI.Post_unama_tool_v2_programs_ssng(cast.liveid, added));
+                    if (gone.Length > 0) Wait(() => nicoWebAPI.Delete_unama_tool_v2_programs_ssng(cast.liveid, gone));
+                }
+                catch (Exception ex)
+                {
+                    ShowFaitalMessage("放送者NGリストを更新できませんでした:" + ex.Message);
+                }
+            });
+        }
+
+        /// <summary>Tags were added to a connected broadcast: TagAdd announces them (Alltags ends with a space after each tag).</summary>
+        private void nicoWebSocket_TagUpdated(object sender, TagUpdatedEventArgs e)
+        {
+            ThreadPool.QueueUserWorkItem((o) => TagAdd?.Invoke(this, new TagAddEvenArgs(e.added, e.cast.tags + " ")));
         }
 
         private void connectionTable_ReceivedError(object sender, ReceivedErrorEventArgs e)
@@ -1092,18 +1145,37 @@ namespace nicoView2
             }
         }
 
-        /// <summary>Keeps the screen saver and sleep off while broadcasts are open (setting ssblock).</summary>
+        /// <summary>
+        /// Keeps the screen saver and sleep off while broadcasts are open (setting ssblock): Windows is told the
+        /// display is in use; on X11 the screen saver's idle time starts again.
+        /// </summary>
         private static class ssBlock
         {
             [DllImport("kernel32.dll")]
             private static extern uint SetThreadExecutionState(uint esFlags);
 
+            [DllImport("libX11")]
+            private static extern IntPtr XOpenDisplay(IntPtr name);
+            [DllImport("libX11")]
+            private static extern int XResetScreenSaver(IntPtr display);
+            [DllImport("libX11")]
+            private static extern int XFlush(IntPtr display);
+
             private const uint ES_SYSTEM_REQUIRED = 0x00000001;
             private const uint ES_DISPLAY_REQUIRED = 0x00000002;
+            private static IntPtr _display;
 
             public static void PreventScreenSaverFromStarting()
             {
-                SetThreadExecutionState(ES_SYSTEM_REQUIRED | ES_DISPLAY_REQUIRED);
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    SetThreadExecutionState(ES_SYSTEM_REQUIRED | ES_DISPLAY_REQUIRED);
+                    return;
+                }
+                if (_display == IntPtr.Zero) _display = XOpenDisplay(IntPtr.Zero);
+                if (_display == IntPtr.Zero) return;
+                XResetScreenSaver(_display);
+                XFlush(_display);
             }
         }
 

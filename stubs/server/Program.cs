@@ -6,7 +6,8 @@
 //   the watch WebSocket /ws/watch/{lv}?user={id} and the comment WebSocket /ws/comment, whose URLs it hands out itself
 //   GET  /translate.googleapis.com/translate_a/single?q=..     the translation service (gives the text back)
 //   POST /stub/end/{lv}                                        ends a broadcast (its viewers get "disconnect")
-//   GET  /ext.nicovideo.jp/api/getthumbinfo/{id}               uploaded video's info; PUT /live2.nicovideo.jp/watch/{lv}/operator_comment
+//   GET  /ext.nicovideo.jp/api/getthumbinfo/{id}               uploaded video's info
+//   the broadcaster's requests (auth servers, owner comments, ...): see their block below
 //   the speech program on TCP --speech-port (default 50001);   GET /stub/speech lists what it was told
 //   GET  /update.example/rss.xml                                the program's update feed; POST /stub/release adds to it
 //   POST /stub/drop/{lv}?socket=watch|comment                  drops a broadcast's sockets (both without ?socket)
@@ -355,6 +356,7 @@ app.MapGet("/com.nicovideo.jp/community/{co}", (string co, HttpContext ctx) =>
 //   GET  /live2.nicovideo.jp/watch/{lv}/player                   whether the user may post BSP comments (the owner)
 //   GET  /chikuwachan.com/api/ranking/{co}                       the ranking by viewers of the broadcasts on air
 //   POST /stub/premium/{user}                                    makes a user premium (who may extend)
+//   POST /stub/tag/{lv}?tag=T                                    a viewer adds tag T: viewers get the new tag list
 // Only the owner may change a broadcast; others get 403.
 var auth = app.MapGroup("/{server:regex(^auth\\d\\.example$)}/service");
 auth.MapGet("/broadcastable", (HttpContext ctx) =>
@@ -373,7 +375,11 @@ auth.MapPost("/programs", async (HttpContext ctx) =>
         return Broadcaster.Error(400, "INVALID_PARAMETER", "タイトルかカテゴリーが正しくありません");
     if (community != "co" + user) return Broadcaster.Error(403, "NOT_BROADCASTABLE", "このコミュニティでは放送できません");
     if (Site.OnAirOf(user) != null) return Broadcaster.Error(409, "PROGRAM_ALREADY_EXISTS", "放送中の番組があります");
-    return Broadcaster.Ok(new { id = Site.Create(user, community, title, Site.Text(p.Value, "description")).Id });
+    var b = Site.Create(user, community, title, Site.Text(p.Value, "description"));
+    if (p.Value.TryGetProperty("tags", out var tags) && tags.ValueKind == JsonValueKind.Array)
+        foreach (var t in tags.EnumerateArray())
+            if (Site.Text(t, "label") is string label && label != "") b.Tags.Add((label, t.TryGetProperty("isLocked", out var l) && l.ValueKind == JsonValueKind.True));
+    return Broadcaster.Ok(new { id = b.Id });
 });
 auth.MapPut("/programs/{lv}/state", async (string lv, HttpContext ctx) =>
 {
@@ -427,6 +433,18 @@ app.MapGet("/chikuwachan.com/api/ranking/{co}", (string co) =>
     if (b == null) return Results.NotFound();
     return Results.Content(Site.Json(new { communityId = co, liveId = b.Id, rank = onAir.IndexOf(b) + 1, castingCount = onAir.Count, title = b.Title, casterId = b.Owner, caster = Site.Nickname(b.Owner), activeCount = b.Viewers.Count }), "application/json");
 });
+app.MapPost("/stub/tag/{lv}", (string lv, string tag) =>
+{
+    var b = Site.Live(lv);
+    if (b == null || string.IsNullOrWhiteSpace(tag)) return Results.BadRequest();
+    lock (b)
+    {
+        if (!b.Tags.Any(t => t.text == tag)) b.Tags.Add((tag, false));
+        var m = Broadcaster.TagUpdated(b);
+        foreach (var w in b.Watchers) w.Send(m);
+    }
+    return Results.Ok();
+});
 app.MapPost("/stub/premium/{user}", (string user) => { Site.Premium[user] = true; return Results.Ok(); });
 
 app.Run();
@@ -440,6 +458,7 @@ class Live
     public readonly List<Peer> Watchers = new(), Readers = new();
     public readonly HashSet<string> Viewers = new();
     public readonly Dictionary<string, (string Text, DateTimeOffset At)> LastPosts = new();  // each user's last post
+    public readonly List<(string text, bool locked)> Tags = new();
 }
 
 // The broadcaster's side of the stand-in: who asks, whose broadcast it is, the answers in the site's shape.
@@ -452,6 +471,9 @@ static class Broadcaster
 
     // The broadcast lv when the one who asks owns it.
     public static Live Own(string lv, HttpContext ctx) => Site.Live(lv) is Live b && b.Owner == User(ctx) ? b : null;
+
+    public static string TagUpdated(Live b) =>
+        Site.Json(new { type = "tagUpdated", data = new { tags = new { items = b.Tags.Select(t => new { text = t.text, locked = t.locked, nicopediaArticleUrl = "" }), ownerLocked = false } } });
 
     // Whether the broadcaster's NG list (ssng) catches a comment.
     public static bool IsNg(Live b, string userId, string text, string mail)
@@ -534,6 +556,7 @@ static class Site
             peer.Send(Json(new { type = "seat", data = new { keepIntervalSec = 30 } }));
             peer.Send(Json(new { type = "room", data = new { name = "アリーナ", messageServer = new { uri = $"ws://{host}/ws/comment", type = "niwavided" }, threadId = b.Thread, yourPostKey = Hash(b.Thread + ":" + user), isFirst = true, waybackkey = "" } }));
             peer.Send(Json(new { type = "schedule", data = new { begin = Iso(b.Begin), end = Iso(b.End) } }));
+            peer.Send(Broadcaster.TagUpdated(b));
             b.Watchers.Add(peer);
             b.Viewers.Add(user);
             Statistics(b);

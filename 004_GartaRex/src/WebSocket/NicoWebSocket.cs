@@ -1,6 +1,7 @@
 using GartaRex.WebSocket;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Net.WebSockets;
@@ -64,6 +65,7 @@ namespace GartaRex.WebSocket
         public event EventHandler<ReceivedPingEventArgs> ReceivePing;
         public event EventHandler<DetectEndEventArgs> DetectEnd;
         public event EventHandler<CloseWebSockEventArgs> CloseSocket;  
+        public event EventHandler<TagUpdatedEventArgs> TagUpdated;
 
         protected virtual void OnReceiveChat(chat chat)
         {
@@ -306,6 +308,18 @@ namespace GartaRex.WebSocket
                     _cast.start_time = Utility.DateTimeToUnixTime(DateTime.Parse(chatMessage_Schedule.data.begin));
                     _cast.end_time = Utility.DateTimeToUnixTime(DateTime.Parse(chatMessage_Schedule.data.end));
                 }else if(type.Equals("tagUpdated")){
+                    ChatMessage_tagUpdated tagUpdated;
+                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_tagUpdated));
+                    using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
+                    {
+                        tagUpdated = sst.ReadObject(ms) as ChatMessage_tagUpdated;
+                    }
+                    // The first list only sets the broadcast's tags; a later one tells which tags came.
+                    var tags = tagUpdated.data.tags.items.Select(t => t.text).ToList();
+                    var before = _cast.tags;
+                    _cast.tags = string.Join(" ", tags);
+                    var added = before == null ? new List<string>() : tags.Except(before.Split(' ')).ToList();
+                    if (added.Count > 0) TagUpdated?.Invoke(this, new TagUpdatedEventArgs(_cast, string.Join(" ", added)));
                 }else if(type.Equals("akashic")){
                     var sst = new DataContractJsonSerializer(typeof(ChatMessage_Akashic));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
