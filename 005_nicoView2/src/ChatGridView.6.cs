@@ -87,6 +87,8 @@ namespace nicoView2
             }
             statusPanelIcon.ImageIndex = 1;
             if (Type.GetType("Mono.Runtime") != null) bufferedDataGridView1.CellMouseEnter += monoCellToolTip;
+            // Mono starts editing on a click whatever EditMode says: only 選んでコピー (CellEdit, which selects by cell) edits
+            bufferedDataGridView1.CellBeginEdit += (s, e) => e.Cancel = bufferedDataGridView1.SelectionMode != DataGridViewSelectionMode.CellSelect;
 
             //カラムの表示切替メニュー
             foreach (DataGridViewColumn col in bufferedDataGridView1.Columns)
