@@ -201,7 +201,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BroadcastInItsOwnWindowGetsItsComments()
+        public void BroadcastInItsOwnWindowGetsItsCommentsAndMergesBack()
         {
             Window("46", (frm, cm) =>
             {
@@ -213,7 +213,20 @@ namespace Tests
                 poster.PostComment("own window", "");
                 var own = (ChatGridView)cast.MessageFrm.Controls["chatGridView1"];
                 Assert.True(ProgramTests.PumpUntil(() => own.getChats(cast.ms_thread).Any(c => c.Message == "own window")), "shown in its window");
-                Assert.DoesNotContain(Get<ChatGridView>(frm, "chatGridView1").getChats(cast.ms_thread), c => c.Message == "own window");
+                var main = Get<ChatGridView>(frm, "chatGridView1");
+                Assert.DoesNotContain(main.getChats(cast.ms_thread), c => c.Message == "own window");
+
+                // closing it and answering Yes merges it back into the main window, keeping its layout
+                var answer = new Timer { Interval = 200, Enabled = true };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray()) box.DialogResult = DialogResult.Yes;
+                };
+                cast.MessageFrm.Close();
+                answer.Dispose();
+                Assert.Null(cast.MessageFrm);
+                Assert.Contains(main.getChats(cast.ms_thread), c => c.Message == "own window");
+                Assert.True(File.Exists(Path.Combine(Get<AppSetting>(frm, "Setting").ConfigPath, "viewconf" + cast.Room + ".xml")), "layout kept");
                 poster.Close();
             });
         }
