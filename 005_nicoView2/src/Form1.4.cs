@@ -436,6 +436,8 @@ namespace nicoView2
                 CommentWindow.MinimumSize = new System.Drawing.Size(0, chatwindow1.MinimumSize.Height + 50);
                 CommentWindow.Size = chatwindow1.MinimumSize;
                 CommentWindow.Width = chatwindow1.MinimumSize.Width + 20;
+                // Mono does not hold a window that is not shown yet to its MinimumSize.
+                CommentWindow.Height = Math.Max(CommentWindow.Height, CommentWindow.MinimumSize.Height);
 
                 CommentWindow.MaximizeBox = false;
                 CommentWindow.MinimizeBox = false;
