@@ -157,6 +157,25 @@ namespace Tests
         }
 
         [Fact]
+        public void BroadcastersNgWordsComeFromTheAuthServer()
+        {
+            string lv = NewLive(), owner = lv.Substring(2);
+            using (var client = new HttpClient())
+            {
+                client.DefaultRequestHeaders.Add("X-niconico-session", "user_session_" + owner + "_t");
+                using (var res = Task.Run(() => client.PostAsync(Base + "/live2.nicovideo.jp/unama/tool/v2/programs/" + lv + "/ssng", new StringContent("[{\"type\":\"word\",\"body\":\"badword\"}]"))).Result)
+                {
+                    res.EnsureSuccessStatusCode();
+                }
+            }
+            Window("60", (frm, cm) =>
+            {
+                var cast = Connect(frm, cm, lv);
+                Assert.True(ProgramTests.PumpUntil(() => cast.NGManager != null && cast.NGManager.NgClients.Any(c => c.source == "badword" && c.type == NGClient.TYPE.コメント)), "NG word registered");
+            });
+        }
+
+        [Fact]
         public void InfoPanelShowsTheConnectedBroadcast()
         {
             Window("43", (frm, cm) =>

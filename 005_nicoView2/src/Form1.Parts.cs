@@ -716,7 +716,14 @@ namespace nicoView2
                 }
                 OnConnectedServer(new ReceiveContentStatusEventArgs(cast));
                 _ext_tools.Fire(t => t.OnStart, cast, null);
-                LoadPastWeek(cast.Coid);
+                try
+                {
+                    LoadPastWeek(cast.Coid);
+                }
+                catch (InvalidOperationException)
+                {
+                    // the window was closed meanwhile
+                }
             });
         }
 
