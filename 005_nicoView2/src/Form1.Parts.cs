@@ -630,11 +630,18 @@ namespace nicoView2
         /// <summary>The times of the broadcast changed (player status): the grid's information and the status button follow.</summary>
         private void changeBroadcastTIme(broadcast cast)
         {
-            Utility.DoInvoke(() =>
+            // Not waited for: a pool thread must not hang on a window that is closing.
+            try
             {
-                GridOf(cast).dispCastText(cast, cast.ichiba);
-                reservedStatus_set(false);
-            }, this);
+                BeginInvoke(new MethodInvoker(() =>
+                {
+                    GridOf(cast).dispCastText(cast, cast.ichiba);
+                    reservedStatus_set(false);
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         /// <summary>Fills 過去一週間 with the saved broadcasts of the community from the last seven days.</summary>
