@@ -215,7 +215,8 @@ namespace nicoView2
             }
             else
             {
-                OpenLink(Const.nicoVideoUrl + "/watch/" + e.Liveid, e.user.cookieSourceInfo.browserName, e.user.cookieSourceInfo.profileId);
+                var info = e.user == null ? null : e.user.cookieSourceInfo;
+                OpenLink(Const.nicoVideoUrl + "/watch/" + e.Liveid, info == null ? null : info.browserName, info == null ? null : info.profileId);
             }
  
             return;

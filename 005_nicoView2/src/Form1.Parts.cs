@@ -627,21 +627,21 @@ namespace nicoView2
             }
         }
 
-        /// <summary>The times of the broadcast changed (player status): the grid's information and the status button follow.</summary>
+        /// <summary>
+        /// The times of the broadcast changed (player status): the status button follows, and plug-ins and the clock
+        /// are told; the info panel and the clock read the new end time on their next tick.
+        /// </summary>
         private void changeBroadcastTIme(broadcast cast)
         {
             // Not waited for: a pool thread must not hang on a window that is closing.
             try
             {
-                BeginInvoke(new MethodInvoker(() =>
-                {
-                    GridOf(cast).dispCastText(cast, cast.ichiba);
-                    reservedStatus_set(false);
-                }));
+                BeginInvoke(new MethodInvoker(() => reservedStatus_set(false)));
             }
             catch (InvalidOperationException)
             {
             }
+            ThreadPool.QueueUserWorkItem((o) => OnReceiveContentStatus(new ReceiveContentStatusEventArgs(cast)));
         }
 
         /// <summary>Fills 過去一週間 with the saved broadcasts of the community from the last seven days.</summary>

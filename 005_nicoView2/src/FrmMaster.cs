@@ -267,6 +267,7 @@ namespace nicoView2
             {// 一応チェック
                 if (ncms.meta.status == "200")
                 {
+                    default_community.Items.Clear();
                     default_community.Items.AddRange(ncms.data.ToArray());
                     for (int i = 0; i < this.default_community.Items.Count; i++)
                     {
