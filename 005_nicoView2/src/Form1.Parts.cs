@@ -710,9 +710,9 @@ namespace nicoView2
                 cast.nicoWebSocket.TagUpdated -= nicoWebSocket_TagUpdated;
                 cast.nicoWebSocket.TagUpdated += nicoWebSocket_TagUpdated;
             }
+            // Whether this account may post BSP comments on the broadcast (its player settings).
             ThreadPool.QueueUserWorkItem((o) =>
             {
-                // Whether this account may post BSP comments on the broadcast (its player settings).
                 try
                 {
                     cast.ParseJsonPlayer(Wait(() => nicoWebAPI.getWebAPI(cast.liveid, "player")));
@@ -721,6 +721,9 @@ namespace nicoView2
                 {
                     Utility.printDebug("player {0}", ex.Message);
                 }
+            });
+            ThreadPool.QueueUserWorkItem((o) =>
+            {
                 OnConnectedServer(new ReceiveContentStatusEventArgs(cast));
                 _ext_tools.Fire(t => t.OnStart, cast, null);
                 try
