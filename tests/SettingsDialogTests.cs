@@ -73,6 +73,12 @@ namespace Tests
             timer.Start();
         }
 
+        /// <summary>The settings dialog, once the menu's pool thread has filled its lists (its last step is the caster info).</summary>
+        private static bool Filled(Form f)
+        {
+            return f is SettingColor && Get<ListBox>(f, "castInfoList").Items.Count > 0;
+        }
+
         /// <summary>Clicks a button of the dialog as a user does, on its own tab page.</summary>
         private static void Press(Form d, string name)
         {
@@ -125,7 +131,7 @@ namespace Tests
                     string written = null;
                     var tools = Get<Ext_tools>(frm, "_ext_tools");
                     tools.items = new[] { new ext_tool_item { no = 1, title = "前", enabled = true } };
-                    WhenShown(f => f is SettingColor, d =>
+                    WhenShown(Filled, d =>
                     {
                         Get<RadioButton>(d, "optList").Checked = true;
                         Get<CheckBox>(d, "NoticeMessages_use").Checked = true;
@@ -145,7 +151,7 @@ namespace Tests
                     Assert.Equal("前", tools.items[0].title);
                     Assert.Equal("前", setting.NoticeMessages[0].message);
 
-                    WhenShown(f => f is SettingColor, d =>
+                    WhenShown(Filled, d =>
                     {
                         Get<Control>(d, "assistName").Text = "助手";
                         Press(d, "button_ok");
@@ -177,7 +183,7 @@ namespace Tests
                     Get<AppSetting>(frm, "Setting").BroadCasterMode = true;
                     var styles = Get<StyleSetting>(frm, "styles");
                     styles.Color_form_back = "Navy";
-                    WhenShown(f => f is SettingColor, d =>
+                    WhenShown(Filled, d =>
                     {
                         WhenShown(IsMessageBox, m =>
                         {
