@@ -149,11 +149,13 @@ namespace Tests
         [Fact]
         public void IdOnTheCommandLineConnects()
         {
+            // a community id opens the community's running broadcast
             string lv = NewLive();
+            Assert.NotNull(Task.Run(() => nicoWebAPI.getNiconamaPage(lv, "user_session_42_t")).Result);
             Window("42", (frm, cm) =>
             {
                 Assert.True(ProgramTests.PumpUntil(() => cm.CurrentCast != null && cm.CurrentCast.liveid == lv), "connected at start");
-            }, lv);
+            }, "co" + lv.Substring(2));
         }
 
         [Fact]

@@ -291,10 +291,10 @@ namespace GartaRex
             return string.IsNullOrEmpty(userid) || !Regex.IsMatch(userid, "^\\d+$");
         }
 
-        /// <summary>The first lv number in a URL or text, or null.</summary>
+        /// <summary>The first broadcast id in a URL or text (an lv number, or a co or ch id, whose watch page is its running broadcast), or null.</summary>
         public static string getLiveidFromString(string s)
         {
-            Match m = Regex.Match(s ?? "", "lv\\d+");
+            Match m = Regex.Match(s ?? "", "(lv|co|ch)\\d+");
             return m.Success ? m.Value : null;
         }
 

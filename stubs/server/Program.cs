@@ -32,8 +32,10 @@ _ = Site.Ping();
 
 app.MapGet("/live.nicovideo.jp/watch/{lv}", (string lv, HttpContext ctx) =>
 {
-    var b = Site.Live(lv);
+    // watch/coNNN (or chNNN) is the page of that community's running broadcast.
+    var b = Site.Live(lv) ?? Site.Lives.Where(x => x.Community == lv && !x.Ended).MaxBy(x => x.Begin);
     if (b == null) return Results.NotFound();
+    lv = b.Id;
     var user = Site.UserOf(ctx.Request.Cookies["user_session"]);
     var data = new
     {
