@@ -27,25 +27,12 @@ namespace Tests
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
         }
 
-        private static string NewSettingsFolder(string user)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "nv2grid" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>" + user + "</userid><session>user_session_" + user + "_t</session></AccountList_user></users></AccountList>");
-            return dir;
-        }
-
         /// <summary>The main window as Program.Main makes it, connected to a new broadcast, on a UI thread of its own.</summary>
         private static void WithMainWindow(Action<Form1, IPluginHost> body, string dir = null)
         {
             ProgramTests.OnUiThread(() =>
             {
-                Utility.ServiceBase = Base;
-                var program = typeof(Form1).Assembly.GetType("nicoView2.Program");
-                program.GetField("ConfigPath").SetValue(null, dir ?? NewSettingsFolder("41"));
-                program.GetField("ConfigFileName").SetValue(null, "config.xml");
-                program.GetField("parmConfigPath").SetValue(null, true);
-                var frm = new Form1(new string[0]);
+                var frm = ProgramTests.MainWindowIn(dir ?? ProgramTests.NewSettingsFolder("41"));
                 frm.Show();
                 try
                 {
@@ -83,7 +70,7 @@ namespace Tests
         [Fact]
         public void GridLayoutSurvivesARestart()
         {
-            string dir = NewSettingsFolder("42");
+            string dir = ProgramTests.NewSettingsFolder("42");
             WithMainWindow((frm, host) =>
             {
                 var column = Field<ChatGridView>(frm, "chatGridView1").Controls.Find("bufferedDataGridView1", true).OfType<DataGridView>().Single().Columns["Message_DataGridViewTextBoxColumn"];

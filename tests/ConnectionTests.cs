@@ -47,15 +47,10 @@ namespace Tests
         {
             ProgramTests.OnUiThread(() =>
             {
-                Utility.ServiceBase = Base;
                 string dir = Path.Combine(Path.GetTempPath(), "nv2conn" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(dir);
                 File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>" + userid + "</userid><session>user_session_" + userid + "_t</session></AccountList_user><AccountList_user><name>v</name><userid>" + userid + "9</userid><session>user_session_" + userid + "9_t</session></AccountList_user></users></AccountList>");
-                var program = typeof(Form1).Assembly.GetType("nicoView2.Program");
-                program.GetField("ConfigPath").SetValue(null, dir);
-                program.GetField("ConfigFileName").SetValue(null, "config.xml");
-                program.GetField("parmConfigPath").SetValue(null, true);
-                var frm = new Form1(args);
+                var frm = ProgramTests.MainWindowIn(dir, args);
                 frm.Show();
                 try
                 {
@@ -73,21 +68,6 @@ namespace Tests
             frm.ConnectLivestream(lv, "u");
             Assert.True(ProgramTests.PumpUntil(() => cm.CurrentCast != null && cm.CurrentCast.liveid == lv && cm.CurrentCast.ms_thread != null), "connected to " + lv);
             return cm.CurrentCast;
-        }
-
-        /// <summary>Another client of the stand-in, watching the broadcast to post on it.</summary>
-        private static NicoWebSocket Poster(string lv, string userid)
-        {
-            string session = "user_session_" + userid + "_t";
-            var cast = new broadcast(Task.Run(() => nicoWebAPI.getNiconamaPage(lv, session)).Result);
-            cast.wsurl = cast.nicoCastPage.site.relive.webSocketUrl;
-            cast.accountList_User = new AccountManage.AccountList_user { userid = userid, session = session };
-            var poster = new NicoWebSocket();
-            bool connected = false;
-            poster.ConnectServer += (s, e) => connected = true;
-            poster.Connect(cast);
-            Assert.True(ProgramTests.PumpUntil(() => connected), "poster connected");
-            return poster;
         }
 
         private static void Stub(string path)
@@ -184,7 +164,7 @@ namespace Tests
             {
                 string lv = NewLive();
                 var cast = Connect(frm, cm, lv);
-                var poster = Poster(lv, "44");
+                var poster = ProgramTests.Viewer(lv, "44");
                 poster.PostComment("panel", "");
                 var grid = Get<ChatGridView>(frm, "chatGridView1");
                 Assert.Same(cast, grid.FilterThreads.Single());
@@ -230,7 +210,7 @@ namespace Tests
                 var cast = Connect(frm, cm, lv);
                 Call(frm, "toolStripButton5_Click", frm, EventArgs.Empty);
                 Assert.NotNull(cast.MessageFrm);
-                var poster = Poster(lv, "47");
+                var poster = ProgramTests.Viewer(lv, "47");
                 poster.PostComment("own window", "");
                 var own = (ChatGridView)cast.MessageFrm.Controls["chatGridView1"];
                 Assert.True(ProgramTests.PumpUntil(() => own.getChats(cast.ms_thread).Any(c => c.Message == "own window")), "shown in its window");
@@ -282,7 +262,7 @@ namespace Tests
                 var cast = Connect(frm, cm, lv);
                 bool told = false;
                 ((IPluginHost)frm).DisconnectedServer += (s, e) => told = true;
-                var poster = Poster(lv, "50");
+                var poster = ProgramTests.Viewer(lv, "50");
                 poster.PostComment("last words", "");
                 Assert.True(ProgramTests.PumpUntil(() => Shows(frm, "last words")), "comment shown");
                 Stub("/stub/end/" + lv);
@@ -322,14 +302,14 @@ namespace Tests
             {
                 string lv = NewLive();
                 Connect(frm, cm, lv);
-                var poster = Poster(lv, "52");
+                var poster = ProgramTests.Viewer(lv, "52");
                 poster.PostComment("before", "");
                 Assert.True(ProgramTests.PumpUntil(() => Shows(frm, "before")), "first comment");
                 foreach (var drop in new[] { "", "?socket=comment" })
                 {
                     Stub("/stub/drop/" + lv + drop);
                     poster.Close();
-                    poster = Poster(lv, "52");
+                    poster = ProgramTests.Viewer(lv, "52");
                     poster.PostComment("after" + drop, "");
                     Assert.True(ProgramTests.PumpUntil(() => Shows(frm, "after" + drop)), "resumed after " + drop);
                 }
@@ -349,7 +329,7 @@ namespace Tests
                 Connect(frm, cm, lv);
                 Func<bool, System.Net.NetworkInformation.NetworkAvailabilityEventArgs> network = up => (System.Net.NetworkInformation.NetworkAvailabilityEventArgs)Activator.CreateInstance(typeof(System.Net.NetworkInformation.NetworkAvailabilityEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { up }, null);
                 Call(frm, "NetworkChange_NetworkAvailabilityChanged", frm, network(false));
-                var poster = Poster(lv, "58");
+                var poster = ProgramTests.Viewer(lv, "58");
                 poster.PostComment("while down", "");
                 System.Threading.Thread.Sleep(1500);
                 Application.DoEvents();

@@ -50,14 +50,7 @@ namespace Tests
         {
             ProgramTests.OnUiThread(() =>
             {
-                Utility.ServiceBase = Base;
-                string dir = NewFolder();
-                File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>41</userid><session>user_session_41_t</session></AccountList_user></users></AccountList>");
-                var program = typeof(Form1).Assembly.GetType("nicoView2.Program");
-                program.GetField("ConfigPath").SetValue(null, dir);
-                program.GetField("ConfigFileName").SetValue(null, "config.xml");
-                program.GetField("parmConfigPath").SetValue(null, true);
-                var frm = new Form1(new string[0]);
+                var frm = ProgramTests.NewMainWindow("41");
                 frm.Show();
                 try
                 {
@@ -65,14 +58,7 @@ namespace Tests
                     string lv = "lv" + new Random().Next(100000, 999999);
                     frm.ConnectLivestream(lv, "u");
                     Assert.True(ProgramTests.PumpUntil(() => host.CurrentCast != null && host.CurrentCast.liveid == lv), "connected");
-                    var cast = new broadcast(System.Threading.Tasks.Task.Run(() => nicoWebAPI.getNiconamaPage(lv, "user_session_42_t")).Result);
-                    cast.wsurl = cast.nicoCastPage.site.relive.webSocketUrl;
-                    cast.accountList_User = new AccountManage.AccountList_user { userid = "42", session = "user_session_42_t" };
-                    var poster = new NicoWebSocket();
-                    bool posterUp = false;
-                    poster.ConnectServer += (s, e) => posterUp = true;
-                    poster.Connect(cast);
-                    Assert.True(ProgramTests.PumpUntil(() => posterUp), "poster connected");
+                    var poster = ProgramTests.Viewer(lv, "42");
                     poster.PostComment("ログ一", "");
                     poster.PostComment("ログ二", "");
                     Assert.True(ProgramTests.PumpUntil(() => host.Chats.Count(c => c.Message.StartsWith("ログ")) == 2), "comments shown");

@@ -64,18 +64,30 @@ namespace Tests
             error?.Throw();
         }
 
-        /// <summary>The main window as Program.Main makes it, with a fresh settings folder whose one account, "u", is that user.</summary>
-        internal static nicoView2.Form1 NewMainWindow(string userid)
+        /// <summary>A fresh settings folder whose one account, "u", is that user.</summary>
+        internal static string NewSettingsFolder(string userid)
         {
-            Utility.ServiceBase = Base;
             string dir = Path.Combine(Path.GetTempPath(), "nv2test" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>" + userid + "</userid><session>user_session_" + userid + "_t</session></AccountList_user></users></AccountList>");
+            return dir;
+        }
+
+        /// <summary>The main window as Program.Main makes it, on the settings folder dir, with the program's arguments.</summary>
+        internal static nicoView2.Form1 MainWindowIn(string dir, params string[] args)
+        {
+            Utility.ServiceBase = Base;
             var program = typeof(nicoView2.Form1).Assembly.GetType("nicoView2.Program");
             program.GetField("ConfigPath").SetValue(null, dir);
             program.GetField("ConfigFileName").SetValue(null, "config.xml");
             program.GetField("parmConfigPath").SetValue(null, true);
-            return new nicoView2.Form1(new string[0]);
+            return new nicoView2.Form1(args);
+        }
+
+        /// <summary>The main window as Program.Main makes it, with a fresh settings folder whose one account, "u", is that user.</summary>
+        internal static nicoView2.Form1 NewMainWindow(string userid)
+        {
+            return MainWindowIn(NewSettingsFolder(userid));
         }
 
         /// <summary>Another viewer of the broadcast, connected through the stand-in and ready to post.</summary>

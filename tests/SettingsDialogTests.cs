@@ -19,26 +19,17 @@ namespace Tests
     /// </summary>
     public class SettingsDialogTests
     {
-        private static readonly string Base = Environment.GetEnvironmentVariable("STUB_BASE") ?? "http://127.0.0.1:5080";
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
         private static string NewFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "nv2dlg" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "account.conf"), "<AccountList><default_user>u</default_user><users><AccountList_user><name>u</name><userid>51</userid><session>user_session_51_t</session></AccountList_user></users></AccountList>");
-            return dir;
+            return ProgramTests.NewSettingsFolder("51");
         }
 
         /// <summary>Starts the main window on the settings folder dir.</summary>
         private static Form1 Open(string dir)
         {
-            Utility.ServiceBase = Base;
-            var program = typeof(Form1).Assembly.GetType("nicoView2.Program");
-            program.GetField("ConfigPath").SetValue(null, dir);
-            program.GetField("ConfigFileName").SetValue(null, "config.xml");
-            program.GetField("parmConfigPath").SetValue(null, true);
-            var frm = new Form1(new string[0]);
+            var frm = ProgramTests.MainWindowIn(dir);
             frm.Show();
             Application.DoEvents();
             return frm;

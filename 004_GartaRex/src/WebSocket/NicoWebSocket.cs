@@ -144,28 +144,35 @@ namespace GartaRex.WebSocket
             Utility.userSession = _cast.accountList_User.session;
             if (_ws == null)
             {
-                // The protocol is fixed to RFC 6455 over TLS 1.2, and the value from GetAppliName
-                // is passed as the user agent.
-                _ws = new WebSocket4Net.WebSocket(
-                    _cast.wsurl,
-                    "",
-                    null,
-                    null,
-                    nicoWebAPI.GetAppliName(),
-                    "",
-                    WebSocket4Net.WebSocketVersion.Rfc6455,
-                    null,
-                    System.Security.Authentication.SslProtocols.Tls12);
+                _ws = NewSocket(_cast.wsurl);
                 _ws.Opened += _ws_Opened;
                 _ws.MessageReceived += _ws_MessageReceived;
                 _ws.Closed += _ws_Closed;
                 _ws.Error += _ws_Error;
-                // This is a WebSocket-level ping every 60 seconds, apart from the service's JSON
-                // ping and pong and keepSeat messages.
-                _ws.AutoSendPingInterval = 60;
-                _ws.EnableAutoSendPing = true;
                 _ws.Open();
             }
+        }
+
+        /// <summary>A socket to uri as the site's sockets (the watch and the comment socket) are opened.</summary>
+        internal static WebSocket4Net.WebSocket NewSocket(string uri)
+        {
+            // The protocol is fixed to RFC 6455 over TLS 1.2, and the value from GetAppliName
+            // is passed as the user agent.
+            var ws = new WebSocket4Net.WebSocket(
+                uri,
+                "",
+                null,
+                null,
+                nicoWebAPI.GetAppliName(),
+                "",
+                WebSocket4Net.WebSocketVersion.Rfc6455,
+                null,
+                System.Security.Authentication.SslProtocols.Tls12);
+            // This is a WebSocket-level ping every 60 seconds, apart from the service's JSON
+            // ping and pong and keepSeat messages.
+            ws.AutoSendPingInterval = 60;
+            ws.EnableAutoSendPing = true;
+            return ws;
         }
 
         private void _ws_Error(object sender, SuperSocket.ClientEngine.ErrorEventArgs e)

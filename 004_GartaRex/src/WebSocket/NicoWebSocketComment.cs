@@ -103,22 +103,11 @@ namespace GartaRex.WebSocket
             _resFrom = resFrom;
             if (_ws == null)
             {
-                _ws = new WebSocket4Net.WebSocket(
-                    uri,
-                    "",
-                    null,
-                    null,
-                    nicoWebAPI.GetAppliName(),
-                    "",
-                    WebSocket4Net.WebSocketVersion.Rfc6455,
-                    null,
-                    System.Security.Authentication.SslProtocols.Tls12);
+                _ws = NicoWebSocket.NewSocket(uri);
                 _ws.Opened += _ws_Opened;
                 _ws.MessageReceived += _ws_MessageReceived;
                 _ws.Closed += _ws_Closed;
                 _ws.Error += _ws_Error;
-                _ws.AutoSendPingInterval = 60;
-                _ws.EnableAutoSendPing = true;
                 _ws.Open();
             }
         }
