@@ -24,6 +24,10 @@ namespace Tests
             Assert.Equal(new[] { "赤", "青", "緑" }, cast.enqStr);
             Assert.True(cast.enqEnable);
 
+            var result = CasterSays("/vote showresult per 333 333 334", cast);
+            Assert.Equal(new[] { 333, 333, 334 }, cast.enqResult);
+            Assert.StartsWith("アンケート結果:好きな色\n1:赤", result.Message);
+
             CasterSays("/vote stop", cast);
             Assert.False(cast.enqEnable);
         }

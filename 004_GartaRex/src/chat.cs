@@ -779,7 +779,7 @@ namespace GartaRex
                     if (String.IsNullOrEmpty(msg.cast.enqTitle))
                         msg.cast.enqTitle = "*****";
                     StringBuilder str = new StringBuilder();
-                    msg.cast.enqResult = new int[p.Length - 1];
+                    msg.cast.enqResult = new int[co];
                     str.AppendFormat("アンケート結果:{0}", msg.cast.enqTitle);
                     for (int i = 0; i < co; i++)
                     {
