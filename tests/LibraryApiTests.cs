@@ -152,12 +152,14 @@ namespace Tests
         {
             var video = Video();
             VideoInfo info = video.GetVideoInfo(Upload(Bytes(10)));
-            for (int i = 1; i <= 3; i++)
-            {
-                if (i > 1) Thread.Sleep(1100);      // the history is read by the second each comment was posted in
-                PostVideoComment(info, "comment " + i);
-            }
-            Assert.Equal(new[] { "comment 1", "comment 2", "comment 3" }, video.GetAllChats(info).Select(c => c.Message));
+            // The history is read by the second each comment was posted in: 1 and 2 a second apart, 3 and 4 in one second.
+            PostVideoComment(info, "comment 1");
+            Thread.Sleep(1100);
+            PostVideoComment(info, "comment 2");
+            Thread.Sleep(2000 - DateTime.UtcNow.Millisecond);
+            PostVideoComment(info, "comment 3");
+            PostVideoComment(info, "comment 4");
+            Assert.Equal(new[] { "comment 1", "comment 2", "comment 3", "comment 4" }, video.GetAllChats(info).Select(c => c.Message));
         }
 
         private static MylistGroup Group(string name) => nicomovie.getMyListGroup().mylistgroup.SingleOrDefault(g => g.name == name);

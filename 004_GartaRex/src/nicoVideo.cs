@@ -711,15 +711,15 @@ namespace GartaRex
         /// <returns>取得されたコメントの配列です。</returns>
         public chat[] GetAllChats(VideoInfo info)
         {
-            // The first call gives the newest comment; its date anchors the history queries,
-            // which return the comments posted before that date.
+            // The first call only finds a starting point: its first comment's date anchors the
+            // history queries.
             var chats = GetChats(info, -1);
             if (chats.Length == 0) return new chat[0];
 
             // int.Parse throws if ThreadId is not numeric.
             var waybackkey = Utility.GetWayBackKey(int.Parse(info.ThreadId));
 
-            System.Collections.Generic.List<chat> result = new System.Collections.Generic.List<chat>(chats);
+            System.Collections.Generic.List<chat> result = new System.Collections.Generic.List<chat>();
             var recentChats = GetChats(info, waybackkey, Utility.DateTimeToUnixTime(chats[0].Date));
             int recentNo = 0;
 

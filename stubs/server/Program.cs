@@ -784,7 +784,7 @@ static class VideoSite
             {
                 if (session == null || (string)req.Attribute("waybackkey") != WaybackKey(thread, Site.UserOf(session)))
                     return Packet(new XElement("thread", new XAttribute("resultcode", 11), new XAttribute("thread", thread)));
-                chats = chats.Where(c => c.date < when);
+                chats = chats.Where(c => c.date <= when);
             }
             var list = chats.Select(c => c.chat).ToList();
             int resFrom = (int?)req.Attribute("res_from") ?? 0;
