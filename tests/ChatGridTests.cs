@@ -127,6 +127,20 @@ namespace Tests
         }
 
         [Fact]
+        public void PerUserWindowShowsTheIconOfTheGrid()
+        {
+            WithMainWindow((frm, host) =>
+            {
+                var c = Post(host, "アイコンを見て");
+                c.userinfo.IconUrl = "https://secure-dcdn.cdn.nimg.jp/nicoaccount/usericon/0/41.jpg";
+                Field<ChatGridView>(frm, "chatGridView1").ListUserMessage(c.userinfo);
+                var window = Application.OpenForms.OfType<nicoView2.sub.UserInfo>().Single();
+                Assert.Equal(new System.Drawing.Size(32, 32), window.PictureBox1.Image?.Size);
+                window.Close();
+            });
+        }
+
+        [Fact]
         public void TooltipOfACommentQuotesTheCommentItAnswers()
         {
             ProgramTests.OnUiThread(() =>

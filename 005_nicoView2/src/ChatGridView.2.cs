@@ -467,7 +467,7 @@ namespace nicoView2
         }
         userList.openProfile.Tag = user.userid;
       }
-      userList.PictureBox1.ImageLocation = user.IconUrl;
+      userList.PictureBox1.Image = Utility.checkCache(user.userid, user.IconUrl, _setting.IconCachePath, true);
       userList.nickname.Text = user.CharaName;
       var frm = new running("ログの読み込み", "データベースアクセス中。しばらくお待ちください。", _setting.progressPosition);
 
