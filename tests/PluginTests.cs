@@ -106,6 +106,23 @@ namespace Tests
             {
                 Viewer("lv" + n, "9").PostComment("hello there", "");
                 Assert.True(PumpUntil(() => OwnerSaid(frm, "welcome 1")), "reply posted");
+
+                // A rule typed into the new row of the rules window, Tab between its cells, as the grid takes keys.
+                dynamic plugin = Plugin(frm, "autoresponse");
+                plugin.Run();
+                Form window = plugin.enq;
+                var grid = window.Controls.Find("DataGridView1", true).OfType<DataGridView>().Single();
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[1];
+                foreach (string text in new[] { "bye", "see you $no" })
+                {
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = text;
+                    typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { Keys.Tab });
+                }
+                Viewer("lv" + n, "9").PostComment("bye now", "");
+                Assert.True(PumpUntil(() => OwnerSaid(frm, "see you 3")), "typed rule answers");
+                window.Close();
+                Assert.Contains("<rcvText>bye</rcvText>", File.ReadAllText(Path.Combine(frm.ApplicationDataFolder, "autoresponse_setting.xml")));
             }, frm =>
             {
                 // The rules file the plug-in reads when the host loads it.

@@ -43,8 +43,18 @@ public class autoresponse : IPlugin
             enq = new conv();
             enq._host = _host;
             enq.Icon = ((Form)_host.Win32WindowOwner).Icon;
-            // The grid edits the same list the pool threads iterate.
-            enq.ConvItemBindingSource.DataSource = convItemList;
+            // The grid edits the rules the pool threads iterate. Mono's DataGridView loses what is typed into the new
+            // row of a bound grid, so the grid holds its rows itself, each with its rule in Tag, and the rules are read
+            // back from the rows once an edit has ended (Mono gives the new row's values only then).
+            var grid = enq.DataGridView1;
+            grid.DataSource = null;
+            enq.responseWaitTime_textbox.CellTemplate.ValueType = typeof(int);
+            foreach (convItem i in convItemList)
+            {
+                grid.Rows[grid.Rows.Add(i.isNoBSP, i.rcvText, i.resText, i.responseWaitTime)].Tag = i;
+            }
+            grid.CellValueChanged += (s, e) => grid.BeginInvoke(new MethodInvoker(() => ReadRules(grid)));
+            grid.UserDeletedRow += (s, e) => ReadRules(grid);
             enq.covnenable.Checked = _enableConv;
             if (_channels != null)
             {
@@ -81,9 +91,27 @@ public class autoresponse : IPlugin
     {
         // Rules are saved on every close. The form is disposed and nulled so Run builds a fresh
         // one next time.
+        ReadRules(enq.DataGridView1);
         SaveEnqFile(_host.ApplicationDataFolder + "\\autoresponse_setting.xml");
         enq.Dispose();
         enq = null;
+    }
+
+    /// <summary>The rules of the grid's rows, in their order: each row's rule (its Tag) takes the row's values.</summary>
+    private void ReadRules(DataGridView grid)
+    {
+        var rules = new List<convItem>();
+        foreach (DataGridViewRow row in grid.Rows)
+        {
+            if (row.IsNewRow) continue;
+            var item = (convItem)(row.Tag = row.Tag ?? new convItem());
+            item.isNoBSP = Equals(row.Cells[0].Value, true);
+            item.rcvText = row.Cells[1].Value as string;
+            item.resText = row.Cells[2].Value as string;
+            item.responseWaitTime = row.Cells[3].Value as int? ?? 0;
+            rules.Add(item);
+        }
+        convItemList = rules;
     }
 
     public void covnenable_click(object sender, EventArgs e)
