@@ -70,7 +70,8 @@ namespace Tests
                 var end = DateTime.Now.AddSeconds(20);
                 watch.Tick += (s, e) =>
                 {
-                    var frm = Application.OpenForms.OfType<nicoView2.Form1>().FirstOrDefault();
+                    // the window of this start: a test that failed before may have left its own open
+                    var frm = Application.OpenForms.OfType<nicoView2.Form1>().FirstOrDefault(f => !f.InvokeRequired);
                     if (frm == null) return;
                     if (!connected && ((IPluginHost)frm).CurrentCast?.liveid == lv)
                     {
