@@ -307,8 +307,8 @@ namespace Tests
                 Assert.True(ProgramTests.PumpUntil(() => Shows(frm, "before")), "first comment");
                 foreach (var drop in new[] { "", "?socket=comment" })
                 {
-                    Stub("/stub/drop/" + lv + drop);
                     poster.Close();
+                    Stub("/stub/drop/" + lv + drop);
                     poster = ProgramTests.Viewer(lv, "52");
                     poster.PostComment("after" + drop, "");
                     Assert.True(ProgramTests.PumpUntil(() => Shows(frm, "after" + drop)), "resumed after " + drop);

@@ -64,7 +64,7 @@ namespace Tests
             timer.Start();
         }
 
-        /// <summary>The settings dialog, once the menu's pool thread has filled its lists (its last step is the caster info).</summary>
+        /// <summary>The settings dialog, once the menu has filled its lists (its last step is the caster info).</summary>
         private static bool Filled(Form f)
         {
             return f is SettingColor && Get<ListBox>(f, "castInfoList").Items.Count > 0;

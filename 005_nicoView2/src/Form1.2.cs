@@ -583,9 +583,9 @@ namespace nicoView2
                 frm.Icon = this.Icon;
                 frm.isConnecting = CurrentCast != null;
                 frm.shortcutlist.Items.Clear();
-                // The shortcut list, message rows and caster info are filled on a pool thread
-                // while ShowDialog runs, so the dialog can appear before they are populated.
-                ThreadPool.QueueUserWorkItem((o) =>
+                // The shortcut list, message rows and caster info are filled on this window's thread
+                // once ShowDialog runs, so the dialog can appear before they are populated.
+                BeginInvoke((MethodInvoker)(() =>
                 {
                     foreach (ToolStripMenuItem menu in this.menuStrip1.Items)
                     {
@@ -597,7 +597,7 @@ namespace nicoView2
 
                     _castinfo = chatGridView1.getCastInfo();
                     frm.load_castinfo(_castinfo);
-                });
+                }));
                 frm.OrgChatSize = chatGridView1.Size;
                 frm.btnWrite.Click += new System.EventHandler(btnWrite_Click);
                 frm.btlLoad.Click += new System.EventHandler(btlLoad_Click);
