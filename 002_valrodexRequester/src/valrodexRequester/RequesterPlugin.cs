@@ -228,17 +228,22 @@ namespace valrodexRequester
                         || (_e.Chat.Message.StartsWith("/prepare") && _setting.chatprepare )
                         || (_e.Chat.Message.StartsWith("/play") && _setting.chatplay ))
                     {
-                        if (frm.UseMovieTitleClient.Checked)
+                        RunOnForm(delegate
                         {
-                            string title = frm.makeMovieTitleMsg(frm.UseMovieTitleClientTemplate.Text, mc);
-                            _host.AddChat(new chat(0, title, _host.CurrentCast));
-                        }
+                            if (frm.UseMovieTitleClient.Checked)
+                            {
+                                string title = frm.makeMovieTitleMsg(frm.UseMovieTitleClientTemplate.Text, mc);
+                                _host.AddChat(new chat(0, title, _host.CurrentCast));
+                            }
+                        });
                     }
                 }
 
                 // && binds tighter than ||: learn mode adds to the list even when the cast is null
                 // or not owned.
-                if (_e.Chat.cast != null && _e.Chat.cast.is_owner == 1 || frm.learnMode.Checked)
+                bool learnMode = false;
+                RunOnForm(delegate { learnMode = frm.learnMode.Checked; });
+                if (_e.Chat.cast != null && _e.Chat.cast.is_owner == 1 || learnMode)
                 {
                     frm.AddList(_e.Chat.cast, mc);
                 }
@@ -259,6 +264,12 @@ namespace valrodexRequester
                 Console.WriteLine( "url解析おわりん" );
                 return;
             }
+        }
+
+        private void RunOnForm(MethodInvoker action)
+        {
+            if (frm.InvokeRequired) frm.Invoke(action);
+            else action();
         }
 
         private void SetSetting()
