@@ -79,8 +79,10 @@ namespace GartaRex
             // every paint for this.
             if (_BackColorFromImage)
             {
-                Bitmap wimage = new Bitmap(_backgroundImage);
-                back = wimage.GetPixel(0, 0);
+                using (Bitmap wimage = new Bitmap(_backgroundImage))
+                {
+                    back = wimage.GetPixel(0, 0);
+                }
             }
             // Identity colour matrix except alpha, which is scaled by _luminance: 0.5 draws the
             // image at half opacity, 1 fully opaque, 0 invisible.
