@@ -93,6 +93,9 @@ namespace Tests
             Assert.NotNull(viewer.cast.ms_thread);
             Assert.Equal(viewer.cast.ms_thread, first.Thread);
             Assert.Equal(2, viewer.cast.lastno);
+            // "blue2" holds no position, and its colour is the whole name, not "blue".
+            poster.ws.PostComment("third comment", "blue2");
+            Assert.Equal("blue2", viewer.Next().Mail);
             viewer.ws.Close();
             poster.ws.Close();
         }

@@ -497,12 +497,12 @@ namespace GartaRex.WebSocket
         public void PostComment(string comment,string command)
         {
             //コメント送信
-            Match Position = Regex.Match(command, "(ue|shita|hidari|migi|naka)",RegexOptions.Compiled | RegexOptions.Singleline);
+            Match Position = Regex.Match(command, @"\b(ue|shita|hidari|migi|naka)\b",RegexOptions.Compiled | RegexOptions.Singleline);
             Match Body = Regex.Match(command, "(small|big|medium)", RegexOptions.Compiled | RegexOptions.Singleline);
-            // Alternation tries alternatives left to right at each position, so "white2" matches
-            // as "white" and "red2" as "red". This is because the shorter name is listed first and
-            // matches before the "2" suffix is tried.
-            Match Color = Regex.Match(command, "(white|red|pink|orange|yellow|green|cyan|blue|purple|black|white2|red2|orange2|yellow2|green2|blue2|purple2)",RegexOptions.Compiled | RegexOptions.Singleline);
+            // Alternation tries alternatives left to right at each position, so the "2" names are
+            // listed before the shorter names; otherwise "white2" would match as "white" and
+            // "red2" as "red".
+            Match Color = Regex.Match(command, "(white2|red2|orange2|yellow2|green2|blue2|purple2|white|red|pink|orange|yellow|green|cyan|blue|purple|black)",RegexOptions.Compiled | RegexOptions.Singleline);
             StringBuilder sendStr = new StringBuilder();
             sendStr.Append("{\"type\":\"postComment\",\"data\":{");
             // The text is inserted without JSON escaping. Callers going through the TextBox
