@@ -1219,7 +1219,10 @@ namespace GartaRex
                             // attempted.
                             if (st != null)
                             {
-                                Bitmap bmp = new System.Drawing.Bitmap(st);
+                                var ms = new System.IO.MemoryStream();
+                                await st.CopyToAsync(ms).ConfigureAwait(false);
+                                ms.Position = 0;
+                                Bitmap bmp = new System.Drawing.Bitmap(ms);
                                 st.Close();
                                 return bmp;
                             }
