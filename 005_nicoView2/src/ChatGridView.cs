@@ -25,7 +25,7 @@ namespace nicoView2
                 }
             }
 
-            bufferedDataGridView1.SuspendLayout();
+            bufferedDataGridView1.ResumeLayout();
             for (int a = 0; a < _chatsAll.Count; a++)
             {
                 if (_chatsAll[a].UserId == userid)
