@@ -38,7 +38,14 @@ namespace nicoView2
                         {
                             ShowStatusMessage("次枠取得開始まで" + Setting.waku_Delay.ToString() +  "秒お待ちください");
                             Thread.Sleep(Setting.waku_Delay * 1000);
-                            startBroadcast(false, null, cast.accountList_User);
+                            try
+                            {
+                                startBroadcast(false, null, cast.accountList_User);
+                            }
+                            catch (ValrodexException ex)
+                            {
+                                ShowFaitalMessage(ex.Message);
+                            }
                         });
                     }
                     catch (ValrodexException ex)
@@ -217,7 +224,7 @@ namespace nicoView2
         {
             ThreadPool.QueueUserWorkItem(new WaitCallback(GetPlayerStatusThread), cast);
         }
-        private async void GetPlayerStatusThread(Object state)
+        private void GetPlayerStatusThread(Object state)
         {
             using (Mutex mmux = new Mutex(false, "GetPlayerStatusThread"))
             {
@@ -226,47 +233,54 @@ namespace nicoView2
                     Utility.printDebug("GetPlayerStatusThread cancel");
                     return;
                 }
-                Utility.printDebug("GetPlayerStatusThread");
+                try
+                {
+                    Utility.printDebug("GetPlayerStatusThread");
 
-                var cast = (broadcast)state;
+                    var cast = (broadcast)state;
 
-                if (cast == null)
-                { 
-                    return;
-                }
+                    if (cast == null)
+                    { 
+                        return;
+                    }
 
-                var ret = await Utility.GetPlayerStatus(cast.liveid, false);
+                    var ret = Utility.GetPlayerStatus(cast.liveid, false).GetAwaiter().GetResult();
 
-                if (ret != null) { 
-                    if (ret.status == "onAir" || ret.status == "ok")
-                    {
-                        var chstart_time = cast.start_time;
-                        if (cast.ms_thread == ret.ms_thread)
+                    if (ret != null) { 
+                        if (ret.status == "onAir" || ret.status == "ok")
                         {
-                            cast.update(ret);
-
-                            if (chstart_time != cast.start_time)
+                            var chstart_time = cast.start_time;
+                            if (cast.ms_thread == ret.ms_thread)
                             {
-                                ShowStatusMessage("放送開始時間が更新されました");
+                                cast.update(ret);
+
+                                if (chstart_time != cast.start_time)
+                                {
+                                    ShowStatusMessage("放送開始時間が更新されました");
+                                }
+                            }
+                            else
+                            {
+                                Utility.printDebug("GetPlayerStatusThread:cast.update_endtime");
+                                cast.end_time = ret.end_time;
+                            }
+                            //ContentStatus通知
+                            if (cast == CurrentCast)
+                            {
+                                Utility.printDebug("GetPlayerStatusThread:OnReceiveContentStatus");
+                                ThreadPool.QueueUserWorkItem((obj) =>
+                                {
+                                    OnReceiveContentStatus(new ReceiveContentStatusEventArgs(cast));
+                                });
+                                connectionTable.UpdateCastInfo(cast, cast.CommunityName != null && (cast.CommunityName.Contains("取得中") == false));
+                        
                             }
                         }
-                        else
-                        {
-                            Utility.printDebug("GetPlayerStatusThread:cast.update_endtime");
-                            cast.end_time = ret.end_time;
-                        }
-                        //ContentStatus通知
-                        if (cast == CurrentCast)
-                        {
-                            Utility.printDebug("GetPlayerStatusThread:OnReceiveContentStatus");
-                            ThreadPool.QueueUserWorkItem((obj) =>
-                            {
-                                OnReceiveContentStatus(new ReceiveContentStatusEventArgs(cast));
-                            });
-                            connectionTable.UpdateCastInfo(cast, cast.CommunityName != null && (cast.CommunityName.Contains("取得中") == false));
-                        
-                        }
                     }
+                }
+                finally
+                {
+                    mmux.ReleaseMutex();
                 }
             }
         }
@@ -275,7 +289,7 @@ namespace nicoView2
         {
             ThreadPool.QueueUserWorkItem(new WaitCallback(GetPlayerStatusTimeThread), cast);
         }
-        private async void GetPlayerStatusTimeThread(Object state)
+        private void GetPlayerStatusTimeThread(Object state)
         {
             using (Mutex mmux = new Mutex(false, "GetPlayerStatusTimeThread"))
             {
@@ -284,35 +298,41 @@ namespace nicoView2
                     Utility.printDebug("GetPlayerStatusThread cancel");
                     return;
                 }
-                Utility.printDebug("GetPlayerStatusTimeThread"); 
-                
-                var cast = (broadcast)state;
-                if (cast == null)
+                try
                 {
-                    return;
-                }
-
-                var ret = await Utility.GetPlayerStatus(cast.liveid, false);
-                if (ret != null) {
-                    if (ret.status == "onAir" || ret.status == "ok")
+                    Utility.printDebug("GetPlayerStatusTimeThread"); 
+                
+                    var cast = (broadcast)state;
+                    if (cast == null)
                     {
-                        if (cast.ms_thread == ret.ms_thread)
-                        {
-                            cast.update(ret);
-                        }
-                        else
-                        {
-                            Utility.printDebug("GetPlayerStatusThread:cast.update_endtime");
-                            cast.end_time = ret.end_time;
-                        }
+                        return;
+                    }
 
-                        if (cast == CurrentCast)
+                    var ret = Utility.GetPlayerStatus(cast.liveid, false).GetAwaiter().GetResult();
+                    if (ret != null) {
+                        if (ret.status == "onAir" || ret.status == "ok")
                         {
-                            changeBroadcastTIme(cast);
+                            if (cast.ms_thread == ret.ms_thread)
+                            {
+                                cast.update(ret);
+                            }
+                            else
+                            {
+                                Utility.printDebug("GetPlayerStatusThread:cast.update_endtime");
+                                cast.end_time = ret.end_time;
+                            }
+
+                            if (cast == CurrentCast)
+                            {
+                                changeBroadcastTIme(cast);
+                            }
                         }
                     }
                 }
-
+                finally
+                {
+                    mmux.ReleaseMutex();
+                }
             }
         }
 
