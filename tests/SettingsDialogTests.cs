@@ -239,6 +239,9 @@ namespace Tests
                     Assert.Equal(Keys.Control | Keys.L, Get<ToolStripMenuItem>(frm, "ログ表示ToolStripMenuItem").ShortcutKeys);
                     Click(frm, "時計TToolStripMenuItem");
                     Assert.Equal(new Point(30, 400), Get<FormClock>(frm, "clock").Location);
+                    // turned off, the window keeps its taskbar button
+                    Click(frm, "最小化時にタスクバーに表示しないToolStripMenuItem");
+                    Assert.True(frm.ShowInTaskbar);
                 }
                 finally
                 {

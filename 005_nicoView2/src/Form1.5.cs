@@ -900,7 +900,7 @@ namespace nicoView2
                 this.ShowInTaskbar = true;
                 return;
             }
-            this.ShowInTaskbar = false;
+            this.ShowInTaskbar = true;
         }
 
         private void 検索FToolStripMenuItem_Click(object sender, EventArgs e)
