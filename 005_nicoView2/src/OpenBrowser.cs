@@ -30,7 +30,7 @@ namespace nicoView2
             }
 
             // ReadConfig returns null on any read or parse failure; AddBrowser then does nothing,
-            // so browser stays null and getBrowserDefine will throw when a URL is opened.
+            // so browser stays null and getBrowserDefine finds no entry when a URL is opened.
             browser = ReadConfig();
 
             //initialでない環境だとこのブラウザは知らないというのが出てくるので強制追加しておく
@@ -151,6 +151,10 @@ namespace nicoView2
         /// </summary>
         public BrowserDefine getBrowserDefine( string browsername )
         {
+            if ( browser?.browsers == null )
+            {
+                return null;
+            }
             foreach ( var item in browser.browsers )
             {
                 if ( item.CookieBrowserName == browsername )
