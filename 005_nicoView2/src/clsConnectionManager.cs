@@ -1277,6 +1277,7 @@ namespace nicoView2
 
                         if (getConnection(newcast.liveid, false) == null)
                         {
+                            Watch(newcast, false);
                             broadcast st=host.CurrentCast;
                             // When the host is showing this broadcast, or shows none, the new
                             // entry takes the selection. Otherwise AddConnection2 keeps the
