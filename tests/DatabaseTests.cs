@@ -145,12 +145,15 @@ namespace Tests
                 "CREATE TABLE chat (no INTEGER, lid TEXT, uid TEXT, cid TEXT, message TEXT, mail TEXT, vpos INTEGER, date INTEGER, premium INTEGER, anonymity INTEGER, thread TEXT, locale TEXT)",
                 "CREATE TABLE community (id TEXT, name TEXT, owner TEXT)",
                 "INSERT INTO live VALUES ('800', 'lv8', 'eight', " + Utility.DateTimeToUnixTime(DateTime.Now) + ", 'co8', 'caster', '', 0)",
+                "INSERT INTO live VALUES ('801', 'lv9', 'nine', " + DateTime.Today.AddDays(-30).Ticks + ", 'co8', 'caster', '', 0)",
                 "INSERT INTO chat VALUES (1, 'lv8', '9', 'co8', 'old', '', 0, " + start + ", 0, 0, '800', 'jp')",
                 "INSERT INTO community VALUES ('co8', 'eight community', '9')");
             Assert.Equal(clsDatabase.ImportResult.Success, clsDatabase.Import_Valrodex(v2));
             Assert.Equal(UserDAO.ImportResult.Success, dao.Import_Valrodex(v2));
             Assert.Equal("old", clsDatabase.LoadChat(new broadcast(clsDatabase.GetLiveInfo("lv8", "800"))).Single().Message);
             Assert.Equal("eight community", dao.GetCommunityName("co8"));
+            // of the past week: not the broadcast that the older file keeps in ticks from a month ago
+            Assert.Equal(new[] { "lv8" }, clsDatabase.GetLiveInfoList("co8").Select(l => l.LiveId).ToArray());
             clsDatabase._Finalize();
         }
     }

@@ -86,11 +86,12 @@ namespace nicoView2.data
         private static void onVersionChange(int oldVersion, int newVersion)
         {
             bool noCPerror = true;
+            SQLiteTransaction tr = null;
             try
             {
 
 
-                var tr = _sqliteConnection.BeginTransaction();
+                tr = _sqliteConnection.BeginTransaction();
 
                 // Both renames must succeed before tables are recreated; if either fails,
                 // createTable would meet the old table still in place and the copy would have no
@@ -112,6 +113,14 @@ namespace nicoView2.data
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+            }
+            finally
+            {
+                // Dispose rolls back a transaction that was not committed.
+                if (tr != null)
+                {
+                    tr.Dispose();
+                }
             }
         }
 
@@ -853,7 +862,10 @@ namespace nicoView2.data
                         live.server = reader[6].ToString();
                         live.port = (int)(long)reader[7];
                     }
-                    buff.Add(live);
+                    if (!reader[3].ToString().EndsWith("0000000") || live.Date > DateTime.Now.AddDays(-7))
+                    {
+                        buff.Add(live);
+                    }
                 }
 
                 reader.Close();
