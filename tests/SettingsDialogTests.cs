@@ -308,6 +308,11 @@ namespace Tests
 
                     Receive(frm, cast, 3, cast.user_id.ToString(), "/vote stop");
                     Assert.True(ProgramTests.PumpUntil(() => !Get<Panel>(clock, "enqpanel").Visible), "poll closed");
+
+                    // a poll of many choices in a low clock still shows
+                    clock.ClientSize = new Size(clock.ClientSize.Width, 10);
+                    Receive(frm, cast, 3, cast.user_id.ToString(), "/vote start 数 1 2 3 4 5 6 7 8 9");
+                    Assert.True(ProgramTests.PumpUntil(() => list.Items.Count == 9 && Get<Panel>(clock, "enqpanel").Visible), "poll shown in a low clock");
                 }
                 finally
                 {

@@ -50,7 +50,7 @@ namespace nicoView2.sub
                     {
                         // The title and each answer share half the client height. For example,
                         // height 180 with 5 answers gives 90 / 6 = 15 px.
-                        int size = (ClientSize.Height / 2) / (chat.Chat.cast.enqStr.Length + 1);
+                        int size = Math.Max(1, (ClientSize.Height / 2) / (chat.Chat.cast.enqStr.Length + 1));
                         this.enqTitle.Font = new Font(this.Font.FontFamily, size, GraphicsUnit.Pixel);
                         this.enqlist.Font = this.enqTitle.Font;
                         this.enqlist.BackColor = this.BackColor;
@@ -81,7 +81,7 @@ namespace nicoView2.sub
                     {
                         // Results are read by the same index as enqStr, so enqResult must be at
                         // least as long as enqStr.
-                        int size = (ClientSize.Height / 2) / (chat.Chat.cast.enqStr.Length + 1);
+                        int size = Math.Max(1, (ClientSize.Height / 2) / (chat.Chat.cast.enqStr.Length + 1));
                         this.enqTitle.Font = new Font(this.Font.FontFamily, size, GraphicsUnit.Pixel);
                         this.enqlist.Font = this.enqTitle.Font;
                         this.enqlist.BackColor = this.BackColor;
@@ -397,6 +397,7 @@ namespace nicoView2.sub
             }
             int i = this.enqlist.SelectedIndex;
             broadcast bc = this._host.CurrentCast;
+            if (bc == null) return;
             // The vote index is zero-based, and the message shows it one-based.
             Utility.answerVote(bc.liveid, i);
             this._host.AddChat(new chat(ChatType.Personal, string.Format("アンケートの{0}番目の「{1}」を回答しました", i + 1, bc.enqStr[i]), bc));
