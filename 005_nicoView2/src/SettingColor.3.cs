@@ -41,9 +41,7 @@ public partial class SettingColor : Form
                 if (!String.IsNullOrEmpty(this.wallImage.Text) && this.wallImage.Text.StartsWith("http"))
                 {
                     WebClient wc = new WebClient();
-                    Stream imgstream = wc.OpenRead(this.wallImage.Text);
-                    img = new Bitmap(imgstream);
-                    imgstream.Close();
+                    img = new Bitmap(new MemoryStream(wc.DownloadData(this.wallImage.Text)));
                 }
                 else
                 {
@@ -69,8 +67,10 @@ public partial class SettingColor : Form
         // background color. This lets the fill blend with the image edge.
         if (this.wallBackColorFromImage.Checked)
         {
-            Bitmap imgb = new Bitmap(img);
-            CenterColor = imgb.GetPixel(0, 0);
+            using (Bitmap imgb = new Bitmap(img))
+            {
+                CenterColor = imgb.GetPixel(0, 0);
+            }
         }
         // Only Matrix33 differs from identity: it scales the alpha channel by the luminance value.
         // So 1.0 draws the image opaque and 0.5 draws it half-transparent over CenterColor.
