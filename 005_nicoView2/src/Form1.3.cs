@@ -900,7 +900,14 @@ namespace nicoView2
                             {
                                 ShowStatusMessage("次枠取得開始まで" + Setting.waku_Delay.ToString() + "秒お待ちください");
                                 Thread.Sleep(Setting.waku_Delay * 1000);
-                                startBroadcast(false, null, cast.accountList_User);
+                                try
+                                {
+                                    startBroadcast(false, null, cast.accountList_User);
+                                }
+                                catch (ValrodexException ex)
+                                {
+                                    ShowFaitalMessage(ex.Message);
+                                }
                             });
                         }
                         catch (ValrodexException ae)
