@@ -189,13 +189,13 @@ namespace GartaRex
                 // Example: 250 wide by 100 wide image gives 3 columns, the last clipped.
                 case CustImageLayout.Tile:
                     //並べて表示する
-                    int x = Convert.ToInt32(Math.Ceiling((double)this.ClientRectangle.Width /
+                    int columns = Convert.ToInt32(Math.Ceiling((double)this.ClientRectangle.Width /
                         (double)_backgroundImage.Width));
-                    int y = Convert.ToInt32(Math.Ceiling((double)this.ClientRectangle.Height /
+                    int rows = Convert.ToInt32(Math.Ceiling((double)this.ClientRectangle.Height /
                         (double)_backgroundImage.Height));
-                    for (int i = 0; i <= x - 1; i++)
+                    for (int i = 0; i <= columns - 1; i++)
                     {
-                        for (int j = 0; j <= y - 1; j++)
+                        for (int j = 0; j <= rows - 1; j++)
                         {
                             graphics.DrawImage(_backgroundImage,
                             new Rectangle(_backgroundImage.Width * i, _backgroundImage.Height * j,
@@ -283,7 +283,7 @@ namespace GartaRex
         /// <summary>
         /// カラムの設定をまとめて行う
         /// </summary>
-        /// <param name="colname">設定するカラムのDataPropatyName</param>
+        /// <param name="colname">設定するカラムのName</param>
         /// <param name="width">幅</param>
         /// <param name="dispIndex">表示順</param>
         /// <param name="visible">表示</param>

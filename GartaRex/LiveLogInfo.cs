@@ -13,10 +13,10 @@ namespace GartaRex {
         private string communityName;
         private DateTime date;
         private string liveId;
-        private string Thread;
+        private string _thread;
         private string liveName;
         private long user;
-        private string Room;
+        private string _room;
         public int port;
         public string server;
 
@@ -53,7 +53,7 @@ namespace GartaRex {
         private void Parse(XmlDocument objXML) {
             liveId = Utility.SelectString(objXML, "LiveTicket/LiveId");
             communityId = Utility.SelectString(objXML, "LiveTicket/CommunityId");
-            // Assigns through the room and thread properties, which write the Room and Thread
+            // Assigns through the room and thread properties, which write the _room and _thread
             // fields.
             room = Utility.SelectString(objXML, "LiveTicket/RoomLabel");
             server = Utility.SelectString(objXML, "LiveTicket/Address");
@@ -142,10 +142,10 @@ namespace GartaRex {
 
         public string thread {
             get {
-                return Thread;
+                return _thread;
             }
             set {
-                Thread = value;
+                _thread = value;
             }
         }
 
@@ -158,10 +158,10 @@ namespace GartaRex {
 
         public string room {
             get {
-                return Room;
+                return _room;
             }
             set {
-                Room = value;
+                _room = value;
             }
         }
 
@@ -213,7 +213,7 @@ namespace GartaRex {
         int ILiveLogInfo.thread {
             get {
                 int threadNumber;
-                int.TryParse(Thread, out threadNumber);
+                int.TryParse(_thread, out threadNumber);
                 return threadNumber;
             }
         }
@@ -232,7 +232,7 @@ namespace GartaRex {
 
         string ILiveLogInfo.room {
             get {
-                return Room;
+                return _room;
             }
         }
 

@@ -819,7 +819,8 @@ namespace GartaRex
 
         /// <summary>
         /// Fills the nickname (CharaName) and the icon URL of the user; false when it cannot be had.
-        /// The icon's host and path (folder = id / 10000) have no source in the code: an invented detail.
+        /// When the user id is numeric, the icon URL is
+        /// https://secure-dcdn.cdn.nimg.jp/nicoaccount/usericon/{id / 10000}/{id}.jpg; otherwise IconUrl is left unchanged.
         /// </summary>
         public static bool getMemberName(UserInfo info)
         {
@@ -887,8 +888,7 @@ namespace GartaRex
         /// <summary>The HTML link to a market item.</summary>
         public static string getIchibaItemTag(string code)
         {
-            string c = WebUtility.HtmlEncode(code);
-            return string.Format("<a href=\"https://ichiba.nicovideo.jp/item/{0}\" target=\"_blank\">{0}</a>", c);
+            return string.Format("<a href=\"https://ichiba.nicovideo.jp/item/{0}\" target=\"_blank\">{0}</a>", WebUtility.HtmlEncode(code));
         }
 
         /// <summary>

@@ -540,8 +540,7 @@ namespace GartaRex
                 {
                     // The payload starts after "/press show_tw " (15 characters) and is loaded as
                     // XML.
-                    string json = msg.Message.Substring(15);
-                    xdoc.LoadXml(json);
+                    xdoc.LoadXml(msg.Message.Substring(15));
                     XmlNode c = xdoc.FirstChild;
                     copyField(msg);
                     this._Mail += " twit";
@@ -763,34 +762,34 @@ namespace GartaRex
                 string[] p = Utility.SplitByWhiteSpace(body);// タイトル 1票数,1%,2票数,2%,三票数,3%.....,
                 try
                 {
-                    int co = 0;
-                    int cos = 0;
+                    int choiceCount = 0;
+                    int totalVotes = 0;
                     // The number of results is the poll's choice count, or all tokens but the last
                     // when no poll was started.
                     if (msg.cast.enqStr == null)//開始前なら、
                     {
-                        co = p.Length - 1;
+                        choiceCount = p.Length - 1;
                     }
                     else
                     {
-                        co = msg.cast.enqStr.Length;
+                        choiceCount = msg.cast.enqStr.Length;
                     }
                     copyField(msg);
                     if (String.IsNullOrEmpty(msg.cast.enqTitle))
                         msg.cast.enqTitle = "*****";
                     StringBuilder str = new StringBuilder();
-                    msg.cast.enqResult = new int[co];
+                    msg.cast.enqResult = new int[choiceCount];
                     str.AppendFormat("アンケート結果:{0}", msg.cast.enqTitle);
-                    for (int i = 0; i < co; i++)
+                    for (int i = 0; i < choiceCount; i++)
                     {
                         msg.cast.enqResult[i] = Int32.Parse(p[i]);
-                        cos += msg.cast.enqResult[i];
+                        totalVotes += msg.cast.enqResult[i];
                     }
-                    for (int i = 0; i < co; i++)
+                    for (int i = 0; i < choiceCount; i++)
                     {
                         str.AppendFormat("\n{0}:{1,-10} {2:0.00}",
                             i + 1, msg.cast.enqStr == null ? "*" : msg.cast.enqStr[i],
-                            msg.cast.enqResult[i] == 0 ? 0 : (double)msg.cast.enqResult[i] / cos * 100);
+                            msg.cast.enqResult[i] == 0 ? 0 : (double)msg.cast.enqResult[i] / totalVotes * 100);
                     }
                     this._Message = str.ToString();
                 }

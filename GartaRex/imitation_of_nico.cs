@@ -143,17 +143,17 @@ namespace GartaRex
                     + "list/move";
                 string status = "";
                 string resp = "";
-                StringBuilder iso = new StringBuilder();
-                foreach (string iidd in id)
+                StringBuilder idParams = new StringBuilder();
+                foreach (string itemId in id)
                 {
-                    if (iso.Length != 0)
+                    if (idParams.Length != 0)
                     {
-                        iso.Append("&");
+                        idParams.Append("&");
                     }
 
                     // Every id is sent under the same key id_list[0][], joined with "&", so
                     // several ids travel as one repeated array parameter.
-                    iso.AppendFormat("id_list[0][]={0}", iidd);
+                    idParams.AppendFormat("id_list[0][]={0}", itemId);
                 }
 
                 // The default list uses the def endpoint and takes no group_id, only the target
@@ -163,14 +163,14 @@ namespace GartaRex
                     string.Format(
                         "target_group_id={0}&{1}&token={2}", 
                         groupid_to, 
-                        iso.ToString(), 
+                        idParams.ToString(), 
                         token
                     )
                     : string.Format(
                         "group_id={0}&target_group_id={1}&{2}&token={3}", 
                         groupid_from, 
                         groupid_to, 
-                        iso.ToString(), 
+                        idParams.ToString(), 
                         token
                     );
                 for (int n = 0; n < 5; n++)
@@ -360,7 +360,7 @@ namespace GartaRex
         {
             // Splits a vertical strip into icons of 18 by 18 pixels and adds each one to the
             // ImageList under the key namebase plus its index. A null image adds nothing.
-            int height = 0;
+            int top = 0;
             int cnt = 0;
             if (img == null)
             {
@@ -371,7 +371,7 @@ namespace GartaRex
             // gap. For example, a strip 69 pixels tall yields keys namebase0, namebase1 and
             // namebase2, taken at y = 0, 23 and 46. A slice starts at every multiple of 23 below
             // the height, even if fewer than 18 rows remain there.
-            for (; height < img.Height; height += 0xe + 9, cnt++)
+            for (; top < img.Height; top += 0xe + 9, cnt++)
             {
                 System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(0x12, 0x12);
                 using (
@@ -379,18 +379,16 @@ namespace GartaRex
                     = System.Drawing.Graphics.FromImage(bmp)
                 )
                 {
-                    // This overload of DrawImage takes the destination rectangle first, so this
-                    // rectangle is the region read from the strip at the current height.
-                    System.Drawing.Rectangle DestArea
-                        = new System.Drawing.Rectangle(0, height, 0x12, 0x12);
-                    // This rectangle is the destination, the whole of the new bitmap at its
-                    // origin.
+                    // The region read from the strip at the current top.
                     System.Drawing.Rectangle SrcArea
+                        = new System.Drawing.Rectangle(0, top, 0x12, 0x12);
+                    // The whole of the new bitmap at its origin.
+                    System.Drawing.Rectangle DestArea
                         = new System.Drawing.Rectangle(0, 0, 0x12, 0x12);
                     g.DrawImage(
                         img,
-                        SrcArea,
                         DestArea,
+                        SrcArea,
                         System.Drawing.GraphicsUnit.Pixel
                     );
                 }

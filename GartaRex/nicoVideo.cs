@@ -434,11 +434,11 @@ namespace GartaRex
             // The state is set before the request starts, so a second call made before callbacks
             // run returns false.
             this.asyncState = AsyncState.Running;
-            AsyncStateObject asyncState = new AsyncStateObject();
+            AsyncStateObject state = new AsyncStateObject();
 
-            asyncState.extention = getVideoExtention(videoInfo);
-            asyncState.fileName = Path.Combine(dir, saveName);
-            asyncState.tempFileName = Path.Combine(dir, "dl_" +saveName + asyncState.extention);
+            state.extention = getVideoExtention(videoInfo);
+            state.fileName = Path.Combine(dir, saveName);
+            state.tempFileName = Path.Combine(dir, "dl_" +saveName + state.extention);
 
             // This blocking request runs on the caller's thread; if it or BeginGetResponse throws,
             // asyncState stays Running and later downloads are refused.
@@ -448,9 +448,9 @@ namespace GartaRex
             req.Timeout = _timeout;
             req.CookieContainer = _cookie;
             req.Headers[HttpRequestHeader.Cookie] = _cookieHeader;
-            asyncState.stateObject = req;
+            state.stateObject = req;
 
-            req.BeginGetResponse(ResponseCallback, asyncState);
+            req.BeginGetResponse(ResponseCallback, state);
             return true;
         }
 
@@ -517,11 +517,11 @@ namespace GartaRex
                 state.saveStream.Close();
                 // A zero-length read marks end of stream; streams must be closed before renaming,
                 // or the file would still be locked by this process.
-                string s = tempToSaveFile(state.fileName, state.extention, state.tempFileName);
+                string savedPath = tempToSaveFile(state.fileName, state.extention, state.tempFileName);
                 // Idle is set before the end event so a handler can start the next download from
                 // within it.
                 asyncState = AsyncState.Idle;
-                OnDownloadEnd(state.readBytes, state.totalBytes, s);
+                OnDownloadEnd(state.readBytes, state.totalBytes, savedPath);
             }
         }
 
@@ -666,8 +666,7 @@ namespace GartaRex
             {
                 try
                 {
-                    chat chat = new chat(node);
-                    chats.Enqueue(chat);
+                    chats.Enqueue(new chat(node));
                 }
                 catch { }
             }
@@ -696,8 +695,7 @@ namespace GartaRex
             {
                 try
                 {
-                    chat chat = new chat(node);
-                    chats.Enqueue(chat);
+                    chats.Enqueue(new chat(node));
                 }
                 catch { }
             }
@@ -746,8 +744,7 @@ namespace GartaRex
         /// <returns>取得されたコメントの配列です。</returns>
         public chat[] GetChats(string videoid,int start)
         {
-            var nVideo = GetVideoInfo(videoid);
-            return GetChats(nVideo, start);
+            return GetChats(GetVideoInfo(videoid), start);
         }
 
 		/// <summary>
@@ -757,8 +754,7 @@ namespace GartaRex
 		/// <returns>取得されたコメントの配列です。</returns>
 		public chat[] GetAllChats(string videoid)
 		{
-			var nVideo = GetVideoInfo(videoid);
-            return GetAllChats(nVideo);
+            return GetAllChats(GetVideoInfo(videoid));
 		}
 	}
 }

@@ -844,20 +844,20 @@ namespace GartaRex
         {
             try
             {
-                using (var handler1 = new HttpClientHandler())
+                using (var handler = new HttpClientHandler())
                 {
                     // Cookies are turned off in the handler so that the hand-written Cookie header
                     // below is the one sent. The same is done in every method of this class.
-                    handler1.UseCookies = false;
-                    using (var client = new HttpClient(handler1) {Timeout = TimeSpan.FromSeconds(TIME_OUT)})
+                    handler.UseCookies = false;
+                    using (var client = new HttpClient(handler) {Timeout = TimeSpan.FromSeconds(TIME_OUT)})
                     {
                         client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                         client.DefaultRequestHeaders.Add("Cookie", "user_session=" + cookie);
                         string url = "https://live.nicovideo.jp/watch/" + lvno;
-                        var x = await client.GetAsync(Utility.ServiceUrl(url));
-                        if (x.StatusCode == System.Net.HttpStatusCode.OK)
+                        var response = await client.GetAsync(Utility.ServiceUrl(url));
+                        if (response.StatusCode == System.Net.HttpStatusCode.OK)
                         {
-                            String result = await x.Content.ReadAsStringAsync();
+                            String result = await response.Content.ReadAsStringAsync();
 
                             // The page carries its state as HTML-escaped JSON in an attribute of
                             // the script tag with this id. The JSON is cut out by locating this
@@ -905,18 +905,18 @@ namespace GartaRex
         public static async Task<int> getExtendAbleMaxMin(string liveid,string session)
         {
             int maxmin = 0;
-            using (var handler1 = new HttpClientHandler())
+            using (var handler = new HttpClientHandler())
             {
-                handler1.UseCookies = false;
-                using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
+                handler.UseCookies = false;
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("Cookie", "user_session=" + session);
-                    string nicoliverUrl = "https://live2.nicovideo.jp/watch/" + liveid + "/extension";
-                    var x1 = await client.GetAsync(Utility.ServiceUrl(nicoliverUrl)).ConfigureAwait(false);
-                    if (x1.StatusCode == System.Net.HttpStatusCode.OK)
+                    string url = "https://live2.nicovideo.jp/watch/" + liveid + "/extension";
+                    var response = await client.GetAsync(Utility.ServiceUrl(url)).ConfigureAwait(false);
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        String content = await x1.Content.ReadAsStringAsync();
+                        String content = await response.Content.ReadAsStringAsync();
                         // The body must start with this exact meta object and a "methods" array
                         // that contains no nested brackets. The text is matched without spaces, so
                         // a body with a different key order or added whitespace fails the match
@@ -927,10 +927,10 @@ namespace GartaRex
                             // Objects with other keys, or with the keys in another order, are not
                             // seen. This search runs over the whole body, not only over the
                             // methods array.
-                            MatchCollection mcm = Regex.Matches(content, "{\"type\":\"([^\\\"]+)\",\"minutes\":(\\d+)}", RegexOptions.Compiled);
-                            if (mcm.Count > 0)
+                            MatchCollection methodMatches = Regex.Matches(content, "{\"type\":\"([^\\\"]+)\",\"minutes\":(\\d+)}", RegexOptions.Compiled);
+                            if (methodMatches.Count > 0)
                             {
-                                foreach (Match m in mcm)
+                                foreach (Match m in methodMatches)
                                 {
                                     if (m.Groups[1].Value == "free")
                                     {
@@ -957,18 +957,18 @@ namespace GartaRex
         /// </summary>
         public static async Task<string> getWebAPI(string liveid, string kind)
         {
-            using (var handler1 = new HttpClientHandler())
+            using (var handler = new HttpClientHandler())
             {
-                handler1.UseCookies = false;
-                using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
+                handler.UseCookies = false;
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("Cookie", Utility.pubcookie);
-                    string nicoliverUrl = "https://live2.nicovideo.jp/watch/" + liveid + "/" + kind;
-                    var x1 = await client.GetAsync(Utility.ServiceUrl(nicoliverUrl)).ConfigureAwait(false);
-                    if (x1.StatusCode == System.Net.HttpStatusCode.OK)
+                    string url = "https://live2.nicovideo.jp/watch/" + liveid + "/" + kind;
+                    var response = await client.GetAsync(Utility.ServiceUrl(url)).ConfigureAwait(false);
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        return await x1.Content.ReadAsStringAsync();
+                        return await response.Content.ReadAsStringAsync();
                     }
                     return "";
                 }
@@ -985,18 +985,18 @@ namespace GartaRex
         {
             try
             {
-                using (var handler1 = new HttpClientHandler())
+                using (var handler = new HttpClientHandler())
                 {
-                    handler1.UseCookies = false;
-                    using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
+                    handler.UseCookies = false;
+                    using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
                     {
                         client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                         client.DefaultRequestHeaders.Add("Cookie", Utility.pubcookie);
                         string reqUrl = string.Format("{0}/use/nickname?userId={1}", APIBASEURLV1, userid);
-                        var x1 = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
-                        if (x1.StatusCode == System.Net.HttpStatusCode.OK)
+                        var response = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
+                        if (response.StatusCode == System.Net.HttpStatusCode.OK)
                         {
-                            String content = await x1.Content.ReadAsStringAsync();
+                            String content = await response.Content.ReadAsStringAsync();
                             // This is a plain substring test. A nickname whose text contains
                             // "error": would also send the body down the error path.
                             if (!content.Contains("\"error\":"))
@@ -1032,18 +1032,18 @@ namespace GartaRex
         /// </summary>
         public static async Task<NiconamaProgramInfo> GetNiconamaProgramInfo(string lv)
         {
-            using (var handler1 = new HttpClientHandler())
+            using (var handler = new HttpClientHandler())
             {
-                handler1.UseCookies = false;
-                using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
+                handler.UseCookies = false;
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("Cookie", Utility.pubcookie);
                     string reqUrl = string.Format("{0}/{1}/{2}", NICONAMAURL, lv, "programinfo");
-                    var x1 = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
-                    if (x1.StatusCode == System.Net.HttpStatusCode.OK || x1.StatusCode == System.Net.HttpStatusCode.NotFound)
+                    var response = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK || response.StatusCode == System.Net.HttpStatusCode.NotFound)
                     {
-                        String content = await x1.Content.ReadAsStringAsync();
+                        String content = await response.Content.ReadAsStringAsync();
                         using (var d = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(content), false))
                         {
                             return new DataContractJsonSerializer(typeof(NiconamaProgramInfo)).ReadObject(d) as NiconamaProgramInfo;
@@ -1061,18 +1061,18 @@ namespace GartaRex
         /// </summary>
         public static async Task<NiconamaOnairsUserInfo> GetNiconamaOnairsUserInfo(string session)
         {
-            using (var handler1 = new HttpClientHandler())
+            using (var handler = new HttpClientHandler())
             {
-                handler1.UseCookies = false;
-                using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT)})
+                handler.UseCookies = false;
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT)})
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("X-niconico-session", session);
                     string reqUrl = string.Format("{0}onairs/user",TOOLBASEURL);
-                    var x1 = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
-                    if (x1.StatusCode == System.Net.HttpStatusCode.OK)
+                    var response = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        string content = await x1.Content.ReadAsStringAsync();
+                        string content = await response.Content.ReadAsStringAsync();
                         // This is a text match on the compact JSON form. The same status and
                         // errorCode pair with whitespace or in a different key order is not
                         // recognized, and the method returns null.
@@ -1095,18 +1095,18 @@ namespace GartaRex
         /// </summary>
         public static async Task<Niconamassng> Get_unama_tool_v2_programs_ssng(string lv)
         {
-            using (var handler1 = new HttpClientHandler())
+            using (var handler = new HttpClientHandler())
             {
-                handler1.UseCookies = false;
-                using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
+                handler.UseCookies = false;
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("X-niconico-session", Utility.userSession);
                     string reqUrl = string.Format("{0}programs/{1}/ssng", TOOLBASEURL, lv);
-                    var x1 = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
-                    if (x1.StatusCode == System.Net.HttpStatusCode.OK)
+                    var response = await client.GetAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        string content = await x1.Content.ReadAsStringAsync();
+                        string content = await response.Content.ReadAsStringAsync();
                         if (Regex.Match(content, "\"status\":200,\"errorCode\":\"OK\"}", RegexOptions.Compiled | RegexOptions.Singleline).Success)
                         {
                             using (var d = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(content), false))
@@ -1127,20 +1127,20 @@ namespace GartaRex
         /// </summary>
         public static async Task<Niconamassng> Post_unama_tool_v2_programs_ssng(string lv, List<Niconamassng_para> niconamassngs)
         {
-            using (var handler1 = new HttpClientHandler())
+            using (var handler = new HttpClientHandler())
             {
-                handler1.UseCookies = false;
-                using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
+                handler.UseCookies = false;
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("X-niconico-session", Utility.userSession);
                     string reqUrl = string.Format("{0}programs/{1}/ssng", TOOLBASEURL, lv);
                     // The request body is the list itself, serialized as a JSON array of objects
                     // with type and body fields.
-                    var x1 = await client.PostAsJsonAsync(Utility.ServiceUrl(reqUrl), niconamassngs).ConfigureAwait(false);
-                    if (x1.StatusCode == System.Net.HttpStatusCode.OK)
+                    var response = await client.PostAsJsonAsync(Utility.ServiceUrl(reqUrl), niconamassngs).ConfigureAwait(false);
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        string content = await x1.Content.ReadAsStringAsync();
+                        string content = await response.Content.ReadAsStringAsync();
                         if (Regex.Match(content, "\"status\":200,\"errorCode\":\"OK\"}", RegexOptions.Compiled | RegexOptions.Singleline).Success)
                         {
                             using (var d = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(content), false))
@@ -1160,10 +1160,10 @@ namespace GartaRex
         /// </summary>
         public static async Task<Niconamassng> Delete_unama_tool_v2_programs_ssng(string lv,int[] ngid)
         {
-            using (var handler1 = new HttpClientHandler())
+            using (var handler = new HttpClientHandler())
             {
-                handler1.UseCookies = false;
-                using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
+                handler.UseCookies = false;
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT) })
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("X-niconico-session", Utility.userSession);
@@ -1179,10 +1179,10 @@ namespace GartaRex
                         param.AppendFormat("id={0}", no);
                     }
                     string reqUrl = string.Format("{0}programs/{1}/ssng?{2}", TOOLBASEURL, lv,param.ToString());
-                    var x1 = await client.DeleteAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
-                    if (x1.StatusCode == System.Net.HttpStatusCode.OK)
+                    var response = await client.DeleteAsync(Utility.ServiceUrl(reqUrl)).ConfigureAwait(false);
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        string content = await x1.Content.ReadAsStringAsync();
+                        string content = await response.Content.ReadAsStringAsync();
                         if (Regex.Match(content, "\"status\":200,\"errorCode\":\"OK\"}", RegexOptions.Compiled | RegexOptions.Singleline).Success)
                         {
                             using (var d = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(content), false))
@@ -1203,17 +1203,17 @@ namespace GartaRex
         /// </summary>
         public static async Task<Image> GetImage(string url, string cookie)
         {
-            using (var handler1 = new HttpClientHandler())
+            using (var handler = new HttpClientHandler())
             {
-                handler1.UseCookies = false;
-                using (var client = new HttpClient(handler1) { Timeout = TimeSpan.FromSeconds(TIME_OUT)})
+                handler.UseCookies = false;
+                using (var client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(TIME_OUT)})
                 {
                     client.DefaultRequestHeaders.Add("User-Agent", nicoWebAPI.GetAppliName());
                     client.DefaultRequestHeaders.Add("Cookie", "user_session = " + cookie);
-                    var x = await client.GetAsync(Utility.ServiceUrl(url)).ConfigureAwait(false);
-                    if (x.StatusCode == System.Net.HttpStatusCode.OK)
+                    var response = await client.GetAsync(Utility.ServiceUrl(url)).ConfigureAwait(false);
+                    if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        using (var st = await x.Content.ReadAsStreamAsync())
+                        using (var st = await response.Content.ReadAsStreamAsync())
                         {
                             // The check here guards against a null stream before any decoding is
                             // attempted.

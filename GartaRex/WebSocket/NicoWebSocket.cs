@@ -22,7 +22,7 @@ namespace GartaRex.WebSocket
         public bool isNeedReConnect = false;
         private string _userid;
         private string _liveid;
-        private System.Timers.Timer _timerKeepSheets = null;
+        private System.Timers.Timer _keepSeatTimer = null;
         private broadcast _cast = null;
         private System.Collections.Concurrent.ConcurrentQueue<ChatResult> _chatResults = new System.Collections.Concurrent.ConcurrentQueue<ChatResult>();
         #endregion
@@ -206,10 +206,10 @@ namespace GartaRex.WebSocket
             // other message is logged and ignored. The first capture is the type name, and the
             // match is anchored at the very start, so leading whitespace or a different key order
             // skips the message.
-            Match pingMatch = Regex.Match(e.Message, @"^{""type"":""([^""]+)""",RegexOptions.Compiled | RegexOptions.Singleline);
-            if (pingMatch.Success)
+            Match typeMatch = Regex.Match(e.Message, @"^{""type"":""([^""]+)""",RegexOptions.Compiled | RegexOptions.Singleline);
+            if (typeMatch.Success)
             {
-                string type = pingMatch.Groups[1].Value;
+                string type = typeMatch.Groups[1].Value;
                 string strjson = e.Message;
                 if (type.Equals("ping"))
                 {
@@ -218,10 +218,10 @@ namespace GartaRex.WebSocket
                     OnReceivePing();
                 }else if (type.Equals("statistics"))
                 {
-                    var stt = new DataContractJsonSerializer(typeof(ChatMessage_Statistics));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_Statistics));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        chatMessage_Statistics = stt.ReadObject(ms) as ChatMessage_Statistics;
+                        chatMessage_Statistics = serializer.ReadObject(ms) as ChatMessage_Statistics;
                     }
 
                     // A statistics message without data throws here; viewer and comment counts
@@ -231,49 +231,49 @@ namespace GartaRex.WebSocket
                 }
                 else if (type.Equals("serverTime"))
                 {
-                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_ServerTime));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_ServerTime));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        chatMessage_ServerTime = sst.ReadObject(ms) as ChatMessage_ServerTime;
+                        chatMessage_ServerTime = serializer.ReadObject(ms) as ChatMessage_ServerTime;
                     }
                 }
                 else if (type.Equals("seat"))
                 {
-                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_Seat));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_Seat));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        chatMessage_Seat = sst.ReadObject(ms) as ChatMessage_Seat;
+                        chatMessage_Seat = serializer.ReadObject(ms) as ChatMessage_Seat;
                     }
                     if (chatMessage_Seat != null )
                     {
                         if( chatMessage_Seat.data != null)
                         {
-                            if (_timerKeepSheets == null)
+                            if (_keepSeatTimer == null)
                             {
                                 // keepIntervalSec is in seconds and Timer takes milliseconds, so
                                 // 30 becomes 30000. The timer is created only once per connection,
                                 // so later seat messages with a different interval do not change
                                 // the period. An interval of zero makes the Timer constructor
                                 // throw.
-                                _timerKeepSheets = new System.Timers.Timer(chatMessage_Seat.data.keepIntervalSec * 1000);
-                                _timerKeepSheets.Elapsed += _timerKeepSheets_Elapsed;
-                                _timerKeepSheets.Start();
+                                _keepSeatTimer = new System.Timers.Timer(chatMessage_Seat.data.keepIntervalSec * 1000);
+                                _keepSeatTimer.Elapsed += _keepSeatTimer_Elapsed;
+                                _keepSeatTimer.Start();
                             }
                         }
                     }
                 }
                 else if (type.Equals("stream"))
                 {
-                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_Stream));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_Stream));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        chatMessage_Stream = sst.ReadObject(ms) as ChatMessage_Stream;
+                        chatMessage_Stream = serializer.ReadObject(ms) as ChatMessage_Stream;
                     }
                 }else if (type.Equals("room")){
-                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_Room));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_Room));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        chatMessage_Room = sst.ReadObject(ms) as ChatMessage_Room;
+                        chatMessage_Room = serializer.ReadObject(ms) as ChatMessage_Room;
                     }
                     _cast.update_threadId(chatMessage_Room.data.threadId);
                     // A later room message moves to another comment socket: the earlier one is closed.
@@ -299,10 +299,10 @@ namespace GartaRex.WebSocket
                         _wscomment.Connect(chatMessage_Room.data.messageServer.uri, chatMessage_Room.data.threadId, chatMessage_Room.data.yourPostKey, _userid);
                     }
                 }else if(type.Equals("schedule")){
-                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_Schedule));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_Schedule));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        chatMessage_Schedule = sst.ReadObject(ms) as ChatMessage_Schedule;
+                        chatMessage_Schedule = serializer.ReadObject(ms) as ChatMessage_Schedule;
                     }
 
                     // A schedule message clears the ended and disconnect state, marking the
@@ -316,10 +316,10 @@ namespace GartaRex.WebSocket
                     _cast.end_time = Utility.DateTimeToUnixTime(DateTime.Parse(chatMessage_Schedule.data.end));
                 }else if(type.Equals("tagUpdated")){
                     ChatMessage_tagUpdated tagUpdated;
-                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_tagUpdated));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_tagUpdated));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        tagUpdated = sst.ReadObject(ms) as ChatMessage_tagUpdated;
+                        tagUpdated = serializer.ReadObject(ms) as ChatMessage_tagUpdated;
                     }
                     // The first list only sets the broadcast's tags; a later one tells which tags came.
                     var tags = tagUpdated.data.tags.items.Select(t => t.text).ToList();
@@ -328,19 +328,19 @@ namespace GartaRex.WebSocket
                     var added = before == null ? new List<string>() : tags.Except(before.Split(' ')).ToList();
                     if (added.Count > 0) TagUpdated?.Invoke(this, new TagUpdatedEventArgs(_cast, string.Join(" ", added)));
                 }else if(type.Equals("akashic")){
-                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_Akashic));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_Akashic));
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        chatMessage_Akashic = sst.ReadObject(ms) as ChatMessage_Akashic;
+                        chatMessage_Akashic = serializer.ReadObject(ms) as ChatMessage_Akashic;
                     }
                 }else if(type.Equals("postCommentResult")){
                     // Results come in the order of the posts, so each answers the oldest waiting
                     // ChatResult; a post made without one gets one from the result's own text.
-                    var sst = new DataContractJsonSerializer(typeof(ChatMessage_postCommentResult));
+                    var serializer = new DataContractJsonSerializer(typeof(ChatMessage_postCommentResult));
                     ChatMessage_postCommentResult result;
                     using (var ms = new MemoryStream(Encoding.UTF8.GetBytes(strjson), false))
                     {
-                        result = sst.ReadObject(ms) as ChatMessage_postCommentResult;
+                        result = serializer.ReadObject(ms) as ChatMessage_postCommentResult;
                     }
                     ChatResult item;
                     if (!_chatResults.TryDequeue(out item))
@@ -355,9 +355,9 @@ namespace GartaRex.WebSocket
                     // open.
                     OnDetectEnd();
                     _cast.SetDisconnect = true;
-                    if (_timerKeepSheets != null)
+                    if (_keepSeatTimer != null)
                     {
-                        _timerKeepSheets.Stop();
+                        _keepSeatTimer.Stop();
                     }
                     // Close nulls _ws inside this receive handler. Later code on this path must
                     // not touch _ws.
@@ -407,7 +407,7 @@ namespace GartaRex.WebSocket
         /// This runs on a thread-pool thread from System.Timers, not the UI thread. It sends
         /// keepSeat at the interval the seat message gave.
         /// </summary>
-        private void _timerKeepSheets_Elapsed(object sender, ElapsedEventArgs e)
+        private void _keepSeatTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             //席の維持
             if (_ws != null)
@@ -449,13 +449,13 @@ namespace GartaRex.WebSocket
         {
             CloseComment();
 
-            if(_timerKeepSheets != null)
+            if(_keepSeatTimer != null)
             {
                 // The handler is removed before Stop because an Elapsed already queued on another
                 // thread could otherwise still send on a closing socket.
-                _timerKeepSheets.Elapsed -= _timerKeepSheets_Elapsed;
-                _timerKeepSheets.Stop();
-                _timerKeepSheets = null;
+                _keepSeatTimer.Elapsed -= _keepSeatTimer_Elapsed;
+                _keepSeatTimer.Stop();
+                _keepSeatTimer = null;
             }
 
             if (_ws != null)
@@ -497,12 +497,12 @@ namespace GartaRex.WebSocket
         public void PostComment(string comment,string command)
         {
             //コメント送信
-            Match Position = Regex.Match(command, @"\b(ue|shita|hidari|migi|naka)\b",RegexOptions.Compiled | RegexOptions.Singleline);
-            Match Body = Regex.Match(command, "(small|big|medium)", RegexOptions.Compiled | RegexOptions.Singleline);
+            Match positionMatch = Regex.Match(command, @"\b(ue|shita|hidari|migi|naka)\b",RegexOptions.Compiled | RegexOptions.Singleline);
+            Match sizeMatch = Regex.Match(command, "(small|big|medium)", RegexOptions.Compiled | RegexOptions.Singleline);
             // Alternation tries alternatives left to right at each position, so the "2" names are
             // listed before the shorter names; otherwise "white2" would match as "white" and
             // "red2" as "red".
-            Match Color = Regex.Match(command, "(white2|red2|orange2|yellow2|green2|blue2|purple2|white|red|pink|orange|yellow|green|cyan|blue|purple|black)",RegexOptions.Compiled | RegexOptions.Singleline);
+            Match colorMatch = Regex.Match(command, "(white2|red2|orange2|yellow2|green2|blue2|purple2|white|red|pink|orange|yellow|green|cyan|blue|purple|black)",RegexOptions.Compiled | RegexOptions.Singleline);
             StringBuilder sendStr = new StringBuilder();
             sendStr.Append("{\"type\":\"postComment\",\"data\":{");
             // The text is inserted without JSON escaping. Callers going through the TextBox
@@ -518,17 +518,17 @@ namespace GartaRex.WebSocket
             {
                 sendStr.Append(",\"isAnonymous\":true");
             }
-            if (Position.Success)
+            if (positionMatch.Success)
             {
-                sendStr.AppendFormat(",\"position\":\"{0}\"",Position.Groups[0].Value);
+                sendStr.AppendFormat(",\"position\":\"{0}\"",positionMatch.Groups[0].Value);
             }
-            if (Body.Success)
+            if (sizeMatch.Success)
             {
-                sendStr.AppendFormat(",\"size\":\"{0}\"", Body.Groups[0].Value);
+                sendStr.AppendFormat(",\"size\":\"{0}\"", sizeMatch.Groups[0].Value);
             }
-            if (Color.Success)
+            if (colorMatch.Success)
             {
-                sendStr.AppendFormat(",\"color\":\"{0}\"", Color.Groups[0].Value);
+                sendStr.AppendFormat(",\"color\":\"{0}\"", colorMatch.Groups[0].Value);
             }
             sendStr.Append("}}");
             // This throws if called before Connect or after Close, because _ws is null then.

@@ -143,17 +143,16 @@ namespace nicoView2
         public NameValueCollection getNameValues()
         {
             NameValueCollection res = new NameValueCollection();
-            Type obj = typeof(MessageSetting);
+            Type type = typeof(MessageSetting);
 
-            foreach (MemberInfo member in obj.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+            foreach (MemberInfo member in type.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             {
                 if (member.MemberType.ToString() == "Property")
                 {
-                    PropertyInfo p = obj.GetProperty(member.Name);
+                    PropertyInfo p = type.GetProperty(member.Name);
                     Attribute att = Attribute.GetCustomAttribute(p, typeof(DescriptionAttribute));
                     if (att != null)
                     {
-                        string description = (att as DescriptionAttribute).Description;
                         var v = p.GetValue(this, null);
                         res.Add(member.Name, v.ToString());
                     }
@@ -168,28 +167,27 @@ namespace nicoView2
         /// </summary>
         public void LoadXElement(XElement xml)
         {
-            NameValueCollection res = new NameValueCollection();
-            Type obj = typeof(MessageSetting);
-            foreach (MemberInfo member in obj.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+            Type type = typeof(MessageSetting);
+            foreach (MemberInfo member in type.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             {
                 if (member.MemberType.ToString() == "Property")
                 {
                     string defVal = "";
-                    string values = "";
-                    PropertyInfo p = obj.GetProperty(member.Name);
+                    string value = "";
+                    PropertyInfo p = type.GetProperty(member.Name);
                     Attribute att = Attribute.GetCustomAttribute(p, typeof(DefaultValueAttribute));
                     if (att != null)
                     {
                         defVal = (att as DefaultValueAttribute).Value.ToString();
                         if (xml != null)
                         {
-                            values = Utility.getLinqStr(xml.Element(member.Name), defVal);
+                            value = Utility.getLinqStr(xml.Element(member.Name), defVal);
                         }
                         else
                         {
-                            values = defVal;
+                            value = defVal;
                         }
-                        p.SetValue(this, values, null);
+                        p.SetValue(this, value, null);
                     }
                 }
             }
@@ -216,8 +214,8 @@ namespace nicoView2
         /// </summary>
         public void LoadRows(DataGridViewRowCollection rows)
         {
-            Type obj = typeof(MessageSetting);
-            MemberInfo[] members = obj.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+            Type type = typeof(MessageSetting);
+            MemberInfo[] members = type.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
             // Cleared first so that reloading does not duplicate rows.
             rows.Clear();
             foreach (MemberInfo member in members)
@@ -225,7 +223,7 @@ namespace nicoView2
                 if (member.MemberType.ToString() == "Property")
                 {
                     string info = "";
-                    PropertyInfo p = obj.GetProperty(member.Name);
+                    PropertyInfo p = type.GetProperty(member.Name);
                     Attribute att = Attribute.GetCustomAttribute(p, typeof(DescriptionAttribute));
                     if (att != null)
                     {
