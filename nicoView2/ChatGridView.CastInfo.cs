@@ -210,19 +210,19 @@ namespace nicoView2
             {
                 profName = item.userinfo.DisplayName;
                 charaName = item.userinfo.CharaName;
-                if (((int)item.userinfo.status & 4) == 4)
+                if ((item.userinfo.status & UserStatus.Owner) == UserStatus.Owner)
                 {
                     sb.AppendLine("あなたが変更しました");
                 }
-                if (((int)item.userinfo.status & 2) == 2)
+                if ((item.userinfo.status & UserStatus.User) == UserStatus.User)
                 {
                     sb.AppendLine("リスナーがコテハンを変更しました");
                 }
-                if (((int)item.userinfo.force & 1) == 1)
+                if ((item.userinfo.force & 1) == 1)
                 {
                     sb.AppendLine("棒読み対象です");
                 }
-                if (((int)item.userinfo.force & 2) == 2)
+                if ((item.userinfo.force & 2) == 2)
                 {
                     sb.AppendLine("運営コマンド代行できます");
                 }
@@ -520,7 +520,7 @@ namespace nicoView2
         /// <summary>
         /// 放送時情報のパネルの順序や非表示を設定する
         /// </summary>
-        /// <param name="xmldoc">View.xmlで保存した順序や表示非表示情報</param>
+        /// <param name="xmldoc">casterInfo.xmlで保存した順序や表示非表示情報</param>
         public void setCastInfo(XElement xmldoc)
         {
             foreach (XElement xe in xmldoc.Elements("panel"))
@@ -665,16 +665,16 @@ namespace nicoView2
                 if (lastId != item.user.userid)
                 {
                     lastId = item.user.userid;
-                    UserInfo uinfo2 = new UserInfo(item.user.userid, item.cast.default_community, item.cast.liveid);
+                    UserInfo fetched = new UserInfo(item.user.userid, item.cast.default_community, item.cast.liveid);
                     ShowInfo2($"名前取得 のこり{_thumbQueue.Count + 1}人");
-                    Utility.printDebug("サムネ取得あと{0} {1} {2}", _thumbQueue.Count, this.getImageCount, uinfo2.userid);
+                    Utility.printDebug("サムネ取得あと{0} {1} {2}", _thumbQueue.Count, this.getImageCount, fetched.userid);
                     if (string.IsNullOrEmpty(item.user.IconUrl) || (this._setting.NameAutoGet && string.IsNullOrEmpty(item.user.DisplayName)))
                     {//アイコンのURLがない
-                        if (Utility.getMemberName(uinfo2))
+                        if (Utility.getMemberName(fetched))
                         {
                             if (this._setting.BroadCasterMode && item.cast.is_owner == 1)
                             {
-                                Utility.check_isMember(uinfo2);
+                                Utility.check_isMember(fetched);
                             }
                             if (this._setting.NameAutoGet)
                             {
@@ -682,16 +682,16 @@ namespace nicoView2
                                 {//まだ二回目名前取得
                                     item.user.status &= ~UserStatus.自動取得;
                                     item.user.status |= UserStatus.名前取得;
-                                    item.user.CharaName = uinfo2.CharaName;
+                                    item.user.CharaName = fetched.CharaName;
                                 }
                                 else if (item.user.status == 0)
                                 {//初回なので名前設定、コメ同期して設定  
                                     item.user.status |= UserStatus.名前取得;
-                                    item.user.CharaName = uinfo2.CharaName;
+                                    item.user.CharaName = fetched.CharaName;
                                 }
                             }
-                            item.user.DisplayName = uinfo2.CharaName;
-                            item.user.IconUrl = uinfo2.IconUrl;
+                            item.user.DisplayName = fetched.CharaName;
+                            item.user.IconUrl = fetched.IconUrl;
                             item.user.LastUpdate = DateTime.Now;
                         }
                         if (0 < this._thumbQueue.Count)

@@ -95,9 +95,9 @@ namespace nicoView2 {
                             }
                             break;
                         case 2:
-                            // The threshold 18 + 16 = 34 equals the height snapped to below, so
-                            // the two-line layout ends at 34 pixels.
-                            if (18 + 16 >= castInfoPanel.Height) {
+                            // The threshold iconsize + 16 = 34 equals the height snapped to below,
+                            // so the two-line layout ends at 34 pixels.
+                            if (ChatGridView.iconsize + 16 >= castInfoPanel.Height) {
                                 this.statusPanelIcon.ImageIndex = 0;
                                 moveActiveUser();
                                 Label20.Location = new System.Drawing.Point(ChatGridView.iconsize + 12, 1);

@@ -66,7 +66,7 @@ namespace nicoView2
           e.CellStyle.BackColor = _setting.color_unei;
           e.CellStyle.ForeColor = _setting.color_uneiChar;
         }
-        else if (m.Premium == -10)
+        else if (m.Premium == (int)Chat_premium.System)
         { //システム
           e.CellStyle.BackColor = _setting.color_system;
           e.CellStyle.ForeColor = _setting.color_systemChar;
@@ -271,8 +271,7 @@ namespace nicoView2
             // original cell font had it.
             if (fb && !e.CellStyle.Font.Bold)
             {
-              FontStyle fsb = FontStyle.Regular;
-              fsb = e.CellStyle.Font.Style;
+              FontStyle fsb = e.CellStyle.Font.Style;
               fsb |= FontStyle.Bold;
               
               e.CellStyle.Font = new Font(e.CellStyle.Font, fsb);
@@ -342,9 +341,9 @@ namespace nicoView2
     private void BufferedDataGridView1_DoubleClick(object sender, EventArgs e)
     {
       chat chat = GetSelectedChat();
-      BufferedDataGridView nico = (BufferedDataGridView)sender;
-      Point point = nico.PointToClient(Cursor.Position);
-      DataGridView.HitTestInfo hti = nico.HitTest(point.X, point.Y);
+      BufferedDataGridView grid = (BufferedDataGridView)sender;
+      Point point = grid.PointToClient(Cursor.Position);
+      DataGridView.HitTestInfo hti = grid.HitTest(point.X, point.Y);
       if (chat == null) return;
 
       if (hti.ColumnIndex == 6) //メッセージカラム
@@ -497,7 +496,7 @@ namespace nicoView2
       });
       t.Start();
       //非同期見守りながらblock
-      frm.Show((Form)_host.Win32WindowOwner, () => { userList.LoadCommuniy(); });
+      frm.Show(_host.Win32WindowOwner, () => { userList.LoadCommuniy(); });
       t.Wait();
       // commentcnt is written inside the task. It is read only after Wait, so the count is
       // complete.
@@ -570,9 +569,9 @@ namespace nicoView2
       if (FilterThreads[0].SetDisconnect) return;
       // start_time and timefix are Unix seconds, and the product is in hundredths of a second. For
       // example, 90 seconds elapsed gives 9000, which VposToTimeString then formats.
-      int sec = (Utility.DateTimeToUnixTime(DateTime.Now) - FilterThreads[0].start_time + FilterThreads[0].timefix) * 100;
-      if (sec > 0)
-        castinfo_pasttime.Text = Utility.VposToTimeString(sec);
+      int vpos = (Utility.DateTimeToUnixTime(DateTime.Now) - FilterThreads[0].start_time + FilterThreads[0].timefix) * 100;
+      if (vpos > 0)
+        castinfo_pasttime.Text = Utility.VposToTimeString(vpos);
       if (!_setting.liteMode)
       {
         if (panel2.Visible) castinfo_comment.Text = FilterThreads[0].commentCount.ToString();
@@ -589,15 +588,15 @@ namespace nicoView2
         {
           try
           {
-            // sec and 6000 are both integers, so this divides in whole minutes before the
+            // vpos and 6000 are both integers, so this divides in whole minutes before the
             // conversion to double. A value of 5999 (just under a minute) gives 0, and no speed is
             // shown.
-            double cs = sec / 6000;
-            if ((int)cs != 0)
+            double elapsedMinutes = vpos / 6000;
+            if ((int)elapsedMinutes != 0)
             {
               // This is comments per elapsed minute. For example, 300 comments after 10 minutes
               // shows "30.00".
-              castinfo_commentSpeed.Text = (FilterThreads[0].commentCount / cs).ToString("0.00");
+              castinfo_commentSpeed.Text = (FilterThreads[0].commentCount / elapsedMinutes).ToString("0.00");
             }
           }
           catch
@@ -621,7 +620,7 @@ namespace nicoView2
         var row = bufferedDataGridView1.Rows[e.RowIndex];
         var chat = getChat(e.RowIndex);
         // Premium 2 and -10 rows never get the "back" frame.
-        if (chat.Premium != 2 && chat.Premium != -10)
+        if (chat.Premium != 2 && chat.Premium != (int)Chat_premium.System)
           if (row.Cells["mail_DataGridViewTextBoxColumn"].Value != null)
           {
             var mail = row.Cells["mail_DataGridViewTextBoxColumn"].Value.ToString();
@@ -630,14 +629,14 @@ namespace nicoView2
             {
               try
               {
-                var rapper = Utility.CMD2COLOR(mail);
+                var frameColor = Utility.CMD2COLOR(mail);
                 // A "back" command with no colour falls back to a white frame.
-                if (string.IsNullOrEmpty(rapper))
+                if (string.IsNullOrEmpty(frameColor))
                 {
-                  rapper = "white";
+                  frameColor = "white";
                 }
-                var p = new Pen(Utility.TryColor(rapper));
-                var solid = new SolidBrush(Utility.TryColor(rapper));
+                var p = new Pen(Utility.TryColor(frameColor));
+                var solid = new SolidBrush(Utility.TryColor(frameColor));
                 p.Width = 3;
                 p.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
                 e.Graphics.DrawRectangle(p
@@ -657,13 +656,13 @@ namespace nicoView2
         {
           // The dotted own-post frame is inset by the pen width on each side, so it stays inside
           // the row bounds.
-          var guestX = 2;
-          var p = new Pen(_setting.mypostColor, guestX);
+          var inset = 2;
+          var p = new Pen(_setting.mypostColor, inset);
           p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
           p.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
           e.Graphics.DrawRectangle(p
-            , e.RowBounds.X + guestX, e.RowBounds.Y + guestX
-            , e.RowBounds.Width - (guestX * 2), e.RowBounds.Height - (guestX * 2)
+            , e.RowBounds.X + inset, e.RowBounds.Y + inset
+            , e.RowBounds.Width - (inset * 2), e.RowBounds.Height - (inset * 2)
             );
         }
       }

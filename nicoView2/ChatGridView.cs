@@ -433,45 +433,45 @@ namespace nicoView2
                     }
                     return;
                 case 15:
-                    //"iteminfo"
+                    //memo1_DataGridViewTextBoxColumn
                     if (_chat.userinfo != null)
                         e.Value = _chat.userinfo.memo1;
                     return;
                 case 16:
-                    //media
+                    //memo2_DataGridViewTextBoxColumn
                     if (_chat.userinfo != null)
                         e.Value = _chat.userinfo.memo2;
                     return;
                 case 17:
-                    //カウントダウン
+                    //memo3_DataGridViewTextBoxColumn
                     if (_chat.userinfo != null)
                         e.Value = _chat.userinfo.memo3;
                     return;
                 case 18:
-                    //vsize
+                    //dateUsec_DataGridViewTextBoxColumn
                     if (_chat.date_usec != 0)
                         e.Value = _chat.date_usec;
                     return;
                 case 19:
-                    //tag
+                    //score_DataGridViewTextBoxColumn
                     if (_chat.score != 0)
                     {
-                        string str2 = "";
+                        string scoreLabel = "";
                         // Score thresholds run from most negative upward, so the first matching
                         // level wins; a score above NGlevel1 yields an empty string.
                         if (_chat.score <= Const.NGlevel4)
-                            str2 = string.Format("多{0}", _chat.score);
+                            scoreLabel = string.Format("多{0}", _chat.score);
                         else if (_chat.score <= Const.NGlevel3)
-                            str2 = string.Format("中{0}", _chat.score);
+                            scoreLabel = string.Format("中{0}", _chat.score);
                         else if (_chat.score <= Const.NGlevel2)
-                            str2 = string.Format("少{0}", _chat.score);
+                            scoreLabel = string.Format("少{0}", _chat.score);
                         else if (_chat.score <= Const.NGlevel1)
-                            str2 = string.Format("微{0}", _chat.score);
-                        e.Value = str2;
+                            scoreLabel = string.Format("微{0}", _chat.score);
+                        e.Value = scoreLabel;
                     }
                     return;
                 case 20:
-                    //piapia
+                    //Inform_textBox
                     if (e.Value == null)
                     {
                         // The badge strip is 180 by 18 pixels, room for ten 18-pixel icons; each

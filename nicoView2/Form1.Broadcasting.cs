@@ -95,8 +95,7 @@ namespace nicoView2
             profile.isQuotable = Setting.waku_isQuotable;
             //枠取り依頼設定の部分ここまで
 
-            StringBuilder sb = new StringBuilder();
-            sb = new StringBuilder(Setting.waku_cast_title);
+            StringBuilder sb = new StringBuilder(Setting.waku_cast_title);
             // Ver1.0.0.9 "$count"を追加
             if (Setting.waku_selindex != -1)
             {
@@ -298,7 +297,7 @@ namespace nicoView2
             {
                 datafrm = new nicoView2.sub.datamanage(userDAO);
                 // Vacuum is only offered before initialisation completes.
-                datafrm.VaccumEnable = !_InitializeComplet;
+                datafrm.VaccumEnable = !_pluginsLoaded;
                 datafrm.BackColor = this.BackColor;
                 datafrm.ForeColor = this.ForeColor;
                 datafrm.BorderColor = this.myForm.BorderColor;
@@ -377,15 +376,15 @@ namespace nicoView2
             nicoView2.sub.LogListItem item = (nicoView2.sub.LogListItem)Logviewfrm2.listBox2.Items[Logviewfrm2.listBox2.SelectedIndex];
             try
             {
-                var r2 = data.clsDatabase.GetLiveInfos2(item.startDate, item.endDate);
-                var r3 = userDAO.GetCommunityInfos2(r2);
-                Logviewfrm2.SetLogInfo(r2, r3);
+                var liveInfos = data.clsDatabase.GetLiveInfos2(item.startDate, item.endDate);
+                var communityInfos = userDAO.GetCommunityInfos2(liveInfos);
+                Logviewfrm2.SetLogInfo(liveInfos, communityInfos);
             }
             catch
             {
                 if (System.Windows.Forms.MessageBox.Show("データベースが破損しています。データベースの初期化を行ってもよろしいですか？", "データベース破損", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    InitizalieDb();
+                    InitializeDb();
                 }
             }
         }
@@ -394,20 +393,20 @@ namespace nicoView2
         {
             try
             {
-                var r2 = data.clsDatabase.GetLiveInfos2(Utility.DateTimeToUnixTime(DateTime.Now.AddDays(-7)), Utility.DateTimeToUnixTime(DateTime.Now));
-                var r3 = userDAO.GetCommunityInfos2(r2);
-                Logviewfrm2.SetLogInfo(r2, r3);
+                var liveInfos = data.clsDatabase.GetLiveInfos2(Utility.DateTimeToUnixTime(DateTime.Now.AddDays(-7)), Utility.DateTimeToUnixTime(DateTime.Now));
+                var communityInfos = userDAO.GetCommunityInfos2(liveInfos);
+                Logviewfrm2.SetLogInfo(liveInfos, communityInfos);
             }
             catch
             {
                 if (System.Windows.Forms.MessageBox.Show("データベースが破損しています。データベースの初期化を行ってもよろしいですか？", "データベース破損", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
-                    InitizalieDb();
+                    InitializeDb();
                 }
             }
         }
 
-        private void InitizalieDb()
+        private void InitializeDb()
         {
             // The connection is finalised first so the file is not held open when it is deleted. A
             // failed delete is ignored and Initialize still runs.
@@ -966,14 +965,14 @@ namespace nicoView2
                             // Ver1.0.0.2-a 終了処理を延長チェックと分けました。INTERVAL30分
                             if (30 - keika30 == 1 && Setting.DispInfoLast1Min == true)
                             {
-                                Last1NotifyQueu(cast);
+                                Last1NotifyQueue(cast);
                             }
 
                         }
 
 
                         // Ver1.0.0.2-a 終了処理を延長チェックと分けました。INTERVAL30分
-                        if (Setting.AutoExtend_use == true && extended == false && isExtentable(cast))
+                        if (Setting.AutoExtend_use == true && extended == false && isExtendable(cast))
                         {
                             Utility.printDebug("延長");
                             if (CanFreeExtend(cast.liveid))

@@ -348,7 +348,7 @@ namespace nicoView2
         {
             if (!string.IsNullOrEmpty(this.Url_ComboBox.Text))
             {
-                this.ConnectLivestream((string)this.Url_ComboBox.Text, (string)this.アカウントselect.SelectedItem);
+                this.ConnectLivestream(this.Url_ComboBox.Text, (string)this.アカウントselect.SelectedItem);
             }else{
                 // With no URL entered, the account's current on-air program is looked up and
                 // joined, but only on status "200" with a program id. A missing account, or a null
@@ -770,7 +770,7 @@ namespace nicoView2
             // usePlugin == -1 lets the menu open even before plugin initialisation has finished.
             if (Setting.usePlugin != -1)
             {
-                if (_InitializeComplet == false)
+                if (_pluginsLoaded == false)
                 {
                     ShowFaitalMessage("プラグインの初期化がおわっておりません");
                     return;
@@ -788,24 +788,24 @@ namespace nicoView2
             if (plugins == null) { return; }
             i = 0;
 
-            bool usegroup=false;
-            bool avec=false;
+            bool hasGrouped=false;
+            bool hasUngrouped=false;
             foreach (PluginSelector ps in Setting.ExcludePlugins)
             {
                 if (!string.IsNullOrEmpty(ps.group))
                 {
-                    usegroup = true;
+                    hasGrouped = true;
                 }
                 else
                 {
-                    avec = true;
+                    hasUngrouped = true;
                 }
             }
             // The "未分類" bucket is added only when grouping is on, some excluded-plugin entry has a
             // group, and some entry has none. Its Tag of -1 is never incremented, because group
             // lookups use IndexOfKey and this item's Name matches the "未分類" key only if a group
             // name collides.
-            if (usegroup && Setting.PluginGroup && avec)
+            if (hasGrouped && Setting.PluginGroup && hasUngrouped)
             {
                 ToolStripMenuItem ts= new ToolStripMenuItem("未分類");
                 ts.Name="未分類";
@@ -820,7 +820,7 @@ namespace nicoView2
 
                     if (ii.Name != "")
                     {
-                        if (usegroup && Setting.PluginGroup)
+                        if (hasGrouped && Setting.PluginGroup)
                         {
                             foreach (PluginSelector ps in Setting.ExcludePlugins)
                             {
@@ -882,7 +882,7 @@ namespace nicoView2
                 }
             }
             //降順にソート
-            if (usegroup )
+            if (hasGrouped )
             {
             List<ToolStripItem> group_enabled_list=new List<ToolStripItem>();
             foreach(ToolStripItem ts in PluginToolStripMenuItem.Items)
@@ -933,8 +933,7 @@ namespace nicoView2
 
         private async void 枠取り自動延長WToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AccountManage.AccountList_user useracc = null;
-            useracc = accountManage.GetAccountSelected((string)this.アカウントselect.SelectedItem);
+            AccountManage.AccountList_user useracc = accountManage.GetAccountSelected((string)this.アカウントselect.SelectedItem);
             if (useracc == null)
             {
                 MessageBox.Show("利用できるアカウントがないため表示できません", "エラー", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Error);

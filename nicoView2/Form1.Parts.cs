@@ -69,7 +69,7 @@ namespace nicoView2
         private int _defaultToolCount;
         private int _defaultToolStripCount;
         /// <summary>Plug-ins are loaded (the plug-in menu may open).</summary>
-        private bool _InitializeComplet;
+        private bool _pluginsLoaded;
         /// <summary>The window is laid out and shown (splitter moves are the user's).</summary>
         private bool _initializeFinished;
         private ArrayList BroadCasterItems;
@@ -359,7 +359,7 @@ namespace nicoView2
         }
 
         /// <summary>Fits the URL box to the rest of the tool bar in the window that holds it.</summary>
-        private void UrlComboboxAjuster(Form frm)
+        private void UrlComboboxAdjuster(Form frm)
         {
             int others = toolStrip1.Items.Cast<ToolStripItem>().Where(c => c != Url_ComboBox && c.Visible).Sum(c => c.Width + c.Margin.Horizontal);
             int width = frm.ClientSize.Width - others - toolStrip1.Padding.Horizontal - toolStrip1.GripRectangle.Width - 10;
@@ -631,7 +631,7 @@ namespace nicoView2
         /// The times of the broadcast changed (player status): the status button follows, and plug-ins and the clock
         /// are told; the info panel and the clock read the new end time on their next tick.
         /// </summary>
-        private void changeBroadcastTIme(broadcast cast)
+        private void changeBroadcastTime(broadcast cast)
         {
             // Not waited for: a pool thread must not hang on a window that is closing.
             try
@@ -1035,13 +1035,13 @@ namespace nicoView2
                     LoadPluginInstance(sel);
                 }
             }
-            _InitializeComplet = true;
+            _pluginsLoaded = true;
             OnInitialized(EventArgs.Empty);
 
-            if (!string.IsNullOrEmpty(statuup))
+            if (!string.IsNullOrEmpty(_startupLiveId))
             {
-                Url_ComboBox.Text = statuup;
-                ConnectLivestream(statuup);
+                Url_ComboBox.Text = _startupLiveId;
+                ConnectLivestream(_startupLiveId);
             }
             else if (Setting.AutoConnect && Setting.BroadCasterMode)
             {
@@ -1071,7 +1071,7 @@ namespace nicoView2
                 return false;
             }
             plugin.exclude = false;
-            if (_InitializeComplet && Initialized != null)
+            if (_pluginsLoaded && Initialized != null)
             {
                 foreach (EventHandler h in Initialized.GetInvocationList().Except(before))
                 {
@@ -1090,7 +1090,7 @@ namespace nicoView2
             base.OnShown(e);
             _initializeFinished = true;
             Nosave = false;
-            UrlComboboxAjuster(this);
+            UrlComboboxAdjuster(this);
         }
 
         /// <summary>

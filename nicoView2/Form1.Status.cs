@@ -63,21 +63,21 @@ namespace nicoView2
 
         private string NotifyMessageTemplate(broadcast cast, string  template)
         {
-            StringBuilder swk = new StringBuilder(template);
-            swk.Replace("$endHour", Utility.UnixTimeToDateTime(cast.end_time).Hour.ToString());
-            swk.Replace("$endMinute", Utility.UnixTimeToDateTime(cast.end_time).Minute.ToString());
-            swk.Replace("$nowHour", DateTime.Now.Hour.ToString());
-            swk.Replace("$nowMinute", DateTime.Now.Minute.ToString());
-            swk.Replace("$nowSecond", DateTime.Now.Second.ToString());
-            swk.Replace("$now", DateTime.Now.ToString());
-            swk.Replace("$version", ApplicationVersion);
-            swk.Replace("$CommunityName", cast.CommunityName);
-            swk.Replace("$CommunityId", cast.Coid);
-            swk.Replace("$title", cast.title);
-            return swk.ToString();
+            StringBuilder text = new StringBuilder(template);
+            text.Replace("$endHour", Utility.UnixTimeToDateTime(cast.end_time).Hour.ToString());
+            text.Replace("$endMinute", Utility.UnixTimeToDateTime(cast.end_time).Minute.ToString());
+            text.Replace("$nowHour", DateTime.Now.Hour.ToString());
+            text.Replace("$nowMinute", DateTime.Now.Minute.ToString());
+            text.Replace("$nowSecond", DateTime.Now.Second.ToString());
+            text.Replace("$now", DateTime.Now.ToString());
+            text.Replace("$version", ApplicationVersion);
+            text.Replace("$CommunityName", cast.CommunityName);
+            text.Replace("$CommunityId", cast.Coid);
+            text.Replace("$title", cast.title);
+            return text.ToString();
         }
 
-        private void Last1NotifyQueu(broadcast cast)
+        private void Last1NotifyQueue(broadcast cast)
         {
             ThreadPool.QueueUserWorkItem((dummy) =>
             {
@@ -89,15 +89,14 @@ namespace nicoView2
         }
         private void Last1Notify(broadcast cast)
         {
-            StringBuilder swk;
-            swk = new StringBuilder(Setting.DispInfoLast1Min_owner_template);
+            StringBuilder text = new StringBuilder(Setting.DispInfoLast1Min_owner_template);
             if (cast.watch_count == 0) {
                 return;
             }
 
-            swk.Replace("$comment", cast.commentCount.ToString());
-            swk.Replace("$watch", cast.watch_count.ToString());
-            PostOwnerComment(swk.ToString(),"");
+            text.Replace("$comment", cast.commentCount.ToString());
+            text.Replace("$watch", cast.watch_count.ToString());
+            PostOwnerComment(text.ToString(),"");
 
             if (Setting.DispInfoLast1Min_rank == false)
             { 
@@ -105,15 +104,13 @@ namespace nicoView2
             }
 
             //現在ランキング
-            StringBuilder swk2;
-            swk2 = new StringBuilder(Setting.DispInfoLast1Min_rank_title);
-            swk2.Replace("$liveid", cast.liveid);
-            swk2.Replace("$livename", cast.title);
-            swk2.Replace("$time", DateTime.Now.ToString("hじmふん"));
-            PostOwnerComment(swk2.ToString(), Setting.DispInfoLast1Min_rank_cmd);
+            StringBuilder rankTitle = new StringBuilder(Setting.DispInfoLast1Min_rank_title);
+            rankTitle.Replace("$liveid", cast.liveid);
+            rankTitle.Replace("$livename", cast.title);
+            rankTitle.Replace("$time", DateTime.Now.ToString("hじmふん"));
+            PostOwnerComment(rankTitle.ToString(), Setting.DispInfoLast1Min_rank_cmd);
 
-            var cmty = cast.Coid;
-            var mem = getCommunityMember(cmty,false);
+            var mem = getCommunityMember(cast.Coid,false);
             if (mem == null)
             {
                 return;
@@ -133,25 +130,25 @@ namespace nicoView2
                 }
             }
         }
-        private string DispCastInfoDetail(string wk, int rank, UserInfo ui)
+        private string DispCastInfoDetail(string template, int rank, UserInfo ui)
         {
-            var swk = new StringBuilder(wk);
+            var text = new StringBuilder(template);
             if (ui == null)
             {
-                swk.Replace("$nickname", "ななしさん");
-                swk.Replace("$profname", "ななしさん");
-                swk.Replace("$totalcount","-");
+                text.Replace("$nickname", "ななしさん");
+                text.Replace("$profname", "ななしさん");
+                text.Replace("$totalcount","-");
             }
             else
             {
-                swk.Replace("$nickname", ui.CharaName);
-                swk.Replace("$profname", ui.DisplayName);
-                swk.Replace("$totalcount", ui.Commentcount.ToString());
+                text.Replace("$nickname", ui.CharaName);
+                text.Replace("$profname", ui.DisplayName);
+                text.Replace("$totalcount", ui.Commentcount.ToString());
             }
-            swk.Replace("$rank", rank.ToString());
-            swk.Replace("$count", ui == null ? "0" : ui.curCount.ToString());
-            swk.Replace("$lastmsg", ui == null ? "" : ui.LastMessage);
-            return swk.ToString();
+            text.Replace("$rank", rank.ToString());
+            text.Replace("$count", ui == null ? "0" : ui.curCount.ToString());
+            text.Replace("$lastmsg", ui == null ? "" : ui.LastMessage);
+            return text.ToString();
         }
 
         private void ReConnectProc(object state)
@@ -324,7 +321,7 @@ namespace nicoView2
 
                             if (cast == CurrentCast)
                             {
-                                changeBroadcastTIme(cast);
+                                changeBroadcastTime(cast);
                             }
                         }
                     }
@@ -381,8 +378,8 @@ namespace nicoView2
             if (コメント入力CToolStripMenuItem.Checked)
             {
                 Setting.chatwindow_autoOpen = true;
-                var ccs = connectionTable.CurrentCast;
-                if (ccs == null || (ccs.CanPostComment == false))
+                var current = connectionTable.CurrentCast;
+                if (current == null || (current.CanPostComment == false))
                 {
                     chatwindow1._chatpanel.Enabled = false;
                 }
@@ -725,7 +722,7 @@ namespace nicoView2
             {
                 if (cast.is_owner == 1)
                 { 
-                    if (isExtentable(cast))
+                    if (isExtendable(cast))
                     {
                         if (manual || remote)
                         {
@@ -770,7 +767,7 @@ namespace nicoView2
                 }
             }
         }
-        private bool isExtentable(broadcast cast)
+        private bool isExtendable(broadcast cast)
         {
             if (cast.nicoCastPage != null && cast.nicoCastPage.user.accountType != "premium")
             {

@@ -300,7 +300,7 @@ namespace nicoView2
                 toolStripFrm.DragDrop += new DragEventHandler(this.Form1_DragDrop);
                 toolStripFrm.Resize += (senderfrm, e3) => {
                     var frm = (System.Windows.Forms.Form)senderfrm;
-                    UrlComboboxAjuster(frm);
+                    UrlComboboxAdjuster(frm);
                 };
                 toolStripFrm.FormClosing += (senderfrm, e2) => {
                     if (Setting.toolstrip_bottom)
@@ -318,7 +318,7 @@ namespace nicoView2
                     // a new floating window.
                     toolStripFrm = null;
 
-                    UrlComboboxAjuster(this);
+                    UrlComboboxAdjuster(this);
                 };
 
                 // Adding toolStrip1 here moves it out of its docking panel, since a control has
@@ -489,8 +489,8 @@ namespace nicoView2
                     FileStream fs = new System.IO.FileStream(styleFilePath, FileMode.Open, FileAccess.Read);
                     try
                     {
-                        XmlSerializer cls = new XmlSerializer(typeof(StyleSetting));
-                        styles = (StyleSetting)cls.Deserialize(fs);
+                        XmlSerializer serializer = new XmlSerializer(typeof(StyleSetting));
+                        styles = (StyleSetting)serializer.Deserialize(fs);
                         styles.enable = true;
                     }
                     catch
@@ -591,8 +591,8 @@ namespace nicoView2
             var fs = new System.IO.FileStream(stylePath, System.IO.FileMode.Create);
             try
             {
-                XmlSerializer cls = new XmlSerializer(typeof(StyleSetting));
-                cls.Serialize(fs, styles);
+                XmlSerializer serializer = new XmlSerializer(typeof(StyleSetting));
+                serializer.Serialize(fs, styles);
                 fs.Close();
                 MessageBox.Show(this, string.IsNullOrEmpty(filename) ? "保存しました" : filename + "にコピーを作成し、現在の設定を" + stylePath + "に保存しました");
             }
@@ -649,7 +649,7 @@ namespace nicoView2
                     }
 
                     //経過秒数を計算
-                    int ovtime = ((Utility.DateTimeToUnixTime(System.DateTime.Now) - cast.start_time) + cast.timefix) * 100;
+                    int vpos = ((Utility.DateTimeToUnixTime(System.DateTime.Now) - cast.start_time) + cast.timefix) * 100;
                     // DateTime.ToBinary counts 100-nanosecond ticks, so dividing by 10,000,000
                     // gives whole seconds. For a local time the top bits of ToBinary carry the
                     // kind flag, so only comparing values taken the same way is meaningful. This
@@ -661,7 +661,7 @@ namespace nicoView2
                     {
                         if (cast.is_owner == 1 && cast.ended_time == 0)
                         {
-                            NotifyProc(new NotifyState(cast, ovtime));
+                            NotifyProc(new NotifyState(cast, vpos));
                         }
 
                         this._Second = nsecond;
@@ -757,9 +757,7 @@ namespace nicoView2
             {
                 return;
             }
-            var wk = Clipboard.GetText();
-
-            Url_ComboBox.Text = wk;
+            Url_ComboBox.Text = Clipboard.GetText();
 
         }
 
@@ -769,9 +767,7 @@ namespace nicoView2
             {
                 return;
             }
-            var wk = Clipboard.GetText();
-
-            Url_ComboBox.Text = wk;
+            Url_ComboBox.Text = Clipboard.GetText();
 
             ConnectLivestream(Url_ComboBox.Text);
         }

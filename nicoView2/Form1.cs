@@ -49,7 +49,7 @@ namespace nicoView2
 
         private bool _findForm_Current = true;
         private bool _findForm_warn = true;
-        private string statuup = "";
+        private string _startupLiveId = "";
         private bool _AllStand = true;
         private bool backupDisable = true;
 
@@ -111,7 +111,7 @@ namespace nicoView2
             };
 
             windowMenuRuler = new RuleWindowMenu(this);
-            windowMenuRuler.Add("ツールメニュー表示",500, 6, (EventHandler)((o, ev) =>
+            windowMenuRuler.Add("ツールメニュー表示",500, 6, (o, ev) =>
             {
                 if (toolStripFrm != null)
                 {
@@ -122,27 +122,27 @@ namespace nicoView2
                 toolStrip1.ResumeLayout();
                 chatGridView1.Refresh();
                 windowMenuRuler.ModifyCheck(6, toolStrip1.Visible);
-            }));
+            });
 
             windowMenuRuler.ModifyCheck(6, true);
-            windowMenuRuler.Add("メニュー/ステータス領域表示", 501,7, (EventHandler)((o, ev) =>
+            windowMenuRuler.Add("メニュー/ステータス領域表示", 501,7, (o, ev) =>
             {
                 Setting.window_Areamax = !Setting.window_Areamax;
                 winArea_expand();
-            }));
+            });
             windowMenuRuler.ModifyCheck(7, true);
 
-            windowMenuRuler.Add("タイトル固定", 502,8, (EventHandler)((o, ev) =>
+            windowMenuRuler.Add("タイトル固定", 502,8, (o, ev) =>
             {
                 Setting.permWindowTitle = !Setting.permWindowTitle;
                 windowMenuRuler.ModifyCheck(8, Setting.permWindowTitle);
-            }));
-            windowMenuRuler.Add("トレイアイコン非表示", 503, 9, (EventHandler)((o, ev) =>
+            });
+            windowMenuRuler.Add("トレイアイコン非表示", 503, 9, (o, ev) =>
             {
                 Setting.hideTray = !Setting.hideTray;
                 windowMenuRuler.ModifyCheck(9, Setting.hideTray);
                 notifyIcon1.Visible = !Setting.hideTray;
-            }));
+            });
 
             windowMenuRuler.AddSeparator(10);
 
@@ -326,17 +326,11 @@ namespace nicoView2
             userDAO = new UserDAO(Setting.DataPath);
             try
             {
-
-                bool flag = false // boolean型の宣言を行い
-                    ;      // 値にfalseを代入します。
-
-
                 nicoView2.data.clsDatabase.setting = Setting;
-                bool useNew = false;
-                useNew = File.Exists(nicoView2.data.clsDatabase.DBpath(2));
-                flag = File.Exists(nicoView2.data.clsDatabase.DBpath());
+                bool oldDbExists = File.Exists(nicoView2.data.clsDatabase.DBpath(2));
+                bool currentDbExists = File.Exists(nicoView2.data.clsDatabase.DBpath());
                 nicoView2.data.clsDatabase.Initialize();
-                if (!useNew && !flag)
+                if (!oldDbExists && !currentDbExists)
                 {
                     string npath = Path.Combine(new string[] { Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "nwhois", "data", "database", "log3.sqlite" });
                     if (File.Exists(npath))
@@ -357,7 +351,7 @@ namespace nicoView2
                 }
                 else
                 {
-                    while (useNew == true && flag == false)
+                    while (oldDbExists == true && currentDbExists == false)
                     {
                         if (MessageBox.Show(this, "データベースのバージョンアップにより、現在使用しているデータベースを新しいデータベースに変換する必要があります。\n" +
                             "この変換を行うことにより、これまで使用していたコテハン等の各種データを引き続き使用していただくことができるようになります。\n" +
@@ -518,13 +512,13 @@ namespace nicoView2
             windowMenuRuler.ModifyCheck(9, Setting.hideTray);
             notifyIcon1.Visible = !Setting.hideTray;
 
-            statuup = "";
+            _startupLiveId = "";
             foreach (string arg in args)
             {
                 Match m = Regex.Match(arg, "(lv|co|ch)\\d+", RegexOptions.Compiled | RegexOptions.Singleline);
                 if (m.Success)
                 {
-                    statuup = m.Value;
+                    _startupLiveId = m.Value;
                 }
             }
 

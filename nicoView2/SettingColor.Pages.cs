@@ -120,11 +120,11 @@ public partial class SettingColor : Form
                 // This is the number of tiles needed to cover the panel, rounded up. For example,
                 // a panel 250 wide with a 100-wide image needs 3 columns, and the last one is
                 // clipped.
-                int imgw = Convert.ToInt32(Math.Ceiling(((double)this.panel2.Width) / img.Width));
-                int imgh = Convert.ToInt32(Math.Ceiling(((double)this.panel2.Height) / img.Height));
-                for (int i = 0; i <= imgw - 1; i++)
+                int tilesX = Convert.ToInt32(Math.Ceiling(((double)this.panel2.Width) / img.Width));
+                int tilesY = Convert.ToInt32(Math.Ceiling(((double)this.panel2.Height) / img.Height));
+                for (int i = 0; i <= tilesX - 1; i++)
                 {
-                    for (int j = 0; j <= imgh - 1; j++)
+                    for (int j = 0; j <= tilesY - 1; j++)
                     {
                         g.DrawImage(img, new Rectangle(img.Width * i, img.Height * j, img.Width, img.Height), 0, 0, img.Width, img.Height, GraphicsUnit.Pixel, imgAttrs);
                     }
@@ -196,15 +196,15 @@ public partial class SettingColor : Form
     }
     private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-        int a = this.tabControl1.SelectedIndex;
+        int tabIndex = this.tabControl1.SelectedIndex;
         // Tab index 1 is treated as the wallpaper tab. The preview is drawn with CreateGraphics
         // and is not persistent, so it has to be repainted when that tab is shown.
-        if (a == 1)
+        if (tabIndex == 1)
         {
             PaintPreView();
         }
         // A '/' in the tab title is replaced by '･' before it is used in the wiki page title.
-        this.wikiLinkLabel9.ContentTitle = string.Format("設定_{0}", this.tabControl1.TabPages[a].Text.Replace('/', '･'));
+        this.wikiLinkLabel9.ContentTitle = string.Format("設定_{0}", this.tabControl1.TabPages[tabIndex].Text.Replace('/', '･'));
     }
     # endregion
     private void NoDispExtend_CheckedChanged(object sender, EventArgs e)
@@ -456,8 +456,7 @@ public partial class SettingColor : Form
         i.enabled = true;
         // Selecting the new item fires ext_no_SelectedIndexChanged, which loads its default values
         // into the editor fields.
-        int af= this.ext_no.Items.Add(i);
-        this.ext_no.SelectedIndex = af;
+        this.ext_no.SelectedIndex = this.ext_no.Items.Add(i);
     }
     private void button9_Click(object sender, EventArgs e)
     {
@@ -520,8 +519,7 @@ public partial class SettingColor : Form
             dlg.InitialDirectory = System.IO.Path.GetDirectoryName(ext_exePath.Text);
             dlg.FileName = ext_exePath.Text;
         }
-        var returncd = dlg.ShowDialog();
-        if (returncd == DialogResult.OK)
+        if (dlg.ShowDialog() == DialogResult.OK)
         {
             this.ext_exePath.Text = dlg.FileName;
         }
@@ -538,8 +536,7 @@ public partial class SettingColor : Form
             dlg.InitialDirectory = System.IO.Path.GetDirectoryName(ext_IconPath.Text);
             dlg.FileName = ext_IconPath.Text;
         }
-        var returncd = dlg.ShowDialog();
-        if (returncd == DialogResult.OK)
+        if (dlg.ShowDialog() == DialogResult.OK)
         {
             this.ext_IconPath.Text = dlg.FileName;
         }
@@ -550,19 +547,19 @@ public partial class SettingColor : Form
     private void castInfoList_MenuStrip_Opening(object sender, CancelEventArgs e)
     {
         if (castInfoList.SelectedIndex < 0) { return; }
-        CastInfoListItem cast = (CastInfoListItem)castInfoList.Items[castInfoList.SelectedIndex];
-        this.表示ToolStripMenuItem.Checked = cast.visible ;
+        CastInfoListItem panelItem = (CastInfoListItem)castInfoList.Items[castInfoList.SelectedIndex];
+        this.表示ToolStripMenuItem.Checked = panelItem.visible ;
 
     }
 
     private void 表示ToolStripMenuItem_Click(object sender, EventArgs e)
     {
         if (castInfoList.SelectedIndex < 0) { return; }
-        CastInfoListItem cast = (CastInfoListItem)castInfoList.Items[castInfoList.SelectedIndex];
+        CastInfoListItem panelItem = (CastInfoListItem)castInfoList.Items[castInfoList.SelectedIndex];
         表示ToolStripMenuItem.Checked = !表示ToolStripMenuItem.Checked;
-        cast.visible = 表示ToolStripMenuItem.Checked ;
+        panelItem.visible = 表示ToolStripMenuItem.Checked ;
         // Reassigning the item refreshes the list display after the visible flag has been toggled.
-        castInfoList.Items[castInfoList.SelectedIndex] = cast ;
+        castInfoList.Items[castInfoList.SelectedIndex] = panelItem ;
     }
 
     private void button11_Click(object sender, EventArgs e)
@@ -595,9 +592,9 @@ public partial class SettingColor : Form
             {
                 try
                 {
-                    StreamWriter sr = File.CreateText(configfile);
-                    sr.WriteLine("バージョンアップをすべて行う場合、このファイルが必要です");
-                    sr.Close();
+                    StreamWriter writer = File.CreateText(configfile);
+                    writer.WriteLine("バージョンアップをすべて行う場合、このファイルが必要です");
+                    writer.Close();
                     MessageBox.Show(this, "すべてのアップデートを受け入れる様に設定しました。", "お知らせ");
                 }
                 catch

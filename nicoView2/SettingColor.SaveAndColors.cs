@@ -439,31 +439,31 @@ namespace nicoView2
         /// </summary>
         private void bufferedDataGridView1_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
-            _chattest chats = getChat(e.RowIndex);
+            _chattest sample = getChat(e.RowIndex);
 
-            if (chats == null) return;
+            if (sample == null) return;
 
             if (e.ColumnIndex == 0)
             {
-                e.Value = chats.Message;
+                e.Value = sample.Message;
             }
 
         }
 
         private void bufferedDataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            _chattest chats = getChat(e.RowIndex);
+            _chattest sample = getChat(e.RowIndex);
 
-            if (chats == null) return;
+            if (sample == null) return;
 
             if (e.ColumnIndex == 0)
             {
                 // A sample with no font keeps the grid's own font.
-                if (chats.font != null)
-                    e.CellStyle.Font = chats.font;
+                if (sample.font != null)
+                    e.CellStyle.Font = sample.font;
 
-                e.CellStyle.ForeColor = chats.forecolor;
-                e.CellStyle.BackColor = chats.backcolor;
+                e.CellStyle.ForeColor = sample.forecolor;
+                e.CellStyle.BackColor = sample.backcolor;
             }
         }
 
@@ -560,17 +560,17 @@ namespace nicoView2
 
             // Here and in the menu handlers below the selected row must map to a sample entry; a
             // row index with no entry gives null.
-            _chattest chats = getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            _chattest sample = getChat(bufferedDataGridView1.SelectedRows[0].Index);
 
             ColorDialog cldialog = new ColorDialog
             {
-                Color = chats.backcolor,
+                Color = sample.backcolor,
                 FullOpen = true
             };
             if (cldialog.ShowDialog(this) == DialogResult.Cancel)
                 return;
 
-            chats.backcolor = cldialog.Color;
+            sample.backcolor = cldialog.Color;
         }
 
 
@@ -578,19 +578,19 @@ namespace nicoView2
         {
             if (bufferedDataGridView1.SelectedRows.Count == 0) return;
 
-            _chattest chats = getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            _chattest sample = getChat(bufferedDataGridView1.SelectedRows[0].Index);
 
 
             ColorDialog cldialog = new ColorDialog
             {
-                Color = chats.forecolor,
+                Color = sample.forecolor,
                 FullOpen = true
             };
 
             if (cldialog.ShowDialog(this) == DialogResult.Cancel)
                 return;
 
-            chats.forecolor = cldialog.Color;
+            sample.forecolor = cldialog.Color;
         }
 
 
@@ -668,7 +668,7 @@ namespace nicoView2
         {
             if (bufferedDataGridView1.SelectedRows.Count == 0) return;
 
-            _chattest chats = getChat(bufferedDataGridView1.SelectedRows[0].Index);
+            _chattest sample = getChat(bufferedDataGridView1.SelectedRows[0].Index);
 
             背景色を透明にするToolStripMenuItem.Visible = false;
             色変更ToolStripMenuItem.Visible = false;
@@ -676,11 +676,11 @@ namespace nicoView2
             破線の色ToolStripMenuItem.Visible = false;
             フォントToolStripMenuItem.Visible = false;
 
-            if (chats.fore_Enable)
+            if (sample.fore_Enable)
             {
                 // Samples whose message holds "NG" but is not exactly "NG" offer the dashed line
                 // colour instead of the text colour.
-                if (chats.Message.Contains("NG") && !chats.Message.Equals("NG"))
+                if (sample.Message.Contains("NG") && !sample.Message.Equals("NG"))
                 {
                     破線の色ToolStripMenuItem.Visible = true;
                 }
@@ -689,14 +689,14 @@ namespace nicoView2
                     文字色ToolStripMenuItem.Visible = true;
                 }
 
-                if (chats.Message.Contains("コテハンコメ"))
+                if (sample.Message.Contains("コテハンコメ"))
                 {
                     フォントToolStripMenuItem.Visible = true;
                 }
 
             }
 
-            if (chats.back_Enable)
+            if (sample.back_Enable)
             {
                 背景色を透明にするToolStripMenuItem.Visible = true;
                 色変更ToolStripMenuItem.Visible = true;
@@ -704,7 +704,7 @@ namespace nicoView2
 
             // The grid sample never offers a transparent background, and its colour item is
             // relabelled to name the grid colour.
-            if (chats.Message == "グリッド")
+            if (sample.Message == "グリッド")
             {
                 背景色を透明にするToolStripMenuItem.Visible = false;
                 色変更ToolStripMenuItem.Text = "グリッド色";

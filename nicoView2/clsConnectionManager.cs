@@ -237,12 +237,12 @@ namespace nicoView2
             var back = tab.TabPages[e.Index].BackColor;
             var fore = tab.TabPages[e.Index].ForeColor;
 
-            Brush sb;
-            Brush fb;
-            Brush b = new SolidBrush(Color.White);
+            Brush textBrush;
+            Brush fillBrush;
+            Brush outlineBrush = new SolidBrush(Color.White);
 
-            sb = new SolidBrush(fore);
-            fb = new SolidBrush(back);
+            textBrush = new SolidBrush(fore);
+            fillBrush = new SolidBrush(back);
 
             if (e.Index == 0)
             {
@@ -273,25 +273,24 @@ namespace nicoView2
                 sf.Alignment = StringAlignment.Far;
                 sf.LineAlignment = StringAlignment.Far;
 
-                e.Graphics.FillRectangle(fb, e.Bounds);
+                e.Graphics.FillRectangle(fillBrush, e.Bounds);
 
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
-                    b = new SolidBrush(Color.Green);
-                    sb = new SolidBrush(Color.White);
+                    outlineBrush = new SolidBrush(Color.Green);
+                    textBrush = new SolidBrush(Color.White);
 
                 }
                 else
                 {
-                    b = new SolidBrush(Color.LightGray);
+                    outlineBrush = new SolidBrush(Color.LightGray);
 
                 }
 
                 var cast = (broadcast)_list.Items[e.Index];
-                Bitmap aBitmap = null;
                 // The icon is looked up by community id in the local cache only. When it returns
                 // null, no image or dark overlay is drawn and only the text appears over the fill.
-                aBitmap = Utility.getLocalThumbnail(_setting.IconCachePath, cast.Coid, 3);
+                Bitmap aBitmap = Utility.getLocalThumbnail(_setting.IconCachePath, cast.Coid, 3);
                 string str = "";
                 if (aBitmap != null)
                 {
@@ -312,24 +311,24 @@ namespace nicoView2
                 // The eight offset copies drawn in the background-state brush outline the live id,
                 // so it stays readable over the community icon. The final DrawString puts the real
                 // text on top.
-                e.Graphics.DrawString(str, e.Font, b, new RectangleF(bounds.X + 1, bounds.Y, bounds.Width, bounds.Height), sf);
-                e.Graphics.DrawString(str, e.Font, b, new RectangleF(bounds.X - 1, bounds.Y, bounds.Width, bounds.Height), sf);
-                e.Graphics.DrawString(str, e.Font, b, new RectangleF(bounds.X, bounds.Y - 1, bounds.Width, bounds.Height), sf);
-                e.Graphics.DrawString(str, e.Font, b, new RectangleF(bounds.X, bounds.Y + 1, bounds.Width, bounds.Height), sf);
+                e.Graphics.DrawString(str, e.Font, outlineBrush, new RectangleF(bounds.X + 1, bounds.Y, bounds.Width, bounds.Height), sf);
+                e.Graphics.DrawString(str, e.Font, outlineBrush, new RectangleF(bounds.X - 1, bounds.Y, bounds.Width, bounds.Height), sf);
+                e.Graphics.DrawString(str, e.Font, outlineBrush, new RectangleF(bounds.X, bounds.Y - 1, bounds.Width, bounds.Height), sf);
+                e.Graphics.DrawString(str, e.Font, outlineBrush, new RectangleF(bounds.X, bounds.Y + 1, bounds.Width, bounds.Height), sf);
 
-                e.Graphics.DrawString(str, e.Font, b, new RectangleF(bounds.X + 1, bounds.Y - 1, bounds.Width, bounds.Height), sf);
-                e.Graphics.DrawString(str, e.Font, b, new RectangleF(bounds.X - 1, bounds.Y - 1, bounds.Width, bounds.Height), sf);
+                e.Graphics.DrawString(str, e.Font, outlineBrush, new RectangleF(bounds.X + 1, bounds.Y - 1, bounds.Width, bounds.Height), sf);
+                e.Graphics.DrawString(str, e.Font, outlineBrush, new RectangleF(bounds.X - 1, bounds.Y - 1, bounds.Width, bounds.Height), sf);
 
-                e.Graphics.DrawString(str, e.Font, b, new RectangleF(bounds.X + 1, bounds.Y + 1, bounds.Width, bounds.Height), sf);
-                e.Graphics.DrawString(str, e.Font, b, new RectangleF(bounds.X - 1, bounds.Y + 1, bounds.Width, bounds.Height), sf);
+                e.Graphics.DrawString(str, e.Font, outlineBrush, new RectangleF(bounds.X + 1, bounds.Y + 1, bounds.Width, bounds.Height), sf);
+                e.Graphics.DrawString(str, e.Font, outlineBrush, new RectangleF(bounds.X - 1, bounds.Y + 1, bounds.Width, bounds.Height), sf);
 
-                e.Graphics.DrawString(str, e.Font, sb, bounds, sf);
+                e.Graphics.DrawString(str, e.Font, textBrush, bounds, sf);
                 sf.Dispose();
 
             }
-            b.Dispose();
-            sb.Dispose();
-            fb.Dispose();
+            outlineBrush.Dispose();
+            textBrush.Dispose();
+            fillBrush.Dispose();
         }
 
         private void _tab_SelectedIndexChanged(object sender, EventArgs e)
@@ -1097,7 +1096,7 @@ namespace nicoView2
                     cast.nicoWebSocket.ReceiveChat += chatStream_ReceiveChat;
                     cast.nicoWebSocket.ReceiveChatResult += chatStream_ReceiveChatResult;
                     cast.nicoWebSocket.ConnectServer += chatStream_ConnectServer;
-                    cast.nicoWebSocket.ConnectionError += NicoWebSocket_ConnectionError1;
+                    cast.nicoWebSocket.ConnectionError += NicoWebSocket_ConnectionError;
                     cast.nicoWebSocket.CloseSocket += NicoWebSocket_CloseSocket;
                     cast.nicoWebSocket.DetectEnd += NicoWebSocket_DetectEnd;
                     host.ShowStatusMessage(string.Format("{0}に接続中・・・", cast.liveid));
@@ -1134,7 +1133,7 @@ namespace nicoView2
                     old.ReceiveChat -= chatStream_ReceiveChat;
                     old.ReceiveChatResult -= chatStream_ReceiveChatResult;
                     old.ConnectServer -= chatStream_ConnectServer;
-                    old.ConnectionError -= NicoWebSocket_ConnectionError1;
+                    old.ConnectionError -= NicoWebSocket_ConnectionError;
                     old.CloseSocket -= NicoWebSocket_CloseSocket;
                     old.DetectEnd -= NicoWebSocket_DetectEnd;
                     old.Close();
@@ -1143,7 +1142,7 @@ namespace nicoView2
                 ws.ReceiveChat += chatStream_ReceiveChat;
                 ws.ReceiveChatResult += chatStream_ReceiveChatResult;
                 ws.ConnectServer += chatStream_ConnectServer;
-                ws.ConnectionError += NicoWebSocket_ConnectionError1;
+                ws.ConnectionError += NicoWebSocket_ConnectionError;
                 ws.CloseSocket += NicoWebSocket_CloseSocket;
                 ws.DetectEnd += NicoWebSocket_DetectEnd;
                 cast.nicoWebSocket = ws;
@@ -1176,7 +1175,7 @@ namespace nicoView2
             ReConnect(sender, e.cast);
         }
 
-        private void NicoWebSocket_ConnectionError1(object sender, ConnectionErrorEventArgs e)
+        private void NicoWebSocket_ConnectionError(object sender, ConnectionErrorEventArgs e)
         {
             OnReceivedError(new ReceivedErrorEventArgs(e.Exception.Message));
             if (((NicoWebSocket)sender).isNeedReConnect)
@@ -1278,11 +1277,11 @@ namespace nicoView2
                         if (getConnection(newcast.liveid, false) == null)
                         {
                             Watch(newcast, false);
-                            broadcast st=host.CurrentCast;
+                            broadcast current=host.CurrentCast;
                             // When the host is showing this broadcast, or shows none, the new
                             // entry takes the selection. Otherwise AddConnection2 keeps the
                             // current selection.
-                            if(st==null || st.liveid == cast.liveid)
+                            if(current==null || current.liveid == cast.liveid)
                             {
                                 AddConnection(newcast);
                             }else
@@ -1551,8 +1550,7 @@ namespace nicoView2
             {
                 // Deleting with no broadcast selected gives -1 or 0, and Deletecast rejects both
                 // with a message.
-                int idx = SelectConnection;
-                Deletecast(idx);
+                Deletecast(SelectConnection);
             }
         }
 
@@ -1626,7 +1624,7 @@ namespace nicoView2
                 Cast.nicoWebSocket.ReceiveChat -= chatStream_ReceiveChat;
                 Cast.nicoWebSocket.ReceiveChatResult -= chatStream_ReceiveChatResult;
                 Cast.nicoWebSocket.ConnectServer -= chatStream_ConnectServer;
-                Cast.nicoWebSocket.ConnectionError -= NicoWebSocket_ConnectionError1;
+                Cast.nicoWebSocket.ConnectionError -= NicoWebSocket_ConnectionError;
                 Cast.nicoWebSocket.CloseSocket -= NicoWebSocket_CloseSocket;
                 Cast.nicoWebSocket.DetectEnd -= NicoWebSocket_DetectEnd;
 
@@ -1824,9 +1822,7 @@ namespace nicoView2
 
                             }
 
-                            DeleteCastEventArgs eve = new DeleteCastEventArgs(closeCast.liveid, closeCast.default_community, closeCast.ms_thread, communityConnectCount == 1, closeCast.room_label != "保存ログ");
-
-                            OnDeleteCast(eve);
+                            OnDeleteCast(new DeleteCastEventArgs(closeCast.liveid, closeCast.default_community, closeCast.ms_thread, communityConnectCount == 1, closeCast.room_label != "保存ログ"));
                             if ((broadcast)_list.Items[idx] != null && ((broadcast)_list.Items[idx]).nicoWebSocket != null)
                             {
                                 ((broadcast)_list.Items[idx]).SetDisconnect = true;
