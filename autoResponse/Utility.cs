@@ -19,43 +19,43 @@ internal class Utility : GartaRex.Utility
 
     public static string ConvStand(string code)
     {
-        string ConvStand;
+        string result;
         // Matching is exact, so the codes need full-width Ａ, Ｂ and Ｃ. Half-width "立A" or any
         // unknown code yields "エラー".
         switch (code)
         {
             case "アリ":
                 {
-                    ConvStand = "アリーナ";
+                    result = "アリーナ";
                     break;
                 }
 
             case "立Ａ":
                 {
-                    ConvStand = "立ち見A";
+                    result = "立ち見A";
                     break;
                 }
 
             case "立Ｂ":
                 {
-                    ConvStand = "立ち見B";
+                    result = "立ち見B";
                     break;
                 }
 
             case "立Ｃ":
                 {
-                    ConvStand = "立ち見C";
+                    result = "立ち見C";
                     break;
                 }
 
             default:
                 {
-                    ConvStand = "エラー";
+                    result = "エラー";
                     break;
                 }
         }
 
-        return ConvStand;
+        return result;
     }
 
     public static string SettingString(string value, string defaultValue = "")

@@ -42,7 +42,7 @@ public class autoresponse : IPlugin
         {
             enq = new conv();
             enq._host = _host;
-            enq.Icon = ((Form)_host.Win32WindowOwner).Icon;
+            enq.Icon = _host.Win32WindowOwner.Icon;
             // The grid edits the rules the pool threads iterate. Mono's DataGridView loses what is typed into the new
             // row of a bound grid, so the grid holds its rows itself, each with its rule in Tag, and the rules are read
             // back from the rows once an edit has ended (Mono gives the new row's values only then).
@@ -74,7 +74,7 @@ public class autoresponse : IPlugin
         }
         else
         {
-            enq.Show((IWin32Window)_host.Win32WindowOwner);
+            enq.Show(_host.Win32WindowOwner);
         }
     }
 
@@ -153,25 +153,25 @@ public class autoresponse : IPlugin
                 // An item that fails to convert is dropped, and the remaining items still load.
                 try
                 {
-                    int o;
+                    int option;
                     if (el.Elements("option") == null)
                     {
-                        o = 0;
+                        option = 0;
                     }
                     else
                     {
-                        o = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger((string)el.Element("option"));
+                        option = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger((string)el.Element("option"));
                     }
-                    int w;
+                    int wait;
                     if (el.Elements("wait") == null)
                     {
-                        w = 0;
+                        wait = 0;
                     }
                     else
                     {
-                        w = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger((string)el.Element("wait"));
+                        wait = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger((string)el.Element("wait"));
                     }
-                    convItemList.Add(new convItem((string)el.Element("rcvText"), (string)el.Element("resText"), o, w));
+                    convItemList.Add(new convItem((string)el.Element("rcvText"), (string)el.Element("resText"), option, wait));
                 }
                 catch (Exception ex)
                 {
@@ -208,17 +208,17 @@ public class autoresponse : IPlugin
             _channels = _host.getLiveList(_host.CurrentCast.liveid);
         }
 
-        var said = false;
+        var fromListedThread = false;
         foreach (broadcast ch in _channels)
         {
             // Only comments from a thread in the current live list are answered.
             if (e.Chat.Thread == ch.ms_thread)
             {
-                said = true;
+                fromListedThread = true;
                 break;
             }
         }
-        if (said)
+        if (fromListedThread)
         {
             try
             {
@@ -243,52 +243,51 @@ public class autoresponse : IPlugin
                                             // is always the whole match and the user's own groups
                                             // start at 2. For example, "hi (\w+)" on "hi bob"
                                             // gives $1; = "hi bob" and $2; = "bob".
-                                            var rec = System.Text.RegularExpressions.Regex.Match(Utility.TrimSpace(e.Chat.Message), "(" + i.rcvText + ")", System.Text.RegularExpressions.RegexOptions.Singleline);
-                                            if (rec.Success)
+                                            var match = System.Text.RegularExpressions.Regex.Match(Utility.TrimSpace(e.Chat.Message), "(" + i.rcvText + ")", System.Text.RegularExpressions.RegexOptions.Singleline);
+                                            if (match.Success)
                                             {
-                                                string rr;
-                                                rr = i.resText;
+                                                string reply = i.resText;
                                                 if (i.resText.Contains("|"))
                                                 {
-                                                    string[] s;
+                                                    string[] options;
                                                     // Only the first non-greedy "(...)" is treated as a
                                                     // choice list. Replace swaps every copy of that same
                                                     // text for one pick, so "(a|b|c)" becomes one of
                                                     // three. A reply with "|" but no parentheses is
                                                     // posted unchanged.
-                                                    var rmat = System.Text.RegularExpressions.Regex.Match(i.resText, @"\((.+?)\)", System.Text.RegularExpressions.RegexOptions.Singleline);
-                                                    if ((rmat.Success))
+                                                    var choiceMatch = System.Text.RegularExpressions.Regex.Match(i.resText, @"\((.+?)\)", System.Text.RegularExpressions.RegexOptions.Singleline);
+                                                    if ((choiceMatch.Success))
                                                     {
-                                                        var sg = rmat.Groups[1].Value;
-                                                        var ss = rmat.Groups[0].Value;
-                                                        s = sg.Split('|');
+                                                        var choices = choiceMatch.Groups[1].Value;
+                                                        var choiceText = choiceMatch.Groups[0].Value;
+                                                        options = choices.Split('|');
 
-                                                        var randomNumber = new Random().Next(s.Length);
-                                                        rr = rr.Replace(ss, s[randomNumber]);
+                                                        var randomNumber = new Random().Next(options.Length);
+                                                        reply = reply.Replace(choiceText, options[randomNumber]);
                                                     }
                                                 }
                                                 if ((e.Chat.userinfo != null))
                                                 {
-                                                    rr = rr.Replace("$nickname", e.Chat.userinfo.CharaName);
+                                                    reply = reply.Replace("$nickname", e.Chat.userinfo.CharaName);
                                                 }
                                                 if ((e.Chat.cast != null))
                                                 {
-                                                    rr = rr.Replace("$stand", e.Chat.cast.standing);
+                                                    reply = reply.Replace("$stand", e.Chat.cast.standing);
                                                 }
-                                                rr = rr.Replace("$no", e.Chat.No.ToString());
-                                                rr = rr.Replace("$msg", e.Chat.Message);
+                                                reply = reply.Replace("$no", e.Chat.No.ToString());
+                                                reply = reply.Replace("$msg", e.Chat.Message);
                                                 // "h" is the 12-hour clock, so 15:05:09 becomes
                                                 // "3時5分9秒".
-                                                rr = rr.Replace("$time", Microsoft.VisualBasic.DateAndTime.Now.ToString("h時m分s秒"));
-                                                rr = rr.Replace("$date", Microsoft.VisualBasic.DateAndTime.Now.ToString("yyyy年M月d日"));
-                                                rr = rr.Replace("$version",_host.ApplicationName +" "+ _host.ApplicationVersion);
-                                                if (rec.Groups.Count >= 2)
+                                                reply = reply.Replace("$time", Microsoft.VisualBasic.DateAndTime.Now.ToString("h時m分s秒"));
+                                                reply = reply.Replace("$date", Microsoft.VisualBasic.DateAndTime.Now.ToString("yyyy年M月d日"));
+                                                reply = reply.Replace("$version",_host.ApplicationName +" "+ _host.ApplicationVersion);
+                                                if (match.Groups.Count >= 2)
                                                 {
-                                                    var loopTo = (rec.Groups.Count -1);
+                                                    var loopTo = (match.Groups.Count -1);
                                                     for (var cnt = 1; cnt <= loopTo; cnt++)
                                                     {
                                                         // The trailing ";" keeps "$1;" distinct from "$10;".
-                                                        rr = rr.Replace("$" + cnt + ";", rec.Groups[cnt].Value);
+                                                        reply = reply.Replace("$" + cnt + ";", match.Groups[cnt].Value);
                                                     }
                                                 }
                                                 // The window may be closed (enq null). Its label is
@@ -298,7 +297,7 @@ public class autoresponse : IPlugin
                                                 {
                                                     Utility.DoInvoke(new System.Windows.Forms.MethodInvoker(delegate
                                                         {
-                                                            enq.enqTitle.Text = rr;
+                                                            enq.enqTitle.Text = reply;
                                                         }), enq);
                                                 }
                                                 if ((_host.CanPostOwnerComment))
@@ -310,7 +309,7 @@ public class autoresponse : IPlugin
                                                         //レスポンスを待つ
                                                         System.Threading.Thread.Sleep(i.responseWaitTime);
                                                     }
-                                                    _host.PostOwnerComment(rr, "", "");
+                                                    _host.PostOwnerComment(reply, "", "");
                                                 }
                                             }
                                         }

@@ -32,8 +32,8 @@ public partial class conv : Form
     {
         // Posts only when the current broadcast marks this user as owner (is_owner == 1) and the
         // host allows owner comments. Otherwise the message is dropped without notice.
-        if (_host.CurrentCast.is_owner == 1 && ((ICommnetAgent)_host).CanPostOwnerComment)
-            ((ICommnetAgent)_host).PostOwnerComment(msg, cmd, "");
+        if (_host.CurrentCast.is_owner == 1 && _host.CanPostOwnerComment)
+            _host.PostOwnerComment(msg, cmd, "");
     }
 
     private void enqList_DataError(object sender, DataGridViewDataErrorEventArgs e)

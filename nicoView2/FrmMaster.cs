@@ -35,12 +35,12 @@ namespace nicoView2
         public async void SettingSet()
         {
             LoadCastLists();
-            NiconamaBroadcastable ncms = await OAuth2.GetBroadcastable(this, waku.User);//ニコ生のコミュを一気に持ってきて
-            if (ncms is not null)
+            NiconamaBroadcastable broadcastable = await OAuth2.GetBroadcastable(this, waku.User);//ニコ生のコミュを一気に持ってきて
+            if (broadcastable is not null)
             {// 一応チェック
-                if (ncms.meta.status == "200")
+                if (broadcastable.meta.status == "200")
                 {
-                    default_community.Items.AddRange(ncms.data.ToArray());
+                    default_community.Items.AddRange(broadcastable.data.ToArray());
                 }
             }
             tags_main.Items.Clear();
@@ -262,13 +262,13 @@ namespace nicoView2
 
         private async void Button11_Click(object sender, EventArgs e)
         {
-            NiconamaBroadcastable ncms = await OAuth2.GetBroadcastable(this, waku.User);//ニコ生のコミュを一気に持ってきて
-            if (ncms is not null)
+            NiconamaBroadcastable broadcastable = await OAuth2.GetBroadcastable(this, waku.User);//ニコ生のコミュを一気に持ってきて
+            if (broadcastable is not null)
             {// 一応チェック
-                if (ncms.meta.status == "200")
+                if (broadcastable.meta.status == "200")
                 {
                     default_community.Items.Clear();
-                    default_community.Items.AddRange(ncms.data.ToArray());
+                    default_community.Items.AddRange(broadcastable.data.ToArray());
                     for (int i = 0; i < this.default_community.Items.Count; i++)
                     {
                         // Reselects the entry whose id equals the id remembered in Tag.
@@ -381,13 +381,13 @@ namespace nicoView2
             MessageBox.Show(this, m, "エラー");
         }
 
-        private bool checkCastList(string l)
+        private bool checkCastList(string label)
         {
             for (int i = 0; i < castList.Items.Count; i++)
             {
                 // Labels are compared ignoring case under the current culture, so "Abc" and "ABC"
                 // count as duplicates.
-                if (((BroadcastProfile)castList.Items[i]).label.Equals(l, StringComparison.CurrentCultureIgnoreCase))
+                if (((BroadcastProfile)castList.Items[i]).label.Equals(label, StringComparison.CurrentCultureIgnoreCase))
                 {
                     return true;
                 }

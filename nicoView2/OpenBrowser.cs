@@ -18,12 +18,12 @@ namespace nicoView2
     public class OpenBrowser
     {
         BrowserDefines browser;
-        private string _inifile = "";
+        private string _configFile = "";
 
-        public OpenBrowser(string iniFileName)
+        public OpenBrowser(string configFile)
         {
-            _inifile = iniFileName;
-            if ( !File.Exists( _inifile ) )
+            _configFile = configFile;
+            if ( !File.Exists( _configFile ) )
             {
                 ResetConfig();
                 return;
@@ -36,7 +36,7 @@ namespace nicoView2
             //initialでない環境だとこのブラウザは知らないというのが出てくるので強制追加しておく
             AddBrowser();
             // Rewrites the file every time so the forced additions are saved.
-            WriteConfig( _inifile );
+            WriteConfig( _configFile );
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace nicoView2
         {
             try
             {
-                string jsonOption = File.ReadAllText( _inifile );
+                string jsonOption = File.ReadAllText( _configFile );
                 var serializer = new DataContractJsonSerializer( typeof( BrowserDefines ) );
                 using ( MemoryStream stream = new MemoryStream( Encoding.UTF8.GetBytes( jsonOption ), false ) )
                 {
@@ -66,9 +66,9 @@ namespace nicoView2
         {
             try
             {
-                if ( File.Exists( _inifile ) )
+                if ( File.Exists( _configFile ) )
                 {
-                    File.Delete( _inifile );
+                    File.Delete( _configFile );
                 }
             }
             catch { }
@@ -79,7 +79,7 @@ namespace nicoView2
 
             //initialでない環境であらかじめ用意してあるブラウザは追加しておく
             AddBrowser();
-            WriteConfig( _inifile );
+            WriteConfig( _configFile );
         }
         private void AddBrowser( BrowserDefine browserDefine )
         {
@@ -129,7 +129,7 @@ namespace nicoView2
         }
 
 
-        private void WriteConfig( string ini )
+        private void WriteConfig( string file )
         {
             try
             {
@@ -140,7 +140,7 @@ namespace nicoView2
                     serializer.WriteObject( stream, browser );
                     // Write failures are swallowed, so the file may be left absent or stale with
                     // no notice.
-                    File.WriteAllText( ini, Encoding.UTF8.GetString( stream.ToArray() ), Encoding.UTF8 );
+                    File.WriteAllText( file, Encoding.UTF8.GetString( stream.ToArray() ), Encoding.UTF8 );
                 }
 
             }
@@ -168,30 +168,30 @@ namespace nicoView2
         //url:URLなど、browsername 省略可、ブラウザの名前
         public void openBrowser( string url, string browsername, string profileId )
         {
-            // reg is null for names not in the list; the search then matches browsername against
+            // define is null for names not in the list; the search then matches browsername against
             // the registry display name directly.
-            var reg = getBrowserDefine( browsername );
+            var define = getBrowserDefine( browsername );
 
             try
             {
                 // Tries the four StartMenuInternet locations in order and stops at the first that
                 // starts a process; a missing key or error just moves on.
-                if ( openBrowser( url, browsername, profileId, Microsoft.Win32.Registry.LocalMachine.OpenSubKey( "SOFTWARE\\WOW6432Node\\Clients\\StartMenuInternet" ), reg ) ) return;
+                if ( openBrowser( url, browsername, profileId, Microsoft.Win32.Registry.LocalMachine.OpenSubKey( "SOFTWARE\\WOW6432Node\\Clients\\StartMenuInternet" ), define ) ) return;
             }
             catch { }
             try
             {
-                if ( openBrowser( url, browsername, profileId, Microsoft.Win32.Registry.LocalMachine.OpenSubKey( "SOFTWARE\\Clients\\StartMenuInternet" ), reg ) ) return;
+                if ( openBrowser( url, browsername, profileId, Microsoft.Win32.Registry.LocalMachine.OpenSubKey( "SOFTWARE\\Clients\\StartMenuInternet" ), define ) ) return;
             }
             catch { }
             try
             {
-                if ( openBrowser( url, browsername, profileId, Microsoft.Win32.Registry.CurrentUser.OpenSubKey( "SOFTWARE\\WOW6432Node\\Clients\\StartMenuInternet" ), reg ) ) return;
+                if ( openBrowser( url, browsername, profileId, Microsoft.Win32.Registry.CurrentUser.OpenSubKey( "SOFTWARE\\WOW6432Node\\Clients\\StartMenuInternet" ), define ) ) return;
             }
             catch { }
             try
             {
-                if ( openBrowser( url, browsername, profileId, Microsoft.Win32.Registry.CurrentUser.OpenSubKey( "SOFTWARE\\Clients\\StartMenuInternet" ), reg ) ) return;
+                if ( openBrowser( url, browsername, profileId, Microsoft.Win32.Registry.CurrentUser.OpenSubKey( "SOFTWARE\\Clients\\StartMenuInternet" ), define ) ) return;
             }
             catch { }
             // Reached when no registry entry matched; lets the shell open the URL with the default
@@ -203,7 +203,7 @@ namespace nicoView2
         /// Returns true only after a process was started; every failure per subkey is skipped so
         /// one broken entry does not stop the scan.
         /// </summary>
-        private bool openBrowser( string url, string browsername, string profileId, RegistryKey browserKeys, BrowserDefine br )
+        private bool openBrowser( string url, string browsername, string profileId, RegistryKey browserKeys, BrowserDefine define )
         {
             try
             {
@@ -225,42 +225,42 @@ namespace nicoView2
                             // capabilityKeyがnullだった場合はbrowserName(たとえばIE)を使う
                             name = capabilityKey == null ? browserName : (string)capabilityKey.GetValue( "ApplicationName" );
                         }
-                        var iconKey = browserKey.OpenSubKey( "shell\\open\\command" );
-                        if ( iconKey == null )
+                        var commandKey = browserKey.OpenSubKey( "shell\\open\\command" );
+                        if ( commandKey == null )
                         {
                             continue;
                         }
                         // The command is used as a file name, so it only works when the value is
                         // just an optionally quoted path; a command with arguments leaves trailing
                         // text in FileName.
-                        var iconPath = StripQuotes( iconKey.GetValue( null ).ToString());
+                        var commandPath = StripQuotes( commandKey.GetValue( null ).ToString());
 
-                        if ( iconPath != null )
+                        if ( commandPath != null )
                         {
                             var psi = new ProcessStartInfo();
-                            psi.FileName = iconPath;
+                            psi.FileName = commandPath;
                             // browserがnullではない場合で、プロファイルに対応しているブラウザと一致した場合のみ立ち上がるようにする
                             // browserがnullの時は第二引数のURLだけで立ち上げ、該当のブラウザが見つからない場合はデフォルトブラウザを立ち上げる。
-                            if ( br != null )
+                            if ( define != null )
                             {
                                 // Only a browser whose display name equals the stored BrowserName
                                 // is started with profile arguments.
-                                if ( name.Equals( br.BrowserName ) )
+                                if ( name.Equals( define.BrowserName ) )
                                 {
                                     //chrome系profile対応
 
-                                    if ( br.ParameterType.Equals( "chrome" ) )
+                                    if ( define.ParameterType.Equals( "chrome" ) )
                                     {
                                         // With a null profileId the argument becomes an empty
                                         // quoted directory.
                                         psi.Arguments = $"--profile-directory=\"{EscapeProfile( profileId )}\" \"{EscapeUrl( url )}\" ";
                                     }
                                     //firefox系profile対応
-                                    else if ( br.ParameterType.Equals( "firefox" ) )
+                                    else if ( define.ParameterType.Equals( "firefox" ) )
                                     {
                                         psi.Arguments = $"-profile \"{EscapeProfile( profileId )}\" -no-remote -url \"{EscapeUrl( url )}\" ";
                                     }
-                                    else if ( br.ParameterType.Equals( "other" ) )
+                                    else if ( define.ParameterType.Equals( "other" ) )
                                     {
                                         // Any ParameterType other than these three leaves
                                         // Arguments empty, so the browser starts without the URL.

@@ -80,7 +80,7 @@ namespace nicoView2
         public static PluginInfo[] FindPlugins(string[] excludeDlls,string folder)
         {
             var list = new ArrayList();
-            string ifs = typeof(valrodexPlugin2.IPlugin).FullName;
+            string pluginInterfaceName = typeof(valrodexPlugin2.IPlugin).FullName;
             // A missing folder is created and reported as empty, so the next start finds a ready
             // plugin folder.
             if (!Directory.Exists(folder))
@@ -91,7 +91,7 @@ namespace nicoView2
             var files = Directory.GetFiles(folder, "*.dll", SearchOption.AllDirectories);
             // The downloaded-file mark is kept in this alternate stream; removing it lets the DLL
             // load without being treated as coming from the internet.
-            const string Streamdeletestr = @"Zone.Identifier";                                    // 削除対象の代替ストリームの名称
+            const string ZoneIdentifierStream = @"Zone.Identifier";                                    // 削除対象の代替ストリームの名称
             // Skips the add-on's own plugin tree, the named DLL and the dll subfolder, whose files
             // are not scanned for plugins.
             foreach (var s in files.Where(c=>!c.Contains(@"valrodex2nplugin\plugins") && !c.Contains("ixnoRex.dll") && !c.StartsWith(Path.Combine(folder,"dll"))))
@@ -107,9 +107,9 @@ namespace nicoView2
                     try
                     {
                         // 代替ストリーム削除
-                        if (FileSystem.AlternateDataStreamExists(s, Streamdeletestr))
+                        if (FileSystem.AlternateDataStreamExists(s, ZoneIdentifierStream))
                         {
-                            FileSystem.DeleteAlternateDataStream(s, Streamdeletestr);
+                            FileSystem.DeleteAlternateDataStream(s, ZoneIdentifierStream);
                         }
                     }
                     catch
@@ -129,7 +129,7 @@ namespace nicoView2
                         {
                             // One DLL can give several entries, one per public concrete class
                             // implementing IPlugin.
-                            if (type.IsClass && type.IsPublic && type.IsAbstract == false && type.GetInterface(ifs) != null)
+                            if (type.IsClass && type.IsPublic && type.IsAbstract == false && type.GetInterface(pluginInterfaceName) != null)
                             {
                                 list.Add(new PluginInfo(s, type.FullName));
                                 isload = true;

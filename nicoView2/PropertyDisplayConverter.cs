@@ -16,14 +16,14 @@ namespace nicoView2
 
         public override PropertyDescriptorCollection GetProperties( ITypeDescriptorContext context, object instance, Attribute[] filters )
         {
-            var host = new PropertyDescriptorCollection( null );
+            var properties = new PropertyDescriptorCollection( null );
             // The final true skips this converter when listing properties, avoiding a recursive
             // call back into GetProperties.
             foreach ( PropertyDescriptor pd in TypeDescriptor.GetProperties( instance, filters, true ) )
             {
-                host.Add( new PropertyDisplayPropertyDescriptor( pd ) );
+                properties.Add( new PropertyDisplayPropertyDescriptor( pd ) );
             }
-            return host;
+            return properties;
         }
 
         public override bool GetPropertiesSupported( ITypeDescriptorContext context )

@@ -49,7 +49,7 @@ namespace nicoView2
 
                 if ( sb.Length == 0 )
                 {
-                    sb.AppendLine( $"Server Statictics" );
+                    sb.AppendLine( "Server Statictics" );
                 }
                 sb.AppendFormat( "{0} access={1} err={2} {3}\n",
                     auth_servers.servers[ix].name,

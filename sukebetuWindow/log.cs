@@ -9,7 +9,7 @@ namespace sukebetuWindow
     public partial class log : Form
     {
         internal IPluginHost _host;
-        private Stack<msglistcnf> _imageRip = new Stack<msglistcnf>();
+        private Stack<msglistcnf> _iconQueue = new Stack<msglistcnf>();
 
         internal string cast_title;
         internal DateTime cast_start;
@@ -18,7 +18,7 @@ namespace sukebetuWindow
         public System.Drawing.Color ListForeColor1;
         public System.Drawing.Color ListForeColor2;
 
-        private System.Drawing.Point mp;
+        private System.Drawing.Point _grabPoint;
 
         public log()
         {
@@ -64,8 +64,8 @@ namespace sukebetuWindow
             //ピクセル単位の数値をでもって、グラフィックス処理する。
             int ThumbSize = 0;
             e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Pixel;
-            msglistcnf chat = (msglistcnf)ListBox1.Items[e.Index];
-            string itemstr = chat.DisplayName;
+            msglistcnf row = (msglistcnf)ListBox1.Items[e.Index];
+            string itemstr = row.DisplayName;
             if (ツイッター風ToolStripMenuItem.Checked)
             {
                 // The timeline style draws a header line above the message, so a placeholder first
@@ -83,25 +83,25 @@ namespace sukebetuWindow
 
                 ThumbSize = ((int)(f)) * 2;
 
-                if (chat.chat.userinfo != null)
+                if (row.chat.userinfo != null)
                 {
-                    if (!string.IsNullOrEmpty(chat.chat.userinfo.IconUrl))
+                    if (!string.IsNullOrEmpty(row.chat.userinfo.IconUrl))
                     {
-                        string urimage = chat.chat.userinfo.IconUrl;
+                        string urimage = row.chat.userinfo.IconUrl;
                     }
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(chat.chat.IconPath))
+                    if (!string.IsNullOrEmpty(row.chat.IconPath))
                     {
-                        string urimage = chat.chat.IconPath;
+                        string urimage = row.chat.IconPath;
                     }
                 }
             }
             // Text wraps within the width left beside the thumbnail.
-            mojiwaku = e.Graphics.MeasureString(itemstr, ListBox1.Font, ListBox1.ClientSize.Width- ((サムネイルToolStripMenuItem.Checked ? (int)ThumbSize : 0)));
+            mojiwaku = e.Graphics.MeasureString(itemstr, ListBox1.Font, ListBox1.ClientSize.Width- ((サムネイルToolStripMenuItem.Checked ? ThumbSize : 0)));
             //項目の高さ
-            e.ItemHeight = ThumbSize > mojiwaku.Height ? (int)ThumbSize : Convert.ToInt32(mojiwaku.Height);
+            e.ItemHeight = ThumbSize > mojiwaku.Height ? ThumbSize : Convert.ToInt32(mojiwaku.Height);
         }
 
         private void ListBox1_DrawItem(object sender, DrawItemEventArgs e)
@@ -201,14 +201,14 @@ namespace sukebetuWindow
         }
 
 
-        private void AppendImageQue(msglistcnf chat)
+        private void AppendImageQue(msglistcnf row)
         {
             // Only non-anonymous users with profile info get a thumbnail, and an item already
             // waiting is not queued twice.
-            if (chat.chat.userinfo != null && !chat.chat.Anonymity && !_imageRip.Contains(chat))
+            if (row.chat.userinfo != null && !row.chat.Anonymity && !_iconQueue.Contains(row))
             {
                 // A stack makes the most recently drawn comments load first.
-                _imageRip.Push(chat);
+                _iconQueue.Push(row);
                 //スレッドプールを使用する
                 System.Threading.ThreadPool.QueueUserWorkItem(getImage);
             }
@@ -234,19 +234,19 @@ namespace sukebetuWindow
 
             try
             {
-                while (_imageRip.Count > 0)
+                while (_iconQueue.Count > 0)
                 {
-                    msglistcnf chat;
-                    chat = _imageRip.Pop();
+                    msglistcnf row;
+                    row = _iconQueue.Pop();
 
-                    if (chat.icon == null)
+                    if (row.icon == null)
                     {
-                        chat.icon = Utility.createThumbnailSmooth(Utility.checkCache(chat.chat.UserId, chat.chat.userinfo.IconUrl, _host.IconFolder, false), ThumbSize, ThumbSize, this.ListBox1.BackColor);
+                        row.icon = Utility.createThumbnailSmooth(Utility.checkCache(row.chat.UserId, row.chat.userinfo.IconUrl, _host.IconFolder, false), ThumbSize, ThumbSize, this.ListBox1.BackColor);
 
                         // A one-second pause between fetches spaces out the icon downloads.
                         System.Threading.Thread.Sleep(1000);
                     }
-                    if (chat.icon != null)
+                    if (row.icon != null)
                     {
                         // Refresh must run on the UI thread, because this code runs on a
                         // thread-pool thread.
@@ -282,7 +282,7 @@ namespace sukebetuWindow
             }
             // Seconds since the cast start plus timefix, times 100, give the vpos in hundredths of
             // a second. For example, 90 s elapsed gives 9000.
-            int lastvpos = (int)(GartaRex.Utility.DateTimeToUnixTime(System.DateTime.Now) - _host.CurrentCast.start_time + _host.CurrentCast.timefix) * 100;
+            int lastvpos = (GartaRex.Utility.DateTimeToUnixTime(System.DateTime.Now) - _host.CurrentCast.start_time + _host.CurrentCast.timefix) * 100;
             string timeStr = GartaRex.Utility.VposToTimeString(lastvpos);
 
             this.Text = timeStr + " " + cast_title + " 開始時間:" + cast_start.ToString();
@@ -293,7 +293,7 @@ namespace sukebetuWindow
         {
             if ((e.Button & MouseButtons.Left) > 0)
             {
-                mp = new System.Drawing.Point(e.X, e.Y);
+                _grabPoint = new System.Drawing.Point(e.X, e.Y);
             }
         }
 
@@ -304,8 +304,8 @@ namespace sukebetuWindow
             {
                 // The list moves with the form, so the pointer's offset from the press point is
                 // the distance to move the window.
-                this.Left += (e.X - mp.X);
-                this.Top += (e.Y - mp.Y);
+                this.Left += (e.X - _grabPoint.X);
+                this.Top += (e.Y - _grabPoint.Y);
 
             }
         }

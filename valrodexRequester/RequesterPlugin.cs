@@ -129,8 +129,8 @@ namespace valrodexRequester
                     // unknown user.
                     if (e.Chat.userinfo == null 
                         || e.Chat.Anonymity
-                        || ((_setting.ExcluedAutoNameed && ((int)e.Chat.userinfo.status & 8) > 0)
-                            || (_setting.ExcluedProfileNameed && ((int)e.Chat.userinfo.status & 16) > 0)))
+                        || ((_setting.ExcluedAutoNameed && (e.Chat.userinfo.status & UserStatus.自動取得) > 0)
+                            || (_setting.ExcluedProfileNameed && (e.Chat.userinfo.status & UserStatus.名前取得) > 0)))
                     {
                         msg = _setting.UseFirstNotifyTemplateNoName;
                     }
@@ -185,10 +185,10 @@ namespace valrodexRequester
 
         void AnalizeUrl(object state)
         { 
-            ReceiveChatEventArgs _e = state as ReceiveChatEventArgs;
+            ReceiveChatEventArgs args = state as ReceiveChatEventArgs;
 
             // Tags are stripped first so a link inside markup still matches the patterns below.
-            string msg = Utility._htmlTagRemover.Replace(_e.Chat.Message, "");
+            string msg = Utility._htmlTagRemover.Replace(args.Chat.Message, "");
 
 
             // The first match wins; an ID like "sm12345" or "smile:12345" takes priority over any
@@ -201,10 +201,10 @@ namespace valrodexRequester
                 MovieInfoCnf mc = new MovieInfoCnf();
 
                 mc.video_id = m.Value;
-                mc.req_no = _e.Chat.No;
-                mc.req_sheet = _e.Chat.standing;
-                mc.req_userid = _e.Chat.UserId;
-                if (_e.Chat.cast == null)
+                mc.req_no = args.Chat.No;
+                mc.req_sheet = args.Chat.standing;
+                mc.req_userid = args.Chat.UserId;
+                if (args.Chat.cast == null)
                 {
                     // A chat with no cast comes from the clipboard URL test, so the sheet is
                     // labelled as a test.
@@ -212,11 +212,11 @@ namespace valrodexRequester
                 }
                 else
                 {
-                    mc.req_sheet = EnumStringAttribute.GetLabel(_e.Chat.cast.Room);
+                    mc.req_sheet = EnumStringAttribute.GetLabel(args.Chat.cast.Room);
                 }
-                if (_e.Chat.userinfo != null && !string.IsNullOrEmpty(_e.Chat.userinfo.CharaName))
+                if (args.Chat.userinfo != null && !string.IsNullOrEmpty(args.Chat.userinfo.CharaName))
                 {
-                    mc.req_username = _e.Chat.userinfo.CharaName;
+                    mc.req_username = args.Chat.userinfo.CharaName;
                 }
 
 
@@ -224,9 +224,9 @@ namespace valrodexRequester
                 {
                     // Viewers always get the title line; the broadcaster gets it only for /prepare
                     // or /play with that option on.
-                    if (!_e.Chat.IsCaster
-                        || (_e.Chat.Message.StartsWith("/prepare") && _setting.chatprepare )
-                        || (_e.Chat.Message.StartsWith("/play") && _setting.chatplay ))
+                    if (!args.Chat.IsCaster
+                        || (args.Chat.Message.StartsWith("/prepare") && _setting.chatprepare )
+                        || (args.Chat.Message.StartsWith("/play") && _setting.chatplay ))
                     {
                         RunOnForm(delegate
                         {
@@ -243,13 +243,13 @@ namespace valrodexRequester
                 // or not owned.
                 bool learnMode = false;
                 RunOnForm(delegate { learnMode = frm.learnMode.Checked; });
-                if (_e.Chat.cast != null && _e.Chat.cast.is_owner == 1 || learnMode)
+                if (args.Chat.cast != null && args.Chat.cast.is_owner == 1 || learnMode)
                 {
-                    frm.AddList(_e.Chat.cast, mc);
+                    frm.AddList(args.Chat.cast, mc);
                 }
                 else
                 {
-                    frm.AddUrl(_e, "http://www.nicovideo.jp/watch/" + mc.video_id, mc);
+                    frm.AddUrl(args, "http://www.nicovideo.jp/watch/" + mc.video_id, mc);
                 }
                 return;
             }
@@ -260,7 +260,7 @@ namespace valrodexRequester
             if( m.Success )
             {
                 Console.WriteLine( m.Value );
-                frm.AddUrl( _e, m.Value ,null);
+                frm.AddUrl( args, m.Value ,null);
                 Console.WriteLine( "url解析おわりん" );
                 return;
             }

@@ -17,14 +17,14 @@ namespace nicoView2.data
     {
         public static AppSetting setting { get; set; }
         private static SQLiteConnection _sqliteConnection = null;
-        private const int tableVarsion = 4;
+        private const int TableVersion = 4;
         
         public clsDatabase()
         {
         }
         public static string DBpath()
         {
-            return DBpath(tableVarsion);
+            return DBpath(TableVersion);
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace nicoView2.data
         {
             if (_sqliteConnection == null)
             {
-                // An existing file is opened as is and checked against tableVarsion below; only a
+                // An existing file is opened as is and checked against TableVersion below; only a
                 // new file gets its tables created and its version stamped here.
                 if (File.Exists(DBpath()))
                 {
@@ -66,14 +66,14 @@ namespace nicoView2.data
                     _sqliteConnection = new SQLiteConnection("Data Source=" + DBpath() + ";Journal Mode=WAL;Synchronous=FULL;");
                     _sqliteConnection.Open();
                     createTable(_sqliteConnection);
-                    setVersion(tableVarsion);
+                    setVersion(TableVersion);
                 }
                 // This also runs for a file created just above, but setVersion has already stamped
-                // it with tableVarsion, so no upgrade follows.
+                // it with TableVersion, so no upgrade follows.
                 int oldver = getVersion();
-                if (tableVarsion > oldver)
+                if (TableVersion > oldver)
                 {
-                    onVersionChange(oldver, tableVarsion);
+                    onVersionChange(oldver, TableVersion);
                 }
             }
         }
@@ -85,7 +85,7 @@ namespace nicoView2.data
         /// </summary>
         private static void onVersionChange(int oldVersion, int newVersion)
         {
-            bool noCPerror = true;
+            bool chatRenamed = true;
             SQLiteTransaction tr = null;
             try
             {
@@ -96,9 +96,9 @@ namespace nicoView2.data
                 // Both renames must succeed before tables are recreated; if either fails,
                 // createTable would meet the old table still in place and the copy would have no
                 // source.
-                var noUerError = backupTable(_sqliteConnection, "live", oldVersion);
-                noCPerror = backupTable(_sqliteConnection, "chat", oldVersion);
-                if (noUerError && noCPerror)
+                var liveRenamed = backupTable(_sqliteConnection, "live", oldVersion);
+                chatRenamed = backupTable(_sqliteConnection, "chat", oldVersion);
+                if (liveRenamed && chatRenamed)
                 {
                     createTable(_sqliteConnection);
                     upgradeTable(_sqliteConnection, "live", oldVersion);
@@ -151,9 +151,9 @@ namespace nicoView2.data
         {
 
 
-            SQLiteCommand command2 =
+            SQLiteCommand command =
                         new SQLiteCommand("INSERT INTO " + TableName + " SELECT * FROM temp" + oldVersion.ToString() + "_" + TableName, db);
-            command2.ExecuteNonQuery();
+            command.ExecuteNonQuery();
 
 
         }
@@ -220,7 +220,7 @@ namespace nicoView2.data
                 tr.Commit();
                 tr.Dispose();
                 // setVersion runs outside the transaction, after the commit.
-                setVersion(tableVarsion);
+                setVersion(TableVersion);
             }
         }
 
@@ -739,7 +739,7 @@ namespace nicoView2.data
 
                 // Keying by thread makes a repeated thread throw on Add, which stops the whole
                 // call.
-                livedic.Add(live.thread.ToString(), live);
+                livedic.Add(live.thread, live);
 
                 command2.Parameters[0].Value = live.LiveId;
                 command2.Parameters[1].Value = live.thread;
@@ -912,17 +912,17 @@ namespace nicoView2.data
 
             // The command is enlisted in the caller's transaction, so every delete commits or
             // rolls back together.
-            var command2 = new SQLiteCommand(commandStr, _sqliteConnection, transaction);
-            command2.Parameters.Add("id", DbType.String, 16);
-            command2.Parameters.Add("value", DbType.String, 16);
-            command2.Prepare();
+            var command = new SQLiteCommand(commandStr, _sqliteConnection, transaction);
+            command.Parameters.Add("id", DbType.String, 16);
+            command.Parameters.Add("value", DbType.String, 16);
+            command.Prepare();
             foreach (ManagingData m in managingDatas)
             {
                 
 
-                command2.Parameters[0].Value = m.Id;
-                command2.Parameters[1].Value = m.Value1;
-                command2.ExecuteNonQuery();
+                command.Parameters[0].Value = m.Id;
+                command.Parameters[1].Value = m.Value1;
+                command.ExecuteNonQuery();
             }
 
         }
@@ -1069,122 +1069,122 @@ namespace nicoView2.data
                     return false;
                 }
 
-                string selUsersStrn = "SELECT id, name, start, cid, caster FROM live WHERE id = ?";
-                string selNonUsersStrn = "SELECT no, lid, uid, cid, message, mail, vpos, date, type, thread FROM chat ORDER BY lid,thread";
+                string selectLiveSql = "SELECT id, name, start, cid, caster FROM live WHERE id = ?";
+                string selectChatSql = "SELECT no, lid, uid, cid, message, mail, vpos, date, type, thread FROM chat ORDER BY lid,thread";
 
 
 
-                string user_sts = "INSERT OR REPLACE INTO live" +
+                string insertLiveSql = "INSERT OR REPLACE INTO live" +
      "(id, thread , name , start , cid , caster,server,port) " +
      "VALUES(?,?,?,?,?,?,?,?) ";
-                string nonuser_sts = "INSERT OR REPLACE INTO chat" +
+                string insertChatSql = "INSERT OR REPLACE INTO chat" +
      "(no, lid, uid, cid, message, mail, vpos, date, premium,anonymity, thread, locale) " +
       "VALUES(?,?,?,?,?,?,?,?,?,?,?,?) ";
 
                 SQLiteTransaction trans = _sqliteConnection.BeginTransaction();
 
-                SQLiteCommand users_com = new SQLiteCommand(selUsersStrn, conn);
-                users_com.Parameters.Add("id", DbType.String);
-                users_com.Prepare();
+                SQLiteCommand selectLive = new SQLiteCommand(selectLiveSql, conn);
+                selectLive.Parameters.Add("id", DbType.String);
+                selectLive.Prepare();
 
 
 
-                SQLiteCommand users_com2 = new SQLiteCommand(user_sts, _sqliteConnection, trans);
-                users_com2.Parameters.Add("id", DbType.String);
-                users_com2.Parameters.Add("thread", DbType.String);
-                users_com2.Parameters.Add("name", DbType.String);
-                users_com2.Parameters.Add("start", DbType.String);
-                users_com2.Parameters.Add("cid", DbType.String);
-                users_com2.Parameters.Add("caster", DbType.String);
-                users_com2.Parameters.Add("server", DbType.String);
-                users_com2.Parameters.Add("port", DbType.String);
-                users_com2.Prepare();
+                SQLiteCommand insertLive = new SQLiteCommand(insertLiveSql, _sqliteConnection, trans);
+                insertLive.Parameters.Add("id", DbType.String);
+                insertLive.Parameters.Add("thread", DbType.String);
+                insertLive.Parameters.Add("name", DbType.String);
+                insertLive.Parameters.Add("start", DbType.String);
+                insertLive.Parameters.Add("cid", DbType.String);
+                insertLive.Parameters.Add("caster", DbType.String);
+                insertLive.Parameters.Add("server", DbType.String);
+                insertLive.Parameters.Add("port", DbType.String);
+                insertLive.Prepare();
 
 
-                SQLiteCommand nonusers_com2 = new SQLiteCommand(nonuser_sts, _sqliteConnection, trans);
-                nonusers_com2.Parameters.Add("no", DbType.Int64);
-                nonusers_com2.Parameters.Add("lid", DbType.String);
-                nonusers_com2.Parameters.Add("uid", DbType.String);
-                nonusers_com2.Parameters.Add("cid", DbType.String);
-                nonusers_com2.Parameters.Add("message", DbType.String);
-                nonusers_com2.Parameters.Add("mail", DbType.String);
-                nonusers_com2.Parameters.Add("vpos", DbType.Int32, 4);
-                nonusers_com2.Parameters.Add("date", DbType.Int64, 8);
-                nonusers_com2.Parameters.Add("premium", DbType.Int16, 2);
-                nonusers_com2.Parameters.Add("anonymity", DbType.Int16, 2);
-                nonusers_com2.Parameters.Add("thread", DbType.String);
-                nonusers_com2.Parameters.Add("locale", DbType.String);
+                SQLiteCommand insertChat = new SQLiteCommand(insertChatSql, _sqliteConnection, trans);
+                insertChat.Parameters.Add("no", DbType.Int64);
+                insertChat.Parameters.Add("lid", DbType.String);
+                insertChat.Parameters.Add("uid", DbType.String);
+                insertChat.Parameters.Add("cid", DbType.String);
+                insertChat.Parameters.Add("message", DbType.String);
+                insertChat.Parameters.Add("mail", DbType.String);
+                insertChat.Parameters.Add("vpos", DbType.Int32, 4);
+                insertChat.Parameters.Add("date", DbType.Int64, 8);
+                insertChat.Parameters.Add("premium", DbType.Int16, 2);
+                insertChat.Parameters.Add("anonymity", DbType.Int16, 2);
+                insertChat.Parameters.Add("thread", DbType.String);
+                insertChat.Parameters.Add("locale", DbType.String);
 
-                nonusers_com2.Prepare();
+                insertChat.Prepare();
                 try
                 {
-                    SQLiteCommand nonusers_com = new SQLiteCommand(selNonUsersStrn, conn);
-                    SQLiteDataReader nonusers_reader = nonusers_com.ExecuteReader();
+                    SQLiteCommand selectChat = new SQLiteCommand(selectChatSql, conn);
+                    SQLiteDataReader chatReader = selectChat.ExecuteReader();
                     string lidcache = "";
-                    int pastlnumber = 0;
-                    SQLiteDataReader users_reader = null;
+                    int lastThread = 0;
+                    SQLiteDataReader liveReader = null;
                     bool hasRows = false;
-                    while (nonusers_reader.Read())
+                    while (chatReader.Read())
                     {
                         try
                         {
                             // The broadcast is looked up again only when lid changes; a thread
                             // change within the same lid reuses the same broadcast row under the
                             // new thread.
-                            if (nonusers_reader[1].ToString() != lidcache || (int)(long)nonusers_reader[9] != pastlnumber)
+                            if (chatReader[1].ToString() != lidcache || (int)(long)chatReader[9] != lastThread)
                             {
-                                if (nonusers_reader[1].ToString() != lidcache)
+                                if (chatReader[1].ToString() != lidcache)
                                 {
-                                    if (users_reader != null)
+                                    if (liveReader != null)
                                     {
-                                        users_reader.Close();
+                                        liveReader.Close();
                                     }
-                                    users_com.Parameters[0].Value = nonusers_reader[1];
-                                    users_reader = users_com.ExecuteReader();
-                                    lidcache = nonusers_reader[1].ToString();
-                                    hasRows = users_reader.Read();
+                                    selectLive.Parameters[0].Value = chatReader[1];
+                                    liveReader = selectLive.ExecuteReader();
+                                    lidcache = chatReader[1].ToString();
+                                    hasRows = liveReader.Read();
                                 }
-                                pastlnumber = (int)(long)nonusers_reader[9];
+                                lastThread = (int)(long)chatReader[9];
                                 if (hasRows)
                                 {
-                                    users_com2.Parameters[0].Value = lidcache;
-                                    users_com2.Parameters[1].Value = pastlnumber;
-                                    users_com2.Parameters[2].Value = users_reader[1];
+                                    insertLive.Parameters[0].Value = lidcache;
+                                    insertLive.Parameters[1].Value = lastThread;
+                                    insertLive.Parameters[2].Value = liveReader[1];
                                     // The source keeps start as ticks, and it is stored here as
                                     // Unix seconds.
-                                    users_com2.Parameters[3].Value = GartaRex.Utility.DateTimeToUnixTime(new DateTime((long)users_reader[2]));
-                                    users_com2.Parameters[4].Value = users_reader[3];
-                                    users_com2.Parameters[5].Value = users_reader[4];
+                                    insertLive.Parameters[3].Value = GartaRex.Utility.DateTimeToUnixTime(new DateTime((long)liveReader[2]));
+                                    insertLive.Parameters[4].Value = liveReader[3];
+                                    insertLive.Parameters[5].Value = liveReader[4];
                                     // "nwhois" is written in place of the server, marking rows
                                     // that came from this import; the port, read as a number, is 0.
-                                    users_com2.Parameters[6].Value = "nwhois";
-                                    users_com2.Parameters[7].Value = 0;
-                                    users_com2.ExecuteNonQuery();
+                                    insertLive.Parameters[6].Value = "nwhois";
+                                    insertLive.Parameters[7].Value = 0;
+                                    insertLive.ExecuteNonQuery();
                                 }
                             }
-                            nonusers_com2.Parameters[0].Value = nonusers_reader[0];
-                            nonusers_com2.Parameters[1].Value = nonusers_reader[1];
-                            nonusers_com2.Parameters[2].Value = nonusers_reader[2];
-                            nonusers_com2.Parameters[3].Value = nonusers_reader[3];
-                            nonusers_com2.Parameters[4].Value = nonusers_reader[4];
-                            nonusers_com2.Parameters[5].Value = nonusers_reader[5];
-                            nonusers_com2.Parameters[6].Value = nonusers_reader[6];
-                            nonusers_com2.Parameters[7].Value = nonusers_reader[7];
-                            nonusers_com2.Parameters[8].Value = nonusers_reader[8];
+                            insertChat.Parameters[0].Value = chatReader[0];
+                            insertChat.Parameters[1].Value = chatReader[1];
+                            insertChat.Parameters[2].Value = chatReader[2];
+                            insertChat.Parameters[3].Value = chatReader[3];
+                            insertChat.Parameters[4].Value = chatReader[4];
+                            insertChat.Parameters[5].Value = chatReader[5];
+                            insertChat.Parameters[6].Value = chatReader[6];
+                            insertChat.Parameters[7].Value = chatReader[7];
+                            insertChat.Parameters[8].Value = chatReader[8];
                             double v;
                             // A user id that parses as a number is not anonymous (0), any other
                             // is anonymous (1), as the readers of the column take it.
-                            if (double.TryParse(nonusers_reader[2].ToString(), System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out v))
+                            if (double.TryParse(chatReader[2].ToString(), System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out v))
                             {
-                                nonusers_com2.Parameters[9].Value = 0;
+                                insertChat.Parameters[9].Value = 0;
                             }
                             else
                             {
-                                nonusers_com2.Parameters[9].Value = 1;
+                                insertChat.Parameters[9].Value = 1;
                             }
-                            nonusers_com2.Parameters[10].Value = nonusers_reader[9];
-                            nonusers_com2.Parameters[11].Value = "jp";
-                            nonusers_com2.ExecuteNonQuery();
+                            insertChat.Parameters[10].Value = chatReader[9];
+                            insertChat.Parameters[11].Value = "jp";
+                            insertChat.ExecuteNonQuery();
                         }
                         catch
                         {
@@ -1537,7 +1537,7 @@ namespace nicoView2.data
 
             System.Comparison<ManagingData>[] _sortComparisons;
             private int _sortMethod;
-            private int _sortOder;
+            private int _sortOrder;
 
             public ManagingDataSorter()
             {
@@ -1558,14 +1558,14 @@ namespace nicoView2.data
             public void SetSortColumn(int columnIndex)
             {
 
-                if (columnIndex == _sortMethod && _sortOder == 0)
+                if (columnIndex == _sortMethod && _sortOrder == 0)
                 {
-                    _sortOder = 1;
+                    _sortOrder = 1;
                 }
                 else
                 {
                     _sortMethod = columnIndex;
-                    _sortOder = 0;
+                    _sortOrder = 0;
                 }
             }
 
@@ -1642,9 +1642,9 @@ namespace nicoView2.data
             }
 
             public Comparison<ManagingData> Comparison
-            { get { return _sortComparisons[_sortMethod * 2 + _sortOder]; } }
+            { get { return _sortComparisons[_sortMethod * 2 + _sortOrder]; } }
             public int SortMethod { get => _sortMethod; set => _sortMethod = value; }
-            public int SortOder { get => _sortOder; set => _sortOder = value; }
+            public int SortOder { get => _sortOrder; set => _sortOrder = value; }
         }
     }
 }

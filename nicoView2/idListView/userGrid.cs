@@ -125,7 +125,7 @@ namespace nicoView2.idListView
         {
             using (var frm = new userEditForm(user, string.IsNullOrEmpty(toko) ? user.CharaName : toko))
             {
-                if (frm.ShowDialog((IWin32Window)_host.Win32WindowOwner) != DialogResult.OK) return;
+                if (frm.ShowDialog(_host.Win32WindowOwner) != DialogResult.OK) return;
                 bool renamed = frm.nickname.Text != user.CharaName;
                 user.CharaName = frm.nickname.Text;
                 user.foreColor = (Color)frm.foreColor.Tag;

@@ -91,10 +91,10 @@ namespace nicoView2.sub
             if (!File.Exists(path)) return;
             try
             {
-                var x = XElement.Load(path);
+                var saved = XElement.Load(path);
                 StartPosition = FormStartPosition.Manual;
-                Bounds = new Rectangle((int)x.Attribute("x"), (int)x.Attribute("y"), (int)x.Attribute("width"), (int)x.Attribute("height"));
-                pastSearch.Checked = (bool)x.Attribute("pastSearch");
+                Bounds = new Rectangle((int)saved.Attribute("x"), (int)saved.Attribute("y"), (int)saved.Attribute("width"), (int)saved.Attribute("height"));
+                pastSearch.Checked = (bool)saved.Attribute("pastSearch");
             }
             catch (Exception ex)
             {

@@ -42,29 +42,29 @@ namespace nicoView2.sub
             // Utility.DoInvoke with this form.
             if (!this._setting.NoUseEnqViewer) ThreadPool.QueueUserWorkItem((state) =>
             {
-                ReceiveChatEventArgs chat = (ReceiveChatEventArgs)state;
+                ReceiveChatEventArgs args = (ReceiveChatEventArgs)state;
                 //アンケート開始
-                if (chat.Chat.Message.StartsWith("/vote start"))
+                if (args.Chat.Message.StartsWith("/vote start"))
                 {
                     Utility.DoInvoke(new MethodInvoker(() =>
                     {
                         // The title and each answer share half the client height. For example,
                         // height 180 with 5 answers gives 90 / 6 = 15 px.
-                        int size = Math.Max(1, (ClientSize.Height / 2) / (chat.Chat.cast.enqStr.Length + 1));
+                        int size = Math.Max(1, (ClientSize.Height / 2) / (args.Chat.cast.enqStr.Length + 1));
                         this.enqTitle.Font = new Font(this.Font.FontFamily, size, GraphicsUnit.Pixel);
                         this.enqlist.Font = this.enqTitle.Font;
                         this.enqlist.BackColor = this.BackColor;
                         this.enqlist.ForeColor = this.ForeColor;
                         this.enqpanel.Visible = true;
 
-                        this.enqTitle.Text = chat.Chat.cast.enqTitle;
+                        this.enqTitle.Text = args.Chat.cast.enqTitle;
 
                         this.enqlist.Items.Clear();
-                        for (int i = 0; i < chat.Chat.cast.enqStr.Length; i++)
+                        for (int i = 0; i < args.Chat.cast.enqStr.Length; i++)
                         {
                             this.enqlist.Items.Add(string.Format("{0} {1}"
                                 , i + 1
-                                , chat.Chat.cast.enqStr[i]
+                                , args.Chat.cast.enqStr[i]
                                 ));
                         }
                         // The panel is sized to the title plus one ItemHeight per answer, and
@@ -75,28 +75,28 @@ namespace nicoView2.sub
                     }), this);
                 }
                 //集計してみるか？
-                else if (chat.Chat.Message.StartsWith("/vote show") && chat.Chat.cast.enqStr != null)
+                else if (args.Chat.Message.StartsWith("/vote show") && args.Chat.cast.enqStr != null)
                 {
                     Utility.DoInvoke(new MethodInvoker(() =>
                     {
                         // Results are read by the same index as enqStr, so enqResult must be at
                         // least as long as enqStr.
-                        int size = Math.Max(1, (ClientSize.Height / 2) / (chat.Chat.cast.enqStr.Length + 1));
+                        int size = Math.Max(1, (ClientSize.Height / 2) / (args.Chat.cast.enqStr.Length + 1));
                         this.enqTitle.Font = new Font(this.Font.FontFamily, size, GraphicsUnit.Pixel);
                         this.enqlist.Font = this.enqTitle.Font;
                         this.enqlist.BackColor = this.BackColor;
                         this.enqlist.ForeColor = this.ForeColor;
                         this.enqpanel.Visible = true;
 
-                        this.enqTitle.Text = chat.Chat.cast.enqTitle;
+                        this.enqTitle.Text = args.Chat.cast.enqTitle;
 
                         this.enqlist.Items.Clear();
-                        for (int i = 0; i < chat.Chat.cast.enqStr.Length; i++)
+                        for (int i = 0; i < args.Chat.cast.enqStr.Length; i++)
                         {
                             this.enqlist.Items.Add(string.Format("{0} {1} {2}"
                                 , i + 1
-                                , chat.Chat.cast.enqStr[i]
-                                , chat.Chat.cast.enqResult[i]
+                                , args.Chat.cast.enqStr[i]
+                                , args.Chat.cast.enqResult[i]
                                 ));
                         }
                         this.enqpanel.Height = this.enqTitle.Height + this.enqlist.Items.Count * this.enqlist.ItemHeight;
@@ -105,7 +105,7 @@ namespace nicoView2.sub
                     }), this);
                 }
                 //アンケ終了
-                else if (chat.Chat.Message.StartsWith("/vote stop"))
+                else if (args.Chat.Message.StartsWith("/vote stop"))
                 {
                     Utility.DoInvoke(new MethodInvoker(() =>
                     {
@@ -121,14 +121,14 @@ namespace nicoView2.sub
         /// <summary>
         /// フォーム移動用
         /// </summary>
-        private Point mp;
+        private Point _grabPoint;
         private void FormClock_MouseDown(object sender, MouseEventArgs e)
         {
             if ((e.Button & MouseButtons.Left) > 0)
             {
                 // The grab point is in the coordinates of the control that got the press, either
                 // the label or the form.
-                this.mp = new Point(e.X, e.Y);
+                this._grabPoint = new Point(e.X, e.Y);
             }
         }
         private void FormClock_MouseMove(object sender, MouseEventArgs e)
@@ -137,8 +137,8 @@ namespace nicoView2.sub
             {
                 // Moving by the cursor's offset from the grab point keeps the same spot under the
                 // cursor.
-                this.Left += e.X - this.mp.X;
-                this.Top += e.Y - this.mp.Y;
+                this.Left += e.X - this._grabPoint.X;
+                this.Top += e.Y - this._grabPoint.Y;
             }
         }
 
@@ -158,11 +158,11 @@ namespace nicoView2.sub
             }
             // Seconds since start_time, shifted by timefix and scaled by 100 into the unit
             // Utility.VposToTimeString takes.
-            int n = (Utility.DateTimeToUnixTime(DateTime.Now) - cast.start_time + cast.timefix) * 100;
-            int n2 = (cast.end_time - Utility.DateTimeToUnixTime(DateTime.Now) + cast.timefix) * 100;
-            // 30000 is 300 s × 100, i.e. five minutes left. For example, 299 s remaining gives n2
+            int elapsed = (Utility.DateTimeToUnixTime(DateTime.Now) - cast.start_time + cast.timefix) * 100;
+            int remaining = (cast.end_time - Utility.DateTimeToUnixTime(DateTime.Now) + cast.timefix) * 100;
+            // 30000 is 300 s × 100, i.e. five minutes left. For example, 299 s remaining gives remaining
             // = 29900, so the warning colour is used.
-            if (n2 <= 30000)
+            if (remaining <= 30000)
             {
                 // The five-minute colour is kept in this menu item's ForeColor, loaded from
                 // settings in Load.
@@ -177,10 +177,10 @@ namespace nicoView2.sub
             switch (this._setting.timeType)
             {
                 case 0:
-                    if (n > 0) this.label1.Text = Utility.VposToTimeString(n);
+                    if (elapsed > 0) this.label1.Text = Utility.VposToTimeString(elapsed);
                     break;
                 case 1:
-                    if (n > 0) this.label1.Text = Utility.VposToTimeString(n2);
+                    if (elapsed > 0) this.label1.Text = Utility.VposToTimeString(remaining);
                     break;
             }
         }
@@ -364,18 +364,18 @@ namespace nicoView2.sub
             this.背景色BToolStripMenuItem.DropDownItems.Clear();
             foreach (Color c in colors)
             {
-                ToolStripMenuItem ti = new ToolStripMenuItem();
-                ti.Text = c.Name;
-                ti.Click += new EventHandler((object ogj, EventArgs ev) =>
+                ToolStripMenuItem item = new ToolStripMenuItem();
+                item.Text = c.Name;
+                item.Click += new EventHandler((object obj, EventArgs ev) =>
                 {
                     // The colour is read from the item at click time, so setting BackColor after
                     // attaching the handler is fine.
-                    this.BackColor = ti.BackColor;
+                    this.BackColor = item.BackColor;
                     this._setting.timeBackColor = this.BackColor;
                     this.contextMenuStrip1.BackColor = this.BackColor;
                 });
-                ti.BackColor = c;
-                this.背景色BToolStripMenuItem.DropDownItems.Add(ti);
+                item.BackColor = c;
+                this.背景色BToolStripMenuItem.DropDownItems.Add(item);
             }
         }
         #endregion

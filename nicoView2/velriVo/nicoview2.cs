@@ -315,13 +315,13 @@ public class UpdateUtility
                 return s;
             }
 
-            System.Text.StringBuilder output2 = new System.Text.StringBuilder();
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-            System.IO.TextWriter output = new System.IO.StringWriter(output2);
+            System.IO.TextWriter writer = new System.IO.StringWriter(sb);
 
-            System.Web.HttpUtility.HtmlDecode(s, output);
+            System.Web.HttpUtility.HtmlDecode(s, writer);
 
-            return output2.ToString();
+            return sb.ToString();
         }
     }
 }

@@ -180,7 +180,7 @@ app.Map("/ws/comment", async (HttpContext ctx) =>
             using var doc = Site.Parse(m);
             if (b != null || doc?.RootElement.TryGetProperty("thread", out var req) != true) continue;
             var thread = req.GetProperty("thread").GetString();
-            peer.User = req.TryGetProperty("user_id", out var reader) ? reader.GetString() : null;
+            peer.User = req.TryGetProperty("user_id", out var userId) ? userId.GetString() : null;
             int resFrom = req.TryGetProperty("res_from", out var r) ? r.GetInt32() : 0;
             b = Site.ByThread(thread);
             if (b == null) { peer.Send(Site.Json(new { thread = new { resultcode = 1, thread } })); continue; }
