@@ -228,21 +228,21 @@ namespace valrodexRequester
                         || (args.Chat.Message.StartsWith("/prepare") && _setting.chatprepare )
                         || (args.Chat.Message.StartsWith("/play") && _setting.chatplay ))
                     {
-                        RunOnForm(delegate
+                        Utility.DoInvoke(delegate
                         {
                             if (frm.UseMovieTitleClient.Checked)
                             {
                                 string title = frm.makeMovieTitleMsg(frm.UseMovieTitleClientTemplate.Text, mc);
                                 _host.AddChat(new chat(0, title, _host.CurrentCast));
                             }
-                        });
+                        }, frm);
                     }
                 }
 
                 // && binds tighter than ||: learn mode adds to the list even when the cast is null
                 // or not owned.
                 bool learnMode = false;
-                RunOnForm(delegate { learnMode = frm.learnMode.Checked; });
+                Utility.DoInvoke(delegate { learnMode = frm.learnMode.Checked; }, frm);
                 if (args.Chat.cast != null && args.Chat.cast.is_owner == 1 || learnMode)
                 {
                     frm.AddList(args.Chat.cast, mc);
@@ -264,12 +264,6 @@ namespace valrodexRequester
                 Console.WriteLine( "url解析おわりん" );
                 return;
             }
-        }
-
-        private void RunOnForm(MethodInvoker action)
-        {
-            if (frm.InvokeRequired) frm.Invoke(action);
-            else action();
         }
 
         private void SetSetting()
