@@ -381,11 +381,11 @@ namespace GartaRex
             if (Double.TryParse(c[2], System.Globalization.NumberStyles.Any,
                     System.Globalization.NumberFormatInfo.InvariantInfo, out dOut))
             {
-                _Anonymity = true;
+                _Anonymity = false;
             }
             else
             {
-                _Anonymity = false;
+                _Anonymity = true;
             }
 
             _Mail = c[6];

@@ -441,16 +441,24 @@ namespace GartaRex
             state.tempFileName = Path.Combine(dir, "dl_" +saveName + state.extention);
 
             // This blocking request runs on the caller's thread; if it or BeginGetResponse throws,
-            // asyncState stays Running and later downloads are refused.
-            accessSite(videoInfo.WatchUrl);
+            // the state goes back to Idle and the caller sees the exception.
+            try
+            {
+                accessSite(videoInfo.WatchUrl);
 
-            var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(videoInfo.VideoUrl));
-            req.Timeout = _timeout;
-            req.CookieContainer = _cookie;
-            req.Headers[HttpRequestHeader.Cookie] = _cookieHeader;
-            state.stateObject = req;
+                var req = (HttpWebRequest)WebRequest.Create(Utility.ServiceUrl(videoInfo.VideoUrl));
+                req.Timeout = _timeout;
+                req.CookieContainer = _cookie;
+                req.Headers[HttpRequestHeader.Cookie] = _cookieHeader;
+                state.stateObject = req;
 
-            req.BeginGetResponse(ResponseCallback, state);
+                req.BeginGetResponse(ResponseCallback, state);
+            }
+            catch
+            {
+                this.asyncState = AsyncState.Idle;
+                throw;
+            }
             return true;
         }
 
@@ -461,22 +469,47 @@ namespace GartaRex
         private void ResponseCallback(IAsyncResult ar)
         {
             AsyncStateObject state = (AsyncStateObject)ar.AsyncState;
-            // Exceptions here occur on a thread-pool thread, so no end event fires and the state
-            // is not reset.
-            WebResponse response = ((WebRequest)state.stateObject).EndGetResponse(ar);
-            Stream stream = response.GetResponseStream();
+            // Exceptions here occur on a thread-pool thread, so they end the download as failed
+            // instead of propagating.
+            try
+            {
+                WebResponse response = ((WebRequest)state.stateObject).EndGetResponse(ar);
+                Stream stream = response.GetResponseStream();
 
-            state.stateObject = stream;
-            state.totalBytes = response.ContentLength;
-            state.saveStream = new FileStream(state.tempFileName, FileMode.Create);
-            state.saveStream.SetLength(state.totalBytes);
-            state.buffer = new byte[_bufferSize];
+                state.stateObject = stream;
+                state.totalBytes = response.ContentLength;
+                state.saveStream = new FileStream(state.tempFileName, FileMode.Create);
+                // A length of -1 (no Content-Length) leaves the file to grow as it is written.
+                if (state.totalBytes >= 0)
+                    state.saveStream.SetLength(state.totalBytes);
+                state.buffer = new byte[_bufferSize];
 
-            OnDownloadStart(state.totalBytes, state.fileName);
+                OnDownloadStart(state.totalBytes, state.fileName);
 
-            // Reads at most _bufferSize bytes per chunk; the buffer was allocated with the size at
-            // this moment, so changing bufferSize mid-download does not resize it.
-            stream.BeginRead(state.buffer, 0, _bufferSize, ReadCallback, state);
+                // Reads at most _bufferSize bytes per chunk; the buffer was allocated with the size at
+                // this moment, so changing bufferSize mid-download does not resize it.
+                stream.BeginRead(state.buffer, 0, _bufferSize, ReadCallback, state);
+            }
+            catch (Exception) when (asyncState != AsyncState.Idle)
+            {
+                downloadFailed(state);
+            }
+        }
+
+        /// <summary>
+        /// Ends a background download that failed like a cancelled one: streams closed, the temp
+        /// file deleted, the state Idle and an end event with a null file name.
+        /// </summary>
+        private void downloadFailed(AsyncStateObject state)
+        {
+            (state.stateObject as Stream)?.Close();
+            if (state.saveStream != null)
+            {
+                state.saveStream.Close();
+                File.Delete(state.tempFileName);
+            }
+            asyncState = AsyncState.Idle;
+            OnDownloadEnd(state.readBytes, state.totalBytes, null);
         }
 
         /// <summary>
@@ -487,41 +520,50 @@ namespace GartaRex
         {
             AsyncStateObject state = (AsyncStateObject)ar.AsyncState;
             Stream stream = (Stream)state.stateObject;
-            int read = stream.EndRead(ar);
-
-            // Zero-byte reads add nothing; the total is kept so progress and end events report
-            // cumulative bytes.
-            state.readBytes += read;
-            if (read > 0)
+            // A failed read or write ends the download as failed; once the state is back to Idle,
+            // an exception can come only from an end event's handler and is left to it.
+            try
             {
-                state.saveStream.Write(state.buffer, 0, read);
-                OnDownloadProgress(state.readBytes, state.totalBytes);
-                // Cancellation takes effect only between chunks, so at most one more buffer is
-                // written after CancelDownload.
-                if (asyncState == AsyncState.Running)
-                    stream.BeginRead(state.buffer, 0, _bufferSize, ReadCallback, state);
+                int read = stream.EndRead(ar);
+
+                // Zero-byte reads add nothing; the total is kept so progress and end events report
+                // cumulative bytes.
+                state.readBytes += read;
+                if (read > 0)
+                {
+                    state.saveStream.Write(state.buffer, 0, read);
+                    OnDownloadProgress(state.readBytes, state.totalBytes);
+                    // Cancellation takes effect only between chunks, so at most one more buffer is
+                    // written after CancelDownload.
+                    if (asyncState == AsyncState.Running)
+                        stream.BeginRead(state.buffer, 0, _bufferSize, ReadCallback, state);
+                    else
+                    {
+                        stream.Close();
+                        state.saveStream.Close();
+                        asyncState = AsyncState.Idle;
+                        File.Delete(state.tempFileName);
+                        // A cancelled download ends with a null file name, telling handlers nothing
+                        // was saved.
+                        OnDownloadEnd(state.readBytes, state.totalBytes, null);
+                    }
+                }
                 else
                 {
                     stream.Close();
                     state.saveStream.Close();
+                    // A zero-length read marks end of stream; streams must be closed before renaming,
+                    // or the file would still be locked by this process.
+                    string savedPath = tempToSaveFile(state.fileName, state.extention, state.tempFileName);
+                    // Idle is set before the end event so a handler can start the next download from
+                    // within it.
                     asyncState = AsyncState.Idle;
-                    File.Delete(state.tempFileName);
-                    // A cancelled download ends with a null file name, telling handlers nothing
-                    // was saved.
-                    OnDownloadEnd(state.readBytes, state.totalBytes, null);
+                    OnDownloadEnd(state.readBytes, state.totalBytes, savedPath);
                 }
             }
-            else
+            catch (Exception) when (asyncState != AsyncState.Idle)
             {
-                stream.Close();
-                state.saveStream.Close();
-                // A zero-length read marks end of stream; streams must be closed before renaming,
-                // or the file would still be locked by this process.
-                string savedPath = tempToSaveFile(state.fileName, state.extention, state.tempFileName);
-                // Idle is set before the end event so a handler can start the next download from
-                // within it.
-                asyncState = AsyncState.Idle;
-                OnDownloadEnd(state.readBytes, state.totalBytes, savedPath);
+                downloadFailed(state);
             }
         }
 

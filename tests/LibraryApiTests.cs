@@ -130,6 +130,21 @@ namespace Tests
             Assert.Null(end.Task.Result.FileName);
             Assert.False(end.Task.Result.Complete);
             Assert.Empty(Directory.GetFiles(dir));
+
+            // A download refused by the server (the session has ended) ends the same way.
+            VideoInfo info = video.GetVideoInfo(id);
+            var signedOut = new nicoVideo("", int.Parse(user));
+            var refused = new TaskCompletionSource<DownloadEventArgs>();
+            signedOut.DownloadEnd += (s, e) => refused.TrySetResult(e);
+            Assert.True(signedOut.DownloadMovieAsync(info, Path.Combine(dir, "video")));
+            Assert.True(refused.Task.Wait(15000), "the refused download did not end");
+            Assert.Null(refused.Task.Result.FileName);
+            Assert.Empty(Directory.GetFiles(dir));
+
+            // A watch page that can't be had throws to the caller, and the next download may start.
+            info.SetVideoID(NewId("sm"));
+            Assert.Throws<System.Net.WebException>(() => video.DownloadMovieAsync(info, Path.Combine(dir, "video")));
+            Assert.NotNull(video.DownloadVideo(id, Path.Combine(dir, "video")));
             Directory.Delete(dir, true);
         }
 
