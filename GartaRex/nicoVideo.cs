@@ -469,31 +469,33 @@ namespace GartaRex
         private void ResponseCallback(IAsyncResult ar)
         {
             AsyncStateObject state = (AsyncStateObject)ar.AsyncState;
-            // Exceptions here occur on a thread-pool thread, so they end the download as failed
-            // instead of propagating.
+            // Exceptions here occur on a thread-pool thread; a refused or failed response ends the
+            // download as failed instead of propagating.
+            WebResponse response;
             try
             {
-                WebResponse response = ((WebRequest)state.stateObject).EndGetResponse(ar);
-                Stream stream = response.GetResponseStream();
-
-                state.stateObject = stream;
-                state.totalBytes = response.ContentLength;
-                state.saveStream = new FileStream(state.tempFileName, FileMode.Create);
-                // A length of -1 (no Content-Length) leaves the file to grow as it is written.
-                if (state.totalBytes >= 0)
-                    state.saveStream.SetLength(state.totalBytes);
-                state.buffer = new byte[_bufferSize];
-
-                OnDownloadStart(state.totalBytes, state.fileName);
-
-                // Reads at most _bufferSize bytes per chunk; the buffer was allocated with the size at
-                // this moment, so changing bufferSize mid-download does not resize it.
-                stream.BeginRead(state.buffer, 0, _bufferSize, ReadCallback, state);
+                response = ((WebRequest)state.stateObject).EndGetResponse(ar);
             }
-            catch (Exception) when (asyncState != AsyncState.Idle)
+            catch (Exception)
             {
                 downloadFailed(state);
+                return;
             }
+            Stream stream = response.GetResponseStream();
+
+            state.stateObject = stream;
+            state.totalBytes = response.ContentLength;
+            state.saveStream = new FileStream(state.tempFileName, FileMode.Create);
+            // A length of -1 (no Content-Length) leaves the file to grow as it is written.
+            if (state.totalBytes >= 0)
+                state.saveStream.SetLength(state.totalBytes);
+            state.buffer = new byte[_bufferSize];
+
+            OnDownloadStart(state.totalBytes, state.fileName);
+
+            // Reads at most _bufferSize bytes per chunk; the buffer was allocated with the size at
+            // this moment, so changing bufferSize mid-download does not resize it.
+            stream.BeginRead(state.buffer, 0, _bufferSize, ReadCallback, state);
         }
 
         /// <summary>
@@ -520,50 +522,51 @@ namespace GartaRex
         {
             AsyncStateObject state = (AsyncStateObject)ar.AsyncState;
             Stream stream = (Stream)state.stateObject;
-            // A failed read or write ends the download as failed; once the state is back to Idle,
-            // an exception can come only from an end event's handler and is left to it.
+            int read;
             try
             {
-                int read = stream.EndRead(ar);
+                read = stream.EndRead(ar);
+            }
+            catch (Exception)
+            {
+                // A network error during the read ends the download as failed.
+                downloadFailed(state);
+                return;
+            }
 
-                // Zero-byte reads add nothing; the total is kept so progress and end events report
-                // cumulative bytes.
-                state.readBytes += read;
-                if (read > 0)
-                {
-                    state.saveStream.Write(state.buffer, 0, read);
-                    OnDownloadProgress(state.readBytes, state.totalBytes);
-                    // Cancellation takes effect only between chunks, so at most one more buffer is
-                    // written after CancelDownload.
-                    if (asyncState == AsyncState.Running)
-                        stream.BeginRead(state.buffer, 0, _bufferSize, ReadCallback, state);
-                    else
-                    {
-                        stream.Close();
-                        state.saveStream.Close();
-                        asyncState = AsyncState.Idle;
-                        File.Delete(state.tempFileName);
-                        // A cancelled download ends with a null file name, telling handlers nothing
-                        // was saved.
-                        OnDownloadEnd(state.readBytes, state.totalBytes, null);
-                    }
-                }
+            // Zero-byte reads add nothing; the total is kept so progress and end events report
+            // cumulative bytes.
+            state.readBytes += read;
+            if (read > 0)
+            {
+                state.saveStream.Write(state.buffer, 0, read);
+                OnDownloadProgress(state.readBytes, state.totalBytes);
+                // Cancellation takes effect only between chunks, so at most one more buffer is
+                // written after CancelDownload.
+                if (asyncState == AsyncState.Running)
+                    stream.BeginRead(state.buffer, 0, _bufferSize, ReadCallback, state);
                 else
                 {
                     stream.Close();
                     state.saveStream.Close();
-                    // A zero-length read marks end of stream; streams must be closed before renaming,
-                    // or the file would still be locked by this process.
-                    string savedPath = tempToSaveFile(state.fileName, state.extention, state.tempFileName);
-                    // Idle is set before the end event so a handler can start the next download from
-                    // within it.
                     asyncState = AsyncState.Idle;
-                    OnDownloadEnd(state.readBytes, state.totalBytes, savedPath);
+                    File.Delete(state.tempFileName);
+                    // A cancelled download ends with a null file name, telling handlers nothing
+                    // was saved.
+                    OnDownloadEnd(state.readBytes, state.totalBytes, null);
                 }
             }
-            catch (Exception) when (asyncState != AsyncState.Idle)
+            else
             {
-                downloadFailed(state);
+                stream.Close();
+                state.saveStream.Close();
+                // A zero-length read marks end of stream; streams must be closed before renaming,
+                // or the file would still be locked by this process.
+                string savedPath = tempToSaveFile(state.fileName, state.extention, state.tempFileName);
+                // Idle is set before the end event so a handler can start the next download from
+                // within it.
+                asyncState = AsyncState.Idle;
+                OnDownloadEnd(state.readBytes, state.totalBytes, savedPath);
             }
         }
 
